@@ -1,0 +1,21 @@
+using UnityEngine;
+using Evvavo.Core;
+using Evvavo.Core.GlobalObjectSystem;
+using Evvavo.PlatformAdapter;
+
+namespace Evvavo.DesktopEditor
+{
+    public abstract class BaseLoadingOverlay : MonoBehaviour
+    {
+        [SerializeField] protected Canvas _canvas;
+
+        /// <summary>
+        /// Unity calls Reset in the editor when the component is added or reset. It fills the
+        /// canvas from the same GameObject.
+        /// </summary>
+        protected virtual void Reset()
+        {
+            _canvas = this.GetComponent<Canvas>();
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Varwin
+{
+    public partial class LogicOfScene15 : SceneLogic
+    {
+        private sealed partial class eb
+        {
+            /// <summary>
+            /// Fills the panel text with facts about the theorem, sets the pointer length, and
+            /// makes object 53 both usable and touchable.
+            /// </summary>
+            internal IEnumerator _LogicWrapper_3354434458_15_bisector_3()
+            {
+                IBlocklyLogger _c = BlocklyLogger.EnterScope(".=PN_uB{pSJ,O)`WGFd3");
+                _c.Log("#8+W4-FHPiUlK(1K$#_)");
+
+                _c.Log("Q}%5w]XaGJiZ_@5|-{!h");
+                // The list ends with an empty string, so the panel receives one more entry than
+                // there are text lines.
+                adh.Pifagor_7.Value = new List<object>{
+                "Пифагор считал, что в основе любой вещи лежит число, и изучить мир ",
+                "– значит изучить управляющие им числа.",
+                "Он был великим математиком и создал одну из самых известных теорем:",
+                "квадрат гипотенузы равен сумме квадратов катетов.",
+                "Считается, что сам Пифагор не доказывал эту теорему, он лишь передал людям знание. ",
+                "И вполне успешно! ",
+                "На данный момент в современном научном мире существует уже более 300 доказательств теоремы Пифагора, которая приняла основополагающее значение для геометрии.",
+                ""
+                };
+                _c.Log("I@Ca`I2?X!=r^@n?}B#(");
+                ((dynamic)(adh.Collection.Get(2))).PointerSettings_0_PointerLenght = 20;
+                _c.Log("VA#.Y$)rZllrAXT.`Ri?");
+                ((dynamic)(adh.Collection.Get(53).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).UsingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Using.Usable;
+                _c.Log("=~QIA;g,VpjU]g%Y%OhJ");
+                ((dynamic)(adh.Collection.Get(53).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).TouchingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Touching.Touchable;
+
+                BlocklyLogger.ExitScope(_c);
+                // The counter is decremented before the final yield, so whatever reads it sees
+                // this coroutine as finished once the body has run, even though the enumerator has
+                // one step left.
+                runningCoroutinesCounter--;
+                yield return null;
+            }
+
+            /// <summary>
+            /// Same steps as the routine above, with the biography text and object 31 in place of
+            /// object 53.
+            /// </summary>
+            internal IEnumerator _LogicWrapper_3364362567_15_pifagor_4()
+            {
+                IBlocklyLogger _c = BlocklyLogger.EnterScope("QN-]ylD+#.m@s5LKY+Dn");
+                _c.Log("_@sNUO6g*FgPg||s|;*t");
+
+                _c.Log("@hMvlCHp{nJb*W5;D$J[");
+                adh.Pifagor_4_tekst.Value = new List<object>{
+                // Пифагор Самосский
+                "Пифагор Самосский",
+                // - великий античный ученый, оказавший существенное влияние на развитие  математики, астрономии,
+                "- великий античный ученый, оказавший существенное влияние на развитие  математики, астрономии,",
+                // и философии, создатель философской школы пифагорейцев.
+                "и философии, создатель философской школы пифагорейцев.",
+                // О жизни Пифагора до наших дней дошло мало информации,
+                "О жизни Пифагора до наших дней дошло мало информации,",
+                // а некоторые источники писались  спустя сотни лет после смерти Пифагора и подают противоречивые факты.
+                "а некоторые источники писались  спустя сотни лет после смерти Пифагора и подают противоречивые факты.",
+                // С некоторой осторожностью и скептицизмом жизнь и  достижения великого мыслителя  можно восстановить
+                "С некоторой осторожностью и скептицизмом жизнь и  достижения великого мыслителя  можно восстановить",
+                ""};
+                _c.Log("7)pxwCtG7iax.mUB;4bB");
+                ((dynamic)(adh.Collection.Get(2))).PointerSettings_0_PointerLenght = 20;
+                _c.Log("4ULw((*NG68aCgSA^Ts4");
+                ((dynamic)(adh.Collection.Get(31).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).UsingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Using.Usable;
+                _c.Log(",gu5-}t)+7G+srsD]a_O");
+                ((dynamic)(adh.Collection.Get(31).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).TouchingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Touching.Touchable;
+
+                BlocklyLogger.ExitScope(_c);
+                runningCoroutinesCounter--;
+                yield return null;
+            }
+
+            internal IEnumerator BuildBallPathAlongCylinders()
+            {
+                IBlocklyLogger _c = BlocklyLogger.EnterScope("x_MDw#.H}u.%Br^^5zp;");
+                _c.Log(".Io1qU[k4|gAxcD0#xFA");
+
+                _c.Log("iJg?T#[Ir+GevHf[W#1u");
+                // The order of adds is the order of waypoints, so the ball visits point 1 through
+                // point 5 in sequence; reordering these lines reorders the path.
+                List<object> pathOfDrag = new List<object>();
+                pathOfDrag.Add(adh.Tochka_shar_1.Value);
+                pathOfDrag.Add(adh.Tochka_shar_2.Value);
+                pathOfDrag.Add(adh.Tochka_shar_3.Value);
+                pathOfDrag.Add(adh.Tochka_shar_4.Value);
+                pathOfDrag.Add(adh.Tochka_shar_5.Value);
+                // A fresh list is built on every run and assigned whole, so the variable holds
+                // exactly these five points rather than accumulating entries from earlier runs.
+                adh.dvizhenie_shara_po_tsilindram.Value = pathOfDrag;
+
+                BlocklyLogger.ExitScope(_c);
+                runningCoroutinesCounter--;
+                yield return null;
+            }
+        }
+    }
+}

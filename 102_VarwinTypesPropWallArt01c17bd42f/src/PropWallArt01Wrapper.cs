@@ -1,0 +1,13 @@
+namespace Varwin.Types.PropWallArt01_c17bd42f957f471b839a4866455e6f1e
+{
+    public class PropWallArt01Wrapper : Varwin.Wrapper
+    {
+        public PropWallArt01Wrapper(UnityEngine.GameObject gameObject) : base(gameObject)
+        {
+            VarwinObjectDescriptor = gameObject.GetComponent<Varwin.Public.VarwinObjectDescriptor>();
+            // Passing true includes inactive children, so a disabled object still resolves; the
+            // cast means a missing descriptor fails here.
+            VarwinObject_0 = ((UnityEngine.Component)VarwinObjectDescriptor).GetComponentInChildren<Varwin.Public.VarwinObject>(true);
+        }
+    }
+}

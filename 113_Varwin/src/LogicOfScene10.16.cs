@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Collections;
+using Microsoft.CSharp.RuntimeBinder;
+
+using Varwin;
+using Varwin.Core.Behaviours;
+using Varwin.Core.Behaviours.ConstructorLib;
+using Varwin.Helpers;
+using Varwin.Log;
+using Varwin.PublicAPI;
+using Varwin.WWW;
+using UnityEngine;
+using Varwin.UI;
+
+namespace Varwin
+{
+    public partial class LogicOfScene10: SceneLogic
+    {
+        private IEnumerator er()
+        {
+            IBlocklyLogger spatiality = BlocklyLogger.EnterScope(")u{GJCbk/YGqi%q-iQb?");
+            spatiality.Log("qa_3:S[CqE_e_,)@$wuM");
+            // Handlers are attached by event and method name strings, so renaming
+            // OnObjectGrabbedHandler1 breaks this subscription without a compile error.
+            LogicUtils.AddEventHandler(this, Collection.Get(408).GetBehaviour<InteractionBehaviour>(), "OnObjectGrabbed", "OnObjectGrabbedHandler1");
+            // ExitScope must pair with EnterScope so the debugger's scope nesting stays balanced.
+            BlocklyLogger.ExitScope(spatiality);
+            // Yields once so the routine is an iterator; all work is already done before this
+            // step.
+            yield return null;
+        }
+        
+        private IEnumerator es()
+        {
+            IBlocklyLogger spatiality = BlocklyLogger.EnterScope("~@NhT/dE@/Ju739jg`k}");
+            spatiality.Log("MK_EZP#~%j7ih+II#zgr");
+            LogicUtils.AddEventHandler(this, Collection.Get(171).GetBehaviour<InteractionBehaviour>(), "OnObjectUsed", "OnObjectUsedHandler20");
+            BlocklyLogger.ExitScope(spatiality);
+            yield return null;
+        }
+        
+        private IEnumerator et()
+        {
+            IBlocklyLogger spatiality = BlocklyLogger.EnterScope("|_3Y}0TN2m=3Hm9.Vpnm");
+            spatiality.Log("0u%N.eqSp9uc~NP+l!/W");
+            LogicUtils.AddEventHandler(this, Collection.Get(194).GetBehaviour<InteractionBehaviour>(), "OnObjectUsed", "OnObjectUsedHandler21");
+            BlocklyLogger.ExitScope(spatiality);
+            yield return null;
+        }
+        
+        private IEnumerator eu()
+        {
+            IBlocklyLogger spatiality = BlocklyLogger.EnterScope("U9Es8aNXKrR2k(YgLSBI");
+            spatiality.Log("qyiPABiqvIC0YpuWUyZk");
+            spatiality.Log("w#?v2?^=Q85ghqC,);[m");
+            // Sets the scene variable to 1 before starting playback below, so handlers fired by
+            // that playback already see the variable as set.
+            this.syuzhet.Value = 1;
+            spatiality.Log("*nKr(4uY?,LX1K-Wnw2z");
+            ((dynamic)Collection.Get(407)).Play();
+            BlocklyLogger.ExitScope(spatiality);
+            yield return null;
+        }
+    }
+}

@@ -34,7 +34,7 @@ namespace Evvavo.Core
         /// Builds a camelCase identifier: "Red lamp 2" becomes "redLamp2" and "2 lamps" becomes
         /// "obj2Lamps"; input with no letters or digits gives "obj".
         /// </summary>
-        public static string GetPythonName(string name)
+        public static string GetPythonName(this string name)
         {
             name = Unidecoder.Unidecode(name);
 

@@ -113,7 +113,7 @@ namespace Evvavo.Core
                     // group "A.B" and field "C".
                     if(fullShortName.LastIndexOf('.') == -1)
                     {
-                        var field = new PyFieldInfo(fullShortName, "Any")
+                        var field = new PyFieldInfo(PyExtensions.GetValidName(fullShortName), "Any")
                         {
                             Doc = description
                         };
@@ -338,9 +338,7 @@ namespace Evvavo.Core
                     }
                     
                     var setterMethodInfo = new PyMethodInfo(PyExtensions.GetValidName(propertyName.ToString()), false, "None");
-                    // The decorator uses the raw name while the method uses the escaped one, so a
-                    // reserved word like "pass" yields "@pass.setter" on "pass_".
-                    setterMethodInfo.AddAttribute($"@{propertyName}.setter");
+                    setterMethodInfo.AddAttribute($"@{setterMethodInfo.Name}.setter");
                     
                     // "valueType" is required here; a missing key throws on ToString.
                     if (Enums.TryGetValue(valueType.ToString(), out var enumList))
@@ -472,7 +470,17 @@ namespace Evvavo.Core
                         getterMethodInfo.AddAttribute("@warnings.deprecated('')");
                     }
 
-                    typeInfo.Add(getterMethodInfo);
+                    // After a setter block, its stand-in getter takes this getter's text instead
+                    // of a second property that would drop the setter.
+                    var setterGetter = typeInfo.FindMethod(getterMethodInfo.Name);
+                    if (setterGetter != null)
+                    {
+                        setterGetter.Doc = description;
+                    }
+                    else
+                    {
+                        typeInfo.Add(getterMethodInfo);
+                    }
                 }
             }
         }

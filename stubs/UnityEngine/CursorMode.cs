@@ -1,0 +1,9 @@
+// Stand-in of Unity's CursorMode.
+namespace UnityEngine
+{
+    public enum CursorMode
+    {
+        Auto,
+        ForceSoftware
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in of Unity's UnityAction.
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+}

@@ -1,0 +1,7 @@
+// Stand-in of Unity's MeshRenderer.
+namespace UnityEngine
+{
+    public class MeshRenderer : Renderer
+    {
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in of Unity's Sprite: a rectangle of a texture.
+namespace UnityEngine
+{
+    public sealed class Sprite : Object
+    {
+        private Sprite()
+        {
+        }
+
+        public Texture2D texture { get; private set; }
+
+        public Rect rect { get; private set; }
+
+        public Vector2 pivot { get; private set; }
+
+        public float pixelsPerUnit { get; private set; }
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f) =>
+            new Sprite { texture = texture, rect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height), pixelsPerUnit = pixelsPerUnit };
+    }
+}

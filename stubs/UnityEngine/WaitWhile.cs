@@ -1,0 +1,17 @@
+// Stand-in of Unity's WaitWhile: waits while the predicate is true.
+using System;
+
+namespace UnityEngine
+{
+    public sealed class WaitWhile : CustomYieldInstruction
+    {
+        private readonly Func<bool> m_Predicate;
+
+        public WaitWhile(Func<bool> predicate)
+        {
+            m_Predicate = predicate;
+        }
+
+        public override bool keepWaiting => m_Predicate();
+    }
+}

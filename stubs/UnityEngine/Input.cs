@@ -22,8 +22,12 @@ namespace UnityEngine
 
         public static bool GetMouseButtonUp(int button) => s_up.Contains(Mouse + button);
 
-        /// <summary>Presses or releases a key; GetKeyDown/GetKeyUp report it until the end of the next frame.</summary>
-        public static void SetKey(KeyCode key, bool pressed) => Set((int)key, pressed);
+        /// <summary>Presses or releases a key; GetKeyDown/GetKeyUp report it until the end of the next frame, and it queues an IMGUI Event.</summary>
+        public static void SetKey(KeyCode key, bool pressed)
+        {
+            Set((int)key, pressed);
+            Event.Key(key, pressed);
+        }
 
         public static void SetMouseButton(int button, bool pressed) => Set(Mouse + button, pressed);
 
@@ -41,6 +45,7 @@ namespace UnityEngine
         {
             s_down.Clear();
             s_up.Clear();
+            Event.EndFrame();
         }
 
         internal static void Reset()

@@ -1,4 +1,4 @@
-// The engine player's frame loop (our own type): drives Start, FixedUpdate, Update, coroutines, LateUpdate and destroys.
+// The engine player's frame loop (our own type): drives Start, FixedUpdate, Update, coroutines, LateUpdate, OnGUI and destroys.
 using System;
 using System.Collections;
 using System.Linq;
@@ -52,6 +52,7 @@ namespace UnityEngine
             Object.ProcessDestroys(false);
             RunAll("LateUpdate");
             Object.ProcessDestroys(false);
+            RunAll("OnGUI");
             Coroutine.RunPhase(Coroutine.Phase.EndOfFrame);
             Object.ProcessDestroys(false);
             Input.EndFrame();

@@ -68,8 +68,15 @@ namespace Evvavo.Cef
 
                 var name = CefInterop.Browser_GetUrl(NativePtr);
                 // The native side returns a null pointer when there is no URL. That is passed on
-                // as null, not as an empty string.
-                return name == IntPtr.Zero ? null : Marshal.PtrToStringAnsi(name);
+                // as null, not as an empty string. The native copy is handed back once read.
+                try
+                {
+                    return name == IntPtr.Zero ? null : Marshal.PtrToStringAnsi(name);
+                }
+                finally
+                {
+                    CefInterop.Free(name);
+                }
             }
             catch (Exception)
             {

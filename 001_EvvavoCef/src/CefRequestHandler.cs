@@ -28,8 +28,8 @@ namespace Evvavo.Cef
         private static readonly List<CefRequestHandler> Handlers = new List<CefRequestHandler>();
 
         /// <summary>
-        /// A static field keeps the delegate alive while native code holds its pointer. Each new
-        /// instance replaces it.
+        /// A static field keeps the delegate alive while native code holds its pointer. It is made
+        /// once and shared by every instance.
         /// </summary>
         private static CefInterop.AuthCredentialsEventHandler _authCredentialsCallback;
 
@@ -39,7 +39,7 @@ namespace Evvavo.Cef
         {
             _browserPtr = browserPtr;
             Handlers.Add(this);
-            _authCredentialsCallback = new CefInterop.AuthCredentialsEventHandler(OnAuthCredentials);
+            _authCredentialsCallback ??= new CefInterop.AuthCredentialsEventHandler(OnAuthCredentials);
             var ptrForCb = Marshal.GetFunctionPointerForDelegate(_authCredentialsCallback);
             CefInterop.RequestHandler_SetAuthCredentialsEventHandler(ptr, ptrForCb);
         }

@@ -55,7 +55,7 @@ namespace UnityEngine
         {
             degrees %= 360f;
             if (degrees < 0f) degrees += 360f;
-            return degrees >= 360f ? 0f : degrees;
+            return degrees >= 360f ? 0f : degrees + 0f;
         }
 
         public void Normalize() => this = Normalize(this);

@@ -45,8 +45,6 @@ namespace UnityEngine
 
         public T[] GetComponentsInParent<T>(bool includeInactive = false) => m_gameObject.GetComponentsInParent<T>(includeInactive);
 
-        public void SendMessage(string methodName, object value = null) => m_gameObject.SendMessage(methodName, value);
-
         public void BroadcastMessage(string methodName, object parameter = null) => m_gameObject.BroadcastMessage(methodName, parameter);
 
         internal virtual bool IsEnabled => true;

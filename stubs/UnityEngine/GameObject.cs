@@ -221,21 +221,6 @@ namespace UnityEngine
             }
         }
 
-        public void SendMessage(string methodName, object value = null)
-        {
-            foreach (Component c in GetComponents(typeof(MonoBehaviour)))
-            {
-                Component.Call(c, methodName, value, true);
-            }
-        }
-
-        public static GameObject Find(string name) =>
-            s_all.FirstOrDefault(g => g.activeInHierarchy && (name.Contains('/') ? g.transform.Path.EndsWith(name.TrimStart('/')) : g.name == name));
-
-        public static GameObject FindWithTag(string tag) => s_all.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-
-        public static GameObject[] FindGameObjectsWithTag(string tag) => s_all.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
-
         internal void DestroyNow()
         {
             if (m_destroyed)

@@ -212,8 +212,10 @@ namespace UnityEngine
 
         private static object CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
-            for (Type t = from.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Object); t = t.BaseType)
+            for (Type t = from.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
             {
+                // The engine's own components keep all their state; scripts only their public and [SerializeField] fields.
+                bool engineType = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(FieldFlags))
                 {
                     if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized)
@@ -221,7 +223,7 @@ namespace UnityEngine
                         continue;
                     }
 
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && Serializable(f.FieldType))
+                    if ((engineType || f.IsPublic || f.IsDefined(typeof(SerializeField))) && Serializable(f.FieldType))
                     {
                         f.SetValue(to, CopyValue(f.GetValue(from), map));
                     }

@@ -247,8 +247,6 @@ namespace UnityEngine
 
         public IEnumerator GetEnumerator() => m_children.ToArray().GetEnumerator();
 
-        internal string Path => m_parent == null ? "/" + name : m_parent.Path + "/" + name;
-
         internal virtual Vector3 GetLocalPosition() => m_localPosition;
 
         internal virtual void SetLocalPosition(Vector3 value) => m_localPosition = value;

@@ -1,6 +1,7 @@
 // Stand-in of Unity's Physics: ray and overlap queries over the colliders, and a plain step
 // (Euler integration of rigidbodies, overlap pairs by bounds, collision and trigger messages).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -157,8 +158,17 @@ namespace UnityEngine
             if (!self) return;
             var body = self.attachedRigidbody;
             var target = self.gameObject;
-            target.SendMessage(message, argument);
-            if (body != null && body.gameObject != target && body.gameObject.activeInHierarchy) body.gameObject.SendMessage(message, argument);
+            SendTo(target, message, argument);
+            if (body != null && body.gameObject != target && body.gameObject.activeInHierarchy) SendTo(body.gameObject, message, argument);
+        }
+
+        /// <summary>Calls the message on every MonoBehaviour, disabled ones too, as Unity does; a coroutine result is started.</summary>
+        private static void SendTo(GameObject target, string message, object argument)
+        {
+            foreach (var behaviour in target.GetComponents<MonoBehaviour>())
+            {
+                if (Component.Call(behaviour, message, argument, true) is IEnumerator routine) behaviour.StartCoroutine(routine);
+            }
         }
     }
 }

@@ -4,7 +4,6 @@ using Xunit;
 
 namespace Program.Tests.Stubs
 {
-    [Collection("Engine")]
     public class PhysicsTests
     {
         private class Recorder : MonoBehaviour

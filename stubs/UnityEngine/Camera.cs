@@ -11,7 +11,7 @@ namespace UnityEngine
             Right
         }
 
-        public static Camera main => FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
+        public static Camera main => FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.CompareTag("MainCamera"));
 
         public float fieldOfView { get; set; } = 60f;
 

@@ -25,10 +25,6 @@ namespace UnityEngine
 
         public override string name { get => m_gameObject.name; set => m_gameObject.name = value; }
 
-        public string tag { get => m_gameObject.tag; set => m_gameObject.tag = value; }
-
-        public bool CompareTag(string tag) => m_gameObject.CompareTag(tag);
-
         public T GetComponent<T>() => m_gameObject.GetComponent<T>();
 
         public Component GetComponent(Type type) => m_gameObject.GetComponent(type);
@@ -44,8 +40,6 @@ namespace UnityEngine
         public T GetComponentInParent<T>(bool includeInactive = false) => m_gameObject.GetComponentInParent<T>(includeInactive);
 
         public T[] GetComponentsInParent<T>(bool includeInactive = false) => m_gameObject.GetComponentsInParent<T>(includeInactive);
-
-        public void BroadcastMessage(string methodName, object parameter = null) => m_gameObject.BroadcastMessage(methodName, parameter);
 
         internal virtual bool IsEnabled => true;
 

@@ -19,7 +19,6 @@ namespace UnityEngine
         private readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
         private readonly MonoBehaviour m_owner;
         internal readonly IEnumerator m_routine;
-        internal string m_methodName;
         private object m_wait;
         private float m_resumeAt;
         private int m_frame, m_tickSeen;
@@ -32,9 +31,9 @@ namespace UnityEngine
             m_stack.Push(routine);
         }
 
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
-            var c = new Coroutine(owner, routine) { m_methodName = methodName };
+            var c = new Coroutine(owner, routine);
             s_running.Add(c);
             c.Advance();
             return c;

@@ -8,8 +8,6 @@ namespace UnityEngine
         /// <summary>Raised for every line logged (type, message); tests capture logs through it.</summary>
         public static event Action<LogType, string> LogReceived;
 
-        public static bool isDebugBuild => true;
-
         public static void Log(object message) => Write(LogType.Log, message);
 
         public static void Log(object message, Object context) => Write(LogType.Log, message);
@@ -25,8 +23,6 @@ namespace UnityEngine
         public static void LogException(Exception exception) => Write(LogType.Exception, exception);
 
         public static void LogException(Exception exception, Object context) => Write(LogType.Exception, exception);
-
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
 
         private static void Write(LogType type, object message)
         {

@@ -122,14 +122,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace = false) where T : Object =>
             (T)Clone(original, parent, instantiateInWorldSpace);
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent = null) where T : Object
-        {
-            T copy = (T)Clone(original, parent, false);
-            Transform t = copy is GameObject g ? g.transform : (copy as Component)?.transform;
-            t?.SetPositionAndRotation(position, rotation);
-            return copy;
-        }
-
         private static Object Clone(Object original, Transform parent, bool worldStays)
         {
             if (!Alive(original))

@@ -14,8 +14,6 @@ namespace UnityEngine
 
         public static float unscaledDeltaTime => s_unscaledDeltaTime;
 
-        public static float fixedTime => s_fixedTime;
-
         public static float fixedDeltaTime { get; set; } = 0.02f;
 
         public static float timeScale { get; set; } = 1f;
@@ -23,8 +21,6 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
 
         public static float realtimeSinceStartup => s_unscaledTime;
-
-        public static float timeSinceLevelLoad => s_time - SceneManagement.SceneManager.s_loadTime;
 
         internal static void Reset()
         {

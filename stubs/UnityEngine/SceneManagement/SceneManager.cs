@@ -10,7 +10,6 @@ namespace UnityEngine.SceneManagement
             new List<(string, int, bool)> { ("DontDestroyOnLoad", -1, true), ("Main", 0, true) };
 
         internal static int s_active = 1;
-        internal static float s_loadTime;
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
@@ -48,7 +47,6 @@ namespace UnityEngine.SceneManagement
             if (mode == LoadSceneMode.Single)
             {
                 s_active = scene.m_Handle;
-                s_loadTime = Time.s_time;
             }
 
             sceneLoaded?.Invoke(scene, mode);

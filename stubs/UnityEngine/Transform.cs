@@ -108,6 +108,8 @@ namespace UnityEngine
             return m_parent == null ? v : m_parent.TransformVector(v);
         }
 
+        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
+
         public void SetPositionAndRotation(Vector3 position, Quaternion rotation)
         {
             this.position = position;

@@ -15,6 +15,7 @@ namespace Varwin.Types.Rack2_dd00cae6d3fc4d58adf307d849cc7292 {
 
 public partial class Rack2Wrapper : Wrapper
 	{
+		public Rack2 Rack1_1;
 		public Rack2Wrapper(UnityEngine.GameObject gameObject) : base(gameObject)
 		{
 			VarwinObjectDescriptor = gameObject.GetComponent<VarwinObjectDescriptor>();

@@ -1,15 +1,10 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Varwin.Models.Data;
 using Varwin.Public;
 using Varwin;
-using Varwin.Log;
-using Varwin.PublicTypes;
 using UnityEngine;
-using UnityEngine.AI;
 using UnityEngine.Events;
-using UnityEngine.UI;
 
 namespace Varwin.Types.VPlane_bc3cb0a96b5746b3be4dccd02b50b2bb
 {

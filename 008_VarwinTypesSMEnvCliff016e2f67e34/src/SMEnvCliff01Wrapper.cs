@@ -1,6 +1,5 @@
 using UnityEngine;
 using Varwin;
-using Varwin.PublicTypes;
 
 namespace Varwin.Types.SMEnvCliff01_6e2f67e34bd54f418fe67ef06043564f
 {

@@ -1,9 +1,5 @@
 using UnityEngine;
 using Varwin;
-using Varwin.Core.Behaviours;
-using Varwin.Data;
-using Varwin.Data.ServerData;
-using Varwin.PlatformAdapter;
 using Varwin.Public;
 using Varwin.Types;
 

@@ -1,16 +1,7 @@
 using System;
 using Varwin;
-using Varwin.Errors;
-using Varwin.UI;
-using Varwin.Presets;
 using Varwin.Public;
-using Varwin.WWW;
-using Varwin.Data;
-using Varwin.Data.ServerData;
-using Varwin.Data.ProjectTemplate;
-using Varwin.Json;
 using UnityEngine;
-using Varwin.UI.SerializeField;
 
 namespace Varwin.Types.SMBldHouseRoomTall03_d61066b27d7d49d0b7b5b3dd62e8659d
 {

@@ -1,6 +1,4 @@
 using Varwin;
-using Varwin.Data;
-using Varwin.PublicTesting;
 using UnityEngine;
 using Varwin.Public;
 

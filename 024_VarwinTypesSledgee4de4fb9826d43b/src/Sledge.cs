@@ -12,6 +12,7 @@ namespace Varwin.Types.Sledge_e4de4fb9826d43bda6cbb2ac316b920c {
 	}
 
 	public partial class SledgeWrapper : Wrapper {
+		public Sledge Sledge_0;
 		/// <summary>
 		/// Expects a VarwinObjectDescriptor on the root object.
 		/// </summary>

@@ -2,8 +2,6 @@ using UnityEngine;
 using Unity.Netcode;
 using Varwin;
 using Varwin.Types.PropBooks01_376b4da3f6684d57b48ec9ecbdda34f5;
-using Varwin.WWW;
-using Varwin.Data.ServerData;
 using Varwin.Public;
 
 namespace Varwin.Types.PropBooks01_376b4da3f6684d57b48ec9ecbdda34f5

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.Events;
 using Varwin;
-using Varwin.PublicScripts.Data;
-using Varwin.WWW;
 using Varwin.Types.CoffeeTable_309780a1ff564d96b6f4ff51f7cfe670;
 using Varwin.Public;
 

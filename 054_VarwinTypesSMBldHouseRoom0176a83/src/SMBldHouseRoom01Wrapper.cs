@@ -1,15 +1,7 @@
 namespace Varwin.Types.SMBldHouseRoom01_76a83e82b9884b9dbba0ab20b1ca594e {
     using Varwin;
     using Varwin.Public;
-    using Varwin.PublicTypes;
-    using Varwin.Data.ServerData;
-    using Varwin.WWW;
     using UnityEngine;
-    using Varwin.UI;
-    using Varwin.ModuleControls;
-    using Varwin.Data;
-    using Varwin.Networking;
-    using UnityEngine.Rendering;
     
     
     public class SMBldHouseRoom01Wrapper : Varwin.Wrapper {

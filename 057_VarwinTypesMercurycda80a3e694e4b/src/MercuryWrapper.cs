@@ -1,7 +1,6 @@
 using System;
 using Varwin;
 using Varwin.Public;
-using Varwin.Data;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

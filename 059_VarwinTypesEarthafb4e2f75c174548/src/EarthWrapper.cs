@@ -4,9 +4,6 @@ namespace Varwin.Types.Earth_afb4e2f75c174548ac7c364e4c642e6c
     using UnityEngine;
     using Varwin;
     using Varwin.Public;
-    using Varwin.Data;
-    using Varwin.UI;
-    using Varwin.PublicExtensionMethods;
     using Object = UnityEngine.Object;
 
     public class EarthWrapper : Varwin.Wrapper

@@ -1,11 +1,8 @@
 using System;
-using ObjectTypes.Sun_ded58b0a909a4321a13ea0c61927ee91;
 using Varwin;
 using Varwin.Public;
-using Varwin.PublicExtensions;
 using Object = UnityEngine.Object;
 using UnityEngine;
-using Varwin.UI.Runtime;
 
 namespace Varwin.Types.Sun_ded58b0a909a4321a13ea0c61927ee91
 {

@@ -1,6 +1,5 @@
 using Varwin;
 using Varwin.Public;
-using Varwin.PlatformAdapter;
 using Object = UnityEngine.Object;
 using UnityEngine;
 

@@ -4,8 +4,6 @@ using Varwin.Types.Pluto_2a8c9dbd81184d3b8491c9e7eb2a548d;
 using Varwin.Public;
 using UnityEngine;
 using Unity.Netcode;
-using Varwin.Core.Network;
-using Varwin.WWW;
 
 namespace Varwin.Types.Pluto_2a8c9dbd81184d3b8491c9e7eb2a548d
 {

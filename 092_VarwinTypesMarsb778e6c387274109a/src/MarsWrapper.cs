@@ -2,7 +2,6 @@ using Varwin;
 using Varwin.Public;
 using UnityEngine;
 using static Varwin.Public.VarwinObject;
-using Varwin.WWW;
 
 namespace Varwin.Types.Mars_b778e6c387274109a0daa6625e602a28
 {

@@ -4,16 +4,8 @@ using global::System.Collections.Generic;
 using global::System.Linq;
 using global::System.Threading.Tasks;
 using global::Varwin;
-using global::Varwin.Core;
-using global::Varwin.UI;
 using global::UnityEngine;
-using global::UnityEngine.UI;
 using global::Varwin.Public;
-using global::Varwin.PlatformAdapter;
-using global::Varwin.WWW;
-using global::Varwin.Data.ServerData;
-using global::Varwin.Data;
-using global::Varwin.Models.Data;
 
 namespace Varwin.Types.Roof_2bfa8c0d348f4badbdf4a19f92abdb25
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using Varwin;
-using Varwin.Internal;
+using Evvavo;
 using System.Linq;
 using Varwin.Public;
     namespace Varwin.Types.VEmptyObject_c4fb24282d184af6b794d36116457969

@@ -17,15 +17,15 @@ using Evvavo.Types.EvvavoImage_a04929dca29d4babbbd1fb979d93af47;
 
 namespace Evvavo.Types.EvvavoImage_a04929dca29d4babbbd1fb979d93af47
 {
-	public class EvvavoImageWrapper : Wrapper
+	public class EvvavoImageWrapper : Varwin.Wrapper
 	{
 		public EvvavoImageWrapper(GameObject gameObject) : base(gameObject)
 		{
-			EvvavoObjectDescriptor = gameObject.GetComponent<EvvavoObjectDescriptor>();
+			EvvavoObjectDescriptor = gameObject.GetComponent<Varwin.Public.VarwinObjectDescriptor>();
 			// The `true` argument includes inactive children. The hard cast throws if the first
 			// EvvavoObject found is not a EvvavoImage. A missing descriptor fails here with a
 			// null reference.
-			EvvavoImage_d7a101f7 = (EvvavoImage) EvvavoObjectDescriptor.GetComponentInChildren<Evvavo.Public.EvvavoObject>(true);
+			EvvavoImage_d7a101f7 = (EvvavoImage) EvvavoObjectDescriptor.GetComponentInChildren<Varwin.Public.VarwinObject>(true);
 			// Components are found by registered name. A missing name yields null rather than an
 			// exception, so these fields may be null.
 			EvvavoImageSync_0 =
@@ -37,7 +37,7 @@ namespace Evvavo.Types.EvvavoImage_a04929dca29d4babbbd1fb979d93af47
 			OutlineHighligher_0 = (OutlineLibrary.OutlineHighligher) EvvavoObjectDescriptor.Components.FirstOrDefault(x => x.Name == "OutlineHighligher_0")?.Component;
 		}
 
-		public readonly EvvavoObjectDescriptor EvvavoObjectDescriptor;
+		public readonly Varwin.Public.VarwinObjectDescriptor EvvavoObjectDescriptor;
 		public readonly EvvavoImage EvvavoImage_d7a101f7;
 		public readonly NetworkEvvavoImage EvvavoImageSync_0;
 		public readonly NetworkObject NetworkObject_0;

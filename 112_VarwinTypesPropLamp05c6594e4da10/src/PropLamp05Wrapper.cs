@@ -1,10 +1,6 @@
 using Varwin;
 using Varwin.Public;
-using Varwin.UI.Runtime;
-using UnityEngine.Timeline;
 using UnityEngine;
-using UnityEngine.AI;
-using Varwin.ObjectExtensions;
 
 namespace Varwin.Types.PropLamp05_c6594e4da10349feb085c0257c8f158f {
 	public class PropLamp05Wrapper : Varwin.Wrapper

@@ -1,6 +1,5 @@
 using Varwin.Public;
 using Varwin;
-using Varwin.PublicTools;
 using UnityEngine;
 
 namespace Varwin.Types.SMPropCrate03_e09b0468774b4705af7a74196e504378

@@ -62,6 +62,12 @@ namespace UnityEngine
             set => rotation = Quaternion.Euler(value);
         }
 
+        public Vector3 localEulerAngles
+        {
+            get => m_localRotation.eulerAngles;
+            set => m_localRotation = Quaternion.Euler(value);
+        }
+
         /// <summary>The world scale read from the diagonal of the world matrix with the world rotation taken out.</summary>
         public Vector3 lossyScale
         {

@@ -1,11 +1,13 @@
 using UnityEngine;
 using global::Varwin.Public;
+using Evvavo;
 
 
 namespace Varwin.Types.TeleportAreaCustom_ec26d776b47344db92624e38f10dc51d
 {
-    public partial class TeleportAreaCustom :  VarwinObject
+    public partial class TeleportAreaCustom :  VarwinObject, ISwitchModeSubscriber
     {
+        [SerializeField] private MeshRenderer _selfMeshRenderer;
         private void Start()
         {
             _selfMeshRenderer = GetComponent<MeshRenderer>();

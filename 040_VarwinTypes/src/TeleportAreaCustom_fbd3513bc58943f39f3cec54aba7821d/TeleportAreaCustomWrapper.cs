@@ -5,6 +5,7 @@ namespace Varwin.Types.TeleportAreaCustom_fbd3513bc58943f39f3cec54aba7821d
 {
     public partial class TeleportAreaCustomWrapper : Wrapper
     {
+        public Varwin.Types.TeleportAreaCustom_ec26d776b47344db92624e38f10dc51d.TeleportAreaCustom TeleportAreaCustom_0;
         public TeleportAreaCustomWrapper(GameObject gameObject) : base(gameObject)
         {
             VarwinObjectDescriptor = gameObject.GetComponent<VarwinObjectDescriptor>();

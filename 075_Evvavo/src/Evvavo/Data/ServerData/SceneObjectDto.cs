@@ -1,0 +1,16 @@
+using Evvavo.Models.Data;
+
+namespace Evvavo.Data.ServerData
+{
+    /// <summary>
+    /// One object of a scene: its instance id, name, library object, parent and local transform.
+    /// </summary>
+    public class SceneObjectDto
+    {
+        public int InstanceId;
+        public string Name;
+        public int ObjectId;
+        public int? ParentId;
+        public TransformDT Transform = new TransformDT();
+    }
+}

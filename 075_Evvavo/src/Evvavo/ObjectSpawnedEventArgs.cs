@@ -1,0 +1,7 @@
+namespace Evvavo
+{
+    public class ObjectSpawnedEventArgs
+    {
+        public ObjectController ObjectController;
+    }
+}

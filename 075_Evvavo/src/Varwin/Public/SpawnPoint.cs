@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Varwin.Public
+{
+    /// <summary>
+    /// Marks where the player appears when the scene starts.
+    /// </summary>
+    public class SpawnPoint : MonoBehaviour
+    {
+    }
+}

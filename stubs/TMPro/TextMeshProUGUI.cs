@@ -1,0 +1,7 @@
+// Stand-in of TextMeshPro's TMPro.TextMeshProUGUI: text on a canvas.
+namespace TMPro
+{
+    public class TextMeshProUGUI : TMP_Text
+    {
+    }
+}

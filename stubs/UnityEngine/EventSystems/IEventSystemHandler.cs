@@ -1,0 +1,7 @@
+// Stand-in of Unity's UnityEngine.EventSystems.IEventSystemHandler.
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in of Unity's UnityEngine.EventSystems.IPointerExitHandler.
+namespace UnityEngine.EventSystems
+{
+    public interface IPointerExitHandler : IEventSystemHandler
+    {
+        void OnPointerExit(PointerEventData eventData);
+    }
+}

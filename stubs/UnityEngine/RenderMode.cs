@@ -1,0 +1,10 @@
+// Stand-in of Unity's UnityEngine.RenderMode.
+namespace UnityEngine
+{
+    public enum RenderMode
+    {
+        ScreenSpaceOverlay,
+        ScreenSpaceCamera,
+        WorldSpace
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in of Unity's UnityEngine.UI.VerticalLayoutGroup.
+namespace UnityEngine.UI
+{
+    public class VerticalLayoutGroup : LayoutGroup
+    {
+    }
+}

@@ -15,11 +15,6 @@ namespace UnityEngine
             return m_Color;
         }
 
-        public void SetAlpha(float alpha)
-        {
-            m_Color.a = alpha;
-        }
-
         public float GetAlpha()
         {
             return m_Color.a;

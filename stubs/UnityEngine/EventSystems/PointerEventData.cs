@@ -26,7 +26,6 @@ namespace UnityEngine.EventSystems
         public bool dragging { get; set; }
         public GameObject pointerEnter { get; set; }
         public GameObject pointerPress { get; set; }
-        public GameObject rawPointerPress { get; set; }
         public GameObject pointerDrag { get; set; }
         public GameObject lastPress { get; set; }
         public RaycastResult pointerCurrentRaycast { get; set; }

@@ -61,7 +61,6 @@ namespace UnityEngine.EventSystems
             data.clickTime = time;
             data.lastPress = press;
             data.pointerPress = press;
-            data.rawPointerPress = target;
             data.pointerDrag = ExecuteEvents.GetEventHandler<IDragHandler>(target);
         }
 
@@ -76,7 +75,6 @@ namespace UnityEngine.EventSystems
             data.eligibleForClick = false;
             data.dragging = false;
             data.pointerPress = null;
-            data.rawPointerPress = null;
             data.pointerDrag = null;
         }
 
@@ -96,7 +94,6 @@ namespace UnityEngine.EventSystems
                     ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerUpHandler);
                     data.eligibleForClick = false;
                     data.pointerPress = null;
-                    data.rawPointerPress = null;
                 }
             }
 

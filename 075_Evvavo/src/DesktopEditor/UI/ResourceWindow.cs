@@ -6,7 +6,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 using Evvavo.Data.ServerData;
 
 namespace Evvavo.DesktopEditor.UI

@@ -1,4 +1,5 @@
 // Stand-in of TextMeshPro's TMPro.TMP_Dropdown: options and the chosen value; a click opens a list built from the template.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
@@ -9,6 +10,7 @@ namespace TMPro
 {
     public class TMP_Dropdown : Selectable, IPointerClickHandler
     {
+        [Serializable]
         public class OptionData
         {
             public OptionData(string text)
@@ -161,17 +163,12 @@ namespace TMPro
 
         private void Set(int input, bool sendCallback)
         {
-            if (options.Count > 0)
-            {
-                input = Mathf.Clamp(input, 0, options.Count - 1);
-            }
-
-            if (m_Value == input)
+            if (input == m_Value || options.Count == 0)
             {
                 return;
             }
 
-            m_Value = input;
+            m_Value = Mathf.Clamp(input, 0, options.Count - 1);
             RefreshShownValue();
             if (sendCallback)
             {

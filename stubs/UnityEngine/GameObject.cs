@@ -154,8 +154,6 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => m_components.FirstOrDefault(c => !c.m_destroyed && type.IsInstanceOfType(c));
 
-        public Component GetComponent(string type) => m_components.FirstOrDefault(c => !c.m_destroyed && c.GetType().Name == type);
-
         public bool TryGetComponent<T>(out T component)
         {
             component = GetComponent<T>();
@@ -220,21 +218,6 @@ namespace UnityEngine
                 Component.Call(c, methodName, parameter, true);
             }
         }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            foreach (Component c in GetComponents(typeof(MonoBehaviour)))
-            {
-                Component.Call(c, methodName, value, true);
-            }
-        }
-
-        public static GameObject Find(string name) =>
-            s_all.FirstOrDefault(g => g.activeInHierarchy && (name.Contains('/') ? g.transform.Path.EndsWith(name.TrimStart('/')) : g.name == name));
-
-        public static GameObject FindWithTag(string tag) => s_all.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-
-        public static GameObject[] FindGameObjectsWithTag(string tag) => s_all.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
 
         internal void DestroyNow()
         {

@@ -1,0 +1,7 @@
+// Stand-in of Unity's UnityEngine.UI.MaskableGraphic.
+namespace UnityEngine.UI
+{
+    public abstract class MaskableGraphic : Graphic
+    {
+    }
+}

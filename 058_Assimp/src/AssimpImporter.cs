@@ -14,13 +14,15 @@ namespace Assimp
 	/// </summary>
 	public static class AssimpImporter
 	{
+		private static readonly aiDelegates.aiLogStreamCallback LogCallback = OnLogReceived;
+
 		public static AssimpModelContainer Load(string filePath)
 		{
 			IntPtr loggerPtr = Marshal.AllocHGlobal(Marshal.SizeOf<aiLogStream>());
 			aiLogStream logger = Marshal.PtrToStructure<aiLogStream>(loggerPtr);
-			// The delegate is created inline and only its function pointer is kept, so nothing
-			// here holds a managed reference to it while the native side may still call it.
-			logger.Callback = Marshal.GetFunctionPointerForDelegate<aiDelegates.aiLogStreamCallback>(new aiDelegates.aiLogStreamCallback(OnLogReceived));
+			// The delegate is held by a static field, so it stays alive while the native side may
+			// still call it.
+			logger.Callback = Marshal.GetFunctionPointerForDelegate<aiDelegates.aiLogStreamCallback>(LogCallback);
 			Marshal.StructureToPtr(logger, loggerPtr, true);
 
 			// The log stream stays attached until DestroyLog, so every exit path below must call
@@ -38,6 +40,7 @@ namespace Assimp
 				// value is used by both load paths.
 				var flags = 151126024u;
 				var scene = Assimp.aiImportFileExWithProperties(filePath, flags, IntPtr.Zero, properties);
+				Assimp.aiReleasePropertyStore(properties);
 				if (scene == IntPtr.Zero)
 				{
 					DestroyLog(loggerPtr);
@@ -84,7 +87,7 @@ namespace Assimp
 		{
 			IntPtr loggerPtr = Marshal.AllocHGlobal(Marshal.SizeOf<aiLogStream>());
 			aiLogStream logger = Marshal.PtrToStructure<aiLogStream>(loggerPtr);
-			logger.Callback = Marshal.GetFunctionPointerForDelegate<aiDelegates.aiLogStreamCallback>(new aiDelegates.aiLogStreamCallback(OnLogReceived));
+			logger.Callback = Marshal.GetFunctionPointerForDelegate<aiDelegates.aiLogStreamCallback>(LogCallback);
 			Marshal.StructureToPtr(logger, loggerPtr, true);
 
 			Assimp.aiAttachLogStream(loggerPtr);
@@ -97,6 +100,7 @@ namespace Assimp
 				var flags = 151126024u;
 
 				var scene = Assimp.aiImportFileExWithProperties(filePath, flags, IntPtr.Zero, properties);
+				Assimp.aiReleasePropertyStore(properties);
 				if (scene == IntPtr.Zero)
 				{
 					DestroyLog(loggerPtr);

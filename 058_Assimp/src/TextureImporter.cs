@@ -41,20 +41,16 @@ namespace Assimp
         /// </summary>
         private static void Add(AssimpModelContainer container, aiTexture source, int index)
         {
-            var texture = new Texture2D(source.Height == 0 ? 2 : source.Width, source.Height == 0 ? 2 : source.Height);
+            Texture2D texture;
             if (source.Height == 0)
             {
+                texture = new Texture2D(2, 2);
                 texture.LoadImage(source.Data);
             }
             else
             {
-                var pixels = new Color32[source.Width * source.Height];
-                for (int i = 0; i < pixels.Length; i++)
-                {
-                    pixels[i] = new Color32(source.Data[i * 4 + 2], source.Data[i * 4 + 1], source.Data[i * 4], source.Data[i * 4 + 3]);
-                }
-
-                texture.SetPixels32(pixels);
+                texture = new Texture2D(source.Width, source.Height, TextureFormat.BGRA32, true);
+                texture.LoadRawTextureData(source.Data);
                 texture.Apply();
             }
 

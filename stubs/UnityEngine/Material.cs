@@ -28,6 +28,8 @@ namespace UnityEngine
 
         public int renderQueue { get; set; } = 2000;
 
+        public bool enableInstancing { get; set; }
+
         public Color color
         {
             get => GetColor("_Color");

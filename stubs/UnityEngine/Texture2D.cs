@@ -28,7 +28,17 @@ namespace UnityEngine
             Marshal.Copy(data, m_data, 0, size);
         }
 
+        public void LoadRawTextureData(byte[] data) => m_data = (byte[])data.Clone();
+
         public byte[] GetRawTextureData() => (byte[])m_data.Clone();
+
+        public bool Reinitialize(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+            m_data = new byte[width * height * 4];
+            return true;
+        }
 
         public void Apply()
         {

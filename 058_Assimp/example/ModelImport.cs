@@ -42,7 +42,8 @@ namespace Assimp.Example
             var mesh = filter ? filter.sharedMesh : skinned ? skinned.sharedMesh : null;
             if (mesh)
             {
-                line += $"  mesh {mesh.name}: {mesh.vertexCount} vertices, {mesh.triangles.Length / 3} triangles";
+                line += $"  mesh {mesh.name}: {mesh.vertexCount} vertices, {mesh.triangles.Length / 3} triangles"
+                    + (skinned ? $", skinned by {skinned.bones.Length} bones" : "");
             }
 
             var renderer = node.GetComponent<Renderer>();

@@ -222,7 +222,6 @@ namespace Assimp
                         material.SetFloat("_Glossiness", smoothnessValue.Value);
                     }
                     break;
-                case "$clr.transparent":
                 case "$mat.opacity":
                     var alphaValue = property.GetFloatValue();
                     // A null opacity compares false here and takes the opaque branch, so a missing

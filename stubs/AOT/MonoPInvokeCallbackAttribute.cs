@@ -1,4 +1,4 @@
-// Stand-in of Unity's AOT.MonoPInvokeCallbackAttribute: marks a method that native code calls back.
+// Stand-in of Unity's AOT.MonoPInvokeCallbackAttribute: marks a static method that native code calls.
 using System;
 
 namespace AOT

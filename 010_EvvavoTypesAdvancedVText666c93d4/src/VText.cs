@@ -1,10 +1,9 @@
-using Michsky.UI;
 using System;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using EvvavoCustomizableBackgroundLibrary;
+using Varwin.PublicAPI;
 
 namespace Evvavo.Types.AdvancedVText_666c93d4d27b4f769e31f784b49afb30
 {

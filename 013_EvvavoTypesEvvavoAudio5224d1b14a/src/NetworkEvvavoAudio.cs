@@ -95,6 +95,7 @@ namespace Evvavo.Types.EvvavoAudio_5224d1b14af24efa86f01b8fcc1065c3
 		[ClientRpc]
 		private void PlayClientRpc()
 		{
+			if (IsServer) return; // the host plays already; playing again would restart it
 			StartCoroutine(_targetBehaviour.PlaySound());
 		}
 		[ClientRpc]

@@ -5,6 +5,7 @@ using System.Linq;
 using System.ComponentModel;
 using Varwin.Public;
 using Varwin;
+using Varwin.PublicAPI;
 using Varwin.Types.Explosion_ee3b4daad4d8463c90035ad165c5eae7;
 using Unity.Netcode;
 using ParticlesSystemLibrary;

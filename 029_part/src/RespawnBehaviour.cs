@@ -1,7 +1,7 @@
 using Varwin;
 using Varwin.Public;
 using UnityEngine;
-using Varwin.PlatformAdapter;
+using Evvavo.PlatformAdapter;
 using Varwin.PlatformAdapter.ObjectInteraction;
 
 public class RespawnBehaviour : MonoBehaviour

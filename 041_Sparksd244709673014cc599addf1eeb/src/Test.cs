@@ -1,6 +1,5 @@
 using UnityEngine;
-using Varwin.PUN;
-using ParticleSystemLibrary;
+using ParticlesSystemLibrary;
 using Varwin.Public;
 
 public class Test : MonoBehaviour

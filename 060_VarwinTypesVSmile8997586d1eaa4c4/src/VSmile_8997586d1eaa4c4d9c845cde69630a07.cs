@@ -4,6 +4,7 @@ using Unity.Netcode;
 using UnityEngine;
 using Varwin;
 using Varwin.Public;
+using Varwin.PublicAPI;
 
 namespace Varwin.Types.VSmile_8997586d1eaa4c4d9c845cde69630a07
 {

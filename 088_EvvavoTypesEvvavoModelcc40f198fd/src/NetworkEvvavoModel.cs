@@ -104,6 +104,7 @@ namespace Evvavo.Types.EvvavoModel_cc40f198fdd24b7c94cac1455df48feb
             if (_isPlaying != _targetBehaviour.Animation.isPlaying)
             {
                 _isPlaying = _targetBehaviour.Animation.isPlaying;
+                if (!_isPlaying) return; // a stop or pause goes out through its own event
 
                 // Restarting the same clip resumes it rather than reselecting it by index.
                 if (_isPlaying && _targetBehaviour.Animation.clip == _currentAnimationClip)
@@ -124,12 +125,14 @@ namespace Evvavo.Types.EvvavoModel_cc40f198fdd24b7c94cac1455df48feb
         [ClientRpc]
         void PlayClientRpc()
         {
+            if (IsServer) return; // the host plays already; playing again would restart it
             _targetBehaviour.PlayAnimation();
         }
         
         [ClientRpc]
         void PlayClientRpc(int index)
         {
+            if (IsServer) return; // the host plays already; playing again would restart it
             _targetBehaviour.SetAnimationByIndex(index);
         }
 

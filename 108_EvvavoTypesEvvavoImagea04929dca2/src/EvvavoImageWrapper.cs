@@ -8,10 +8,8 @@ using UnityEngine.SceneManagement;
 using Evvavo;
 using Evvavo.Data;
 using Evvavo.Data.ServerData;
-using Evvavo.ErrorLogger;
 using Evvavo.PlatformAdapter;
-using Evvavo.Public;
-using Evvavo.WWW;
+using Varwin.PublicAPI;
 using Object = UnityEngine.Object;
 using Evvavo.Types.EvvavoImage_a04929dca29d4babbbd1fb979d93af47;
 

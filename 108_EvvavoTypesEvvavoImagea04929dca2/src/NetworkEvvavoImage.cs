@@ -1,7 +1,6 @@
 using System;
 using Unity.Netcode;
 using UnityEngine;
-using Evvavo.Networking.NetworkManagement;
 using Object = UnityEngine.Object;
 
 namespace Evvavo.Types.EvvavoImage_a04929dca29d4babbbd1fb979d93af47

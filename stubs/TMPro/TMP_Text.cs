@@ -24,6 +24,16 @@ namespace TMPro
 
         public float fontSizeMax { get; set; } = 72f;
 
+        public float fontSizeMin { get; set; } = 18f;
+
+        public bool enableAutoSizing { get; set; }
+
+        public FontStyles fontStyle { get; set; }
+
+        public TextAlignmentOptions alignment { get; set; } = TextAlignmentOptions.TopLeft;
+
+        public TMP_FontAsset font { get; set; }
+
         public bool richText { get; set; } = true;
 
         public float preferredWidth => GetPreferredValues().x;

@@ -1,0 +1,8 @@
+namespace Varwin.Types.Explosion_ee3b4daad4d8463c90035ad165c5eae7
+{
+    public enum ExplosionFirePresence
+    {
+        WithFire,
+        WithoutFire
+    }
+}

@@ -1,0 +1,10 @@
+namespace Evvavo.PlatformAdapter
+{
+    /// <summary>The platform's entry to the input devices and to the objects they act on.</summary>
+    public class InputAdapter
+    {
+        public static InputAdapter Instance { get; } = new InputAdapter();
+
+        public readonly ObjectInteractionAdapter ObjectInteraction = new ObjectInteractionAdapter();
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in of Netcode's NetworkVariableWritePermission.
+namespace Unity.Netcode
+{
+    public enum NetworkVariableWritePermission
+    {
+        Server,
+        Owner
+    }
+}

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using Evvavo.Data;
 using Evvavo.Models.Data;
+using Unity.Netcode;
 using UnityEngine;
 using Varwin;
 using Varwin.Public;
@@ -40,6 +41,12 @@ namespace Evvavo
             var controller = new ObjectController(id, prefabObject.Id, name, parent, gameObject, wrapper);
             GameStateData.RegisterObject(controller);
             ProjectData.OnObjectSpawned(controller);
+            var networkObject = gameObject.GetComponent<NetworkObject>();
+            if (networkObject && NetworkManager.Singleton && NetworkManager.Singleton.IsListening)
+            {
+                networkObject.Spawn();
+            }
+
             return controller;
         }
 

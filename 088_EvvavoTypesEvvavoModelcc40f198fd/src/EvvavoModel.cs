@@ -27,6 +27,7 @@ namespace Evvavo.Types.EvvavoModel_cc40f198fdd24b7c94cac1455df48feb
         public event Action<int> AnimationStopped;
         public event Action<int> AnimationPaused;
 
+        [SerializeField] private Animation _animation;
         private int _index;
         private float _pausedTime = -1f;
 
@@ -34,7 +35,8 @@ namespace Evvavo.Types.EvvavoModel_cc40f198fdd24b7c94cac1455df48feb
         public LoopOptions LoopMode { get; set; }
         public float AnimationSpeed { get; set; } = 1f;
 
-        public Animation Animation => GetComponentInChildren<Animation>(true);
+        /// <summary>The Animation that holds the model's clips.</summary>
+        public Animation Animation => _animation;
 
         /// <summary>The clips of Animation by index.</summary>
         public Dictionary<int, AnimationClip> Animations =>

@@ -162,7 +162,7 @@ namespace PlatformTests
         {
             Scenes.Reset();
             var model = Scenes.Spawn<EvvavoModelWrapper>(ModelType).EvvavoModel_0;
-            var animation = model.gameObject.AddComponent<Animation>();
+            var animation = model.Animation;
             var run = new AnimationClip { name = "Run" };
             animation.AddClip(new AnimationClip { name = "Walk" }, "Walk");
             animation.AddClip(run, "Run");

@@ -116,7 +116,7 @@ namespace PlatformTests
         public void SmileReachesTheClient()
         {
             var smile = SpawnIn<VSmileWrapper>(TypeTests.VSmileType);
-            Deliver(smile.VSmile_0bc09c64.GetComponent<NetworkVSmile>(), "SetSmileStateClientRpc", VSmile.SmileState.Neutral);
+            Deliver(smile.NetworkSmileComponent, "SetSmileStateClientRpc", VSmile.SmileState.Neutral);
             Assert.Equal(VSmile.SmileState.Neutral, smile.VSmile_0bc09c64.CurrentSmileState);
         }
 

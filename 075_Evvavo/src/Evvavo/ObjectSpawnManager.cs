@@ -71,7 +71,12 @@ namespace Evvavo
             foreach ((string memberName, Type componentType) in members.Where(x => !typeof(VarwinObject).IsAssignableFrom(x.Type)))
             {
                 Component component = gameObject.GetComponent(componentType) ?? gameObject.AddComponent(componentType);
+                // Wrappers look a component up by the field it fills or by its type's first index.
                 descriptor.Components.Add(new ComponentReference { Name = memberName, Component = component });
+                if (memberName != componentType.Name + "_0")
+                {
+                    descriptor.Components.Add(new ComponentReference { Name = componentType.Name + "_0", Component = component });
+                }
             }
         }
 

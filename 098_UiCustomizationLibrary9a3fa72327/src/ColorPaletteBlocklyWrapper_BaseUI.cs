@@ -4,6 +4,8 @@ namespace UiCustomizationLibrary_9a3fa72327ac4546b440602f36f2ada1
 {
     public class ColorPaletteBlocklyWrapper_BaseUI : BaseBlocklyWrapper
     {
+        private Color _main, _additional;
+
         public Color Main
         {
             get => _main;

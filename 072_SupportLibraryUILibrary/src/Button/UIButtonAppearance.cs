@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 using TMPro;
 
-using Varwin;
+using Evvavo;
 using Varwin.Public;
 
 namespace SupportLibrary.UILibrary.Button

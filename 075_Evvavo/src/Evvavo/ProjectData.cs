@@ -19,6 +19,7 @@ namespace Evvavo
         public static int SceneId { get; set; }
         public static ProjectStructure ProjectStructure { get; set; }
         public static Scene CurrentScene => ProjectStructure?.Scenes.GetProjectScene(SceneId);
+        public static bool IsDesktopEditor => PlatformMode == PlatformMode.Desktop && GameMode == GameMode.Edit;
 
         /// <summary>
         /// Setting another mode tells every spawned object's mode subscribers, then the listeners.

@@ -1,0 +1,10 @@
+namespace Evvavo.Public
+{
+    /// <summary>
+    /// Told by the platform's pointer when it leaves the object.
+    /// </summary>
+    public interface IPointerOutAware
+    {
+        void OnPointerOut();
+    }
+}

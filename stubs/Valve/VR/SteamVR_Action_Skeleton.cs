@@ -1,0 +1,7 @@
+// Stand-in of SteamVR's SteamVR_Action_Skeleton: an input action (no device is read).
+namespace Valve.VR
+{
+    public class SteamVR_Action_Skeleton : SteamVR_Action, ISteamVR_Action_In
+    {
+    }
+}

@@ -73,12 +73,12 @@ namespace UnityEngine.Video
         private static double ReadLength(byte[] data)
         {
             int i = data.AsSpan().IndexOf("mvhd"u8) + 4;
-            if (i < 4 || i + 32 > data.Length)
+            bool wide = i >= 4 && i < data.Length && data[i] == 1;
+            if (i < 4 || i + (wide ? 32 : 20) > data.Length)
             {
                 return 0d;
             }
 
-            bool wide = data[i] == 1;
             var header = data.AsSpan(i + (wide ? 20 : 12));
             uint timescale = BinaryPrimitives.ReadUInt32BigEndian(header);
             ulong duration = wide ? BinaryPrimitives.ReadUInt64BigEndian(header.Slice(4)) : BinaryPrimitives.ReadUInt32BigEndian(header.Slice(4));

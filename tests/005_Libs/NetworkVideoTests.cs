@@ -1,4 +1,5 @@
 using System.Reflection;
+using AnimalsHelperLibrary;
 using Evvavo.Types.EvvavoVideo_d5793fbcf1404f45bdcd1c7b228be325;
 using Evvavo.Video;
 using Unity.Netcode;
@@ -32,6 +33,28 @@ namespace PlatformTests.Libs
             Assert.True(video.IsMuted);
             Assert.Equal(EvvavoVideoBase.LoopBehaviourOptions.Once, video.SetLoopBehaviour);
             Assert.InRange(video.CurrentTime, 0.9, 1.1);
+        }
+
+        [Fact]
+        public void AnAnimalSoundCallReachesClientsButIsNotRepeatedOnTheHost()
+        {
+            var manager = new GameObject("network").AddComponent<NetworkManager>();
+            manager.StartHost();
+            var animal = new GameObject("fox", typeof(NetworkObject)).AddComponent<Audioble>();
+            var network = animal.gameObject.AddComponent<NetworkAudioble>();
+            animal.GetComponent<NetworkObject>().Spawn();
+            var loops = 0;
+            animal.PlayLoopedCalled += type => loops++;
+
+            animal.PlayLooped(AnimalSoundType.Voice);
+            Assert.Equal(1, loops);
+
+            manager.Shutdown();
+            manager.StartClient();
+            animal.GetComponent<NetworkObject>().Spawn();
+            typeof(NetworkAudioble).GetMethod("PlayLoopedClientRpc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(network, new object[] { AnimalSoundType.Voice });
+            Assert.Equal(2, loops);
+            Assert.True(animal.GetComponent<AudioSource>().isPlaying);
         }
     }
 }

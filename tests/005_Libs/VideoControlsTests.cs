@@ -5,6 +5,7 @@ using System.Linq;
 using Evvavo;
 using Evvavo.PlatformAdapter;
 using Evvavo.Video;
+using Evvavo.Video.Tweeening;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
@@ -102,6 +103,19 @@ namespace PlatformTests.Libs
 
             Assert.Equal(50.5, video.CurrentTime, 2);
             Assert.Equal("00:50/03:20", label.text);
+        }
+
+        [Fact]
+        public void EveryEaseStartsAtTheTweensStartAndEndsAtItsEnd()
+        {
+            foreach (Ease ease in Enum.GetValues<Ease>())
+            {
+                Assert.Equal(0f, Tween.Evaluate(ease, 0f), 4);
+                Assert.Equal(1f, Tween.Evaluate(ease, 1f), 4);
+            }
+
+            Assert.True(Tween.Evaluate(Ease.EaseOutBack, 0.7f) > 1f);
+            Assert.Equal(0.5f, Tween.Evaluate(Ease.EaseInOutCubic, 0.5f), 4);
         }
     }
 }

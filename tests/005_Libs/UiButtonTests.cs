@@ -65,7 +65,6 @@ namespace PlatformTests.Libs
         [Fact]
         public void ADisabledButtonShowsTheDisabledLookAndRaisesNoClick()
         {
-            PlayerLoopRunner.Step();
             _button.IsEnabled = false;
             Assert.Equal(Color.gray, Colour);
             Assert.Equal("Off", Caption);

@@ -350,12 +350,12 @@ namespace SupportLibrary.UILibrary.Button
 
             if (_colorEffectEnabled)
             {
-                _buttonImage.color = state ? _pointerOutColor : _disabledColor;
+                ButtonImage.color = state ? _pointerOutColor : _disabledColor;
             }
 
             if (_spriteEffectEnabled)
             {
-                _buttonImage.sprite = state ? _pointerOutSprite : _disabledSprite;
+                ButtonImage.sprite = state ? _pointerOutSprite : _disabledSprite;
             }
 
             if (_sizeEffectEnabled)

@@ -3,7 +3,6 @@ using Desktop.Scripts.DesktopPopup;
 using UnityEngine;
 using Evvavo.Data;
 using Evvavo.Desktop;
-using Evvavo.Public;
 
 namespace Evvavo
 {

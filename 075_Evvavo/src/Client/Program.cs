@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Evvavo.Core;
 using Evvavo.Data;
 using Evvavo.Data.ServerData;
 using Evvavo.Models.Data;
@@ -17,7 +18,7 @@ namespace Evvavo.Client
     /// </summary>
     public static class Program
     {
-        private const string Usage = "usage: Program PROJECT_FILE [--scene ID] [--mode edit|play] [--seconds N]";
+        private const string Usage = "usage: Program PROJECT_FILE [--scene ID] [--mode edit|play] [--seconds N] [--pipe NAME]";
 
         public static int Main(string[] args)
         {
@@ -39,6 +40,9 @@ namespace Evvavo.Client
                         break;
                     case "--mode":
                         gameMode = args[i + 1] == "edit" ? GameMode.Edit : GameMode.Play;
+                        break;
+                    case "--pipe":
+                        CommandPipe.PipeName = args[i + 1];
                         break;
                     case "--seconds":
                         seconds = float.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
@@ -66,18 +70,48 @@ namespace Evvavo.Client
         public static List<ObjectController> LoadProject(string projectFile, int sceneId, GameMode gameMode)
         {
             var project = JsonConvert.DeserializeObject<ProjectStructure>(File.ReadAllText(projectFile));
+            ProjectData.OnSceneCleared();
             ProjectData.ProjectStructure = project;
             ProjectData.ProjectId = project.ProjectId;
             ProjectData.SceneId = sceneId != 0 ? sceneId : project.Scenes.First().Id;
             ProjectData.PlatformMode = PlatformMode.Desktop;
             ProjectData.GameMode = gameMode;
-            return SpawnScene(ProjectData.CurrentScene ?? throw new ArgumentException($"No scene {sceneId} in {projectFile}"));
+            ProjectConfiguration configuration = project.ProjectConfigurations.FirstOrDefault();
+            ProjectData.ProjectConfigurationId = configuration?.Id ?? 0;
+            Scene scene = ProjectData.CurrentScene ?? throw new ArgumentException($"No scene {sceneId} in {projectFile}");
+            string folder = Path.GetDirectoryName(Path.GetFullPath(projectFile));
+            var loadingScreenInfo = new LoadingScreenInfo { IsStatusVisible = configuration?.LoadingScreenStatusVisible ?? true };
+            if (!string.IsNullOrEmpty(configuration?.LoadingScreenLogo))
+            {
+                loadingScreenInfo.CustomLogo = new Texture2D(1, 1);
+                loadingScreenInfo.CustomLogo.LoadImage(File.ReadAllBytes(Path.Combine(folder, configuration.LoadingScreenLogo)));
+            }
+
+            ProjectLoadSystem.StartLoading(loadingScreenInfo);
+            List<ObjectController> objects = SpawnScene(scene);
+            ProjectSaveSystem.CheckTypeNames(objects.Select(x => x.Wrapper.GetType()));
+            if (!string.IsNullOrEmpty(scene.PythonLogic))
+            {
+                var logic = new GameObject(nameof(PythonSceneLogic)).AddComponent<PythonSceneLogic>();
+                logic.ModuleName = Path.GetFileNameWithoutExtension(scene.PythonLogic);
+                logic.Code = File.ReadAllText(Path.Combine(folder, scene.PythonLogic));
+            }
+
+            ProjectLoadSystem.CompleteLoading();
+            ProjectData.OnSceneLoaded();
+            return objects;
         }
 
         public static List<ObjectController> SpawnScene(Scene scene)
         {
             var spawned = new List<ObjectController>();
             var pending = new List<SceneObjectDto>(scene.SceneObjects);
+            foreach (object bundle in ProjectData.ProjectStructure.SceneTemplates.Where(x => x.Id == scene.SceneTemplateId)
+                         .Concat<object>(ProjectData.ProjectStructure.Objects.Where(x => pending.Any(y => y.ObjectId == x.Id))))
+            {
+                ProjectLoadSystem.OnBundleLoaded(bundle);
+            }
+
             while (pending.Count > 0)
             {
                 List<SceneObjectDto> ready = pending.Where(x => x.ParentId == null || spawned.Any(y => y.Id == x.ParentId)).ToList();
@@ -98,6 +132,7 @@ namespace Evvavo.Client
                         Transforms = new Dictionary<int, TransformDT> { { sceneObject.ObjectId, sceneObject.Transform } }
                     }));
                     pending.Remove(sceneObject);
+                    ProjectLoadSystem.OnProgressChanged((float) spawned.Count / scene.SceneObjects.Count, $"{spawned.Count}/{scene.SceneObjects.Count} {sceneObject.Name}");
                 }
             }
 

@@ -4,8 +4,6 @@ using System.Threading.Tasks;
 using UnityEngine;
 using Evvavo;
 using Evvavo.Core;
-using Evvavo.Presenter;
-using Evvavo.PublicRequestResponse;
 
 namespace Evvavo.Client
 {

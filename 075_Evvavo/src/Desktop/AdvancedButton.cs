@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Evvavo;
-using Evvavo.Public;
 
 namespace Evvavo.Desktop
 {

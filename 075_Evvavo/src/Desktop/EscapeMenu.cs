@@ -2,6 +2,7 @@ using System;
 using TMPro;
 using UnityEngine;
 using Evvavo.Data;
+using ServerData = Evvavo.Data.ServerData;
 using Evvavo.DesktopEditor;
 
 namespace Evvavo.Desktop

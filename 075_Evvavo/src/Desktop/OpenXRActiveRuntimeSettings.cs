@@ -33,8 +33,8 @@ namespace Evvavo.Desktop
 
         private void OnActiveRuntimeChanged(int itemIndex)
         {
-            // With the extra entry present, selecting index 1 is ignored.
-            if(_dropdownOffset == 1 && itemIndex == 1)
+            // With the extra entry present, selecting it (index 0) is ignored.
+            if(_dropdownOffset == 1 && itemIndex == 0)
                 return;
             
             // Shifts the dropdown index past the extra entry into the runtime list.

@@ -3,5 +3,6 @@ namespace Evvavo
     public class ObjectSpawnedEventArgs
     {
         public ObjectController ObjectController;
+        public bool InternalSpawn;
     }
 }

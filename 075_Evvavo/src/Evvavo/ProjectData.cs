@@ -14,10 +14,31 @@ namespace Evvavo
         public static event Action<GameMode> GameModeChanged;
         public static event Action<PlatformMode> PlatformModeChanged;
         public static event Action<ObjectSpawnedEventArgs> ObjectSpawned;
+        public static event Action<PlatformMode> PlatformModeChanging;
+        public static event Action<bool> UIOverlapStatusChanged;
+        public static event Action SceneCleared;
+        public static event Action SceneLoaded;
+
+        // Raised by the server's and the launcher's notices about the open project, which no
+        // backend sends here.
+        public static event Action ProjectReloaded;
+        public static event Action ProjectRemoved;
+        public static event Action CurrentSceneRemoved;
+        public static event Action CurrentSceneTemplateChanged;
+        public static event Action CurrentSceneObjectsChanged;
+        public static event Action MobileReadyChanged;
+        public static event Action SceneIsBackedUp;
+
+        /// <summary>
+        /// Asked before another project is launched over the open one; any false answer keeps it.
+        /// </summary>
+        public static event Func<bool> ProjectLaunchConfirmed;
 
         public static int ProjectId { get; set; }
         public static int SceneId { get; set; }
         public static ProjectStructure ProjectStructure { get; set; }
+        public static int ProjectConfigurationId { get; set; }
+        public static bool IsDesktopEditor => PlatformMode == PlatformMode.Desktop && GameMode == GameMode.Edit;
         public static Scene CurrentScene => ProjectStructure?.Scenes.GetProjectScene(SceneId);
 
         /// <summary>
@@ -54,6 +75,7 @@ namespace Evvavo
                     return;
                 }
 
+                PlatformModeChanging?.Invoke(value);
                 _platformMode = value;
                 PlatformModeChanged?.Invoke(value);
             }
@@ -63,5 +85,13 @@ namespace Evvavo
         {
             ObjectSpawned?.Invoke(new ObjectSpawnedEventArgs { ObjectController = controller });
         }
+
+        public static bool IsLinux() => OperatingSystem.IsLinux();
+
+        public static void OnUIOverlapStatusChanged(bool isOverlapped) => UIOverlapStatusChanged?.Invoke(isOverlapped);
+
+        public static void OnSceneCleared() => SceneCleared?.Invoke();
+
+        public static void OnSceneLoaded() => SceneLoaded?.Invoke();
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Evvavo.Core;
 using Evvavo.Data;
+using ServerData = Evvavo.Data.ServerData;
 
 namespace Evvavo.UI
 {

@@ -11,5 +11,8 @@ namespace Evvavo.Data
         public string RootGuid;
         public I18n Name;
         public string Type;
+        public bool LinuxReady = true;
+
+        public string GetLocalizedName() => Name?.en;
     }
 }

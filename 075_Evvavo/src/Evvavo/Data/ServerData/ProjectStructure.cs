@@ -12,5 +12,7 @@ namespace Evvavo.Data.ServerData
         public string ProjectName;
         public List<PrefabObject> Objects = new List<PrefabObject>();
         public List<Scene> Scenes = new List<Scene>();
+        public List<SceneTemplatePrefab> SceneTemplates = new List<SceneTemplatePrefab>();
+        public List<ProjectConfiguration> ProjectConfigurations = new List<ProjectConfiguration>();
     }
 }

@@ -7,6 +7,12 @@ namespace Evvavo.Data.ServerData
     {
         public int Id;
         public string Name;
+        public int SceneTemplateId;
+
+        /// <summary>
+        /// The scene's Python logic file, relative to the project file; none when empty.
+        /// </summary>
+        public string PythonLogic;
         public List<SceneObjectDto> SceneObjects = new List<SceneObjectDto>();
     }
 }

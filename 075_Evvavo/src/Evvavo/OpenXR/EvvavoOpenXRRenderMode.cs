@@ -1,0 +1,8 @@
+namespace Evvavo.OpenXR
+{
+    public enum EvvavoOpenXRRenderMode
+    {
+        SinglePass,
+        MultiPass
+    }
+}

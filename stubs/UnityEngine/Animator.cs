@@ -1,23 +1,14 @@
-// Stand-in of Unity's Animator: keeps the triggers set on it (no animation is played).
+// Stand-in of Unity's Animator: keeps the triggers set on it; nothing is animated.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class Animator : Behaviour
     {
-        internal readonly HashSet<int> m_Triggers = new HashSet<int>();
+        private readonly HashSet<int> _triggers = new HashSet<int>();
 
-        public static int StringToHash(string name)
-        {
-            int hash = 0;
-            foreach (char c in name)
-            {
-                hash = hash * 31 + c;
-            }
+        public static int StringToHash(string name) => name.GetHashCode();
 
-            return hash;
-        }
-
-        public void SetTrigger(int id) => m_Triggers.Add(id);
+        public void SetTrigger(int id) => _triggers.Add(id);
     }
 }

@@ -11,10 +11,12 @@ using Evvavo.Client;
 using Evvavo.Core;
 using Evvavo.Desktop;
 using Evvavo.Data;
+using Evvavo.Multiplayer;
 using Evvavo.UI;
 using Newtonsoft.Json.Linq;
 using OpenXR.Extensions;
 using TMPro;
+using Unity.Netcode.Transports.UTP;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -238,6 +240,81 @@ namespace PlatformTests
 
             Assert.True(popup.activeSelf);
             Assert.Equal("WARNING_CONFLICTING_TYPENAMES", message.text);
+        }
+    
+        private static EvvavoNetworkManager Manager(string nickname)
+        {
+            var manager = new GameObject(nickname).AddComponent<EvvavoNetworkManager>();
+            manager.Nickname = nickname;
+            manager.NetworkConfig.NetworkTransport = manager.gameObject.AddComponent<UnityTransport>();
+            return manager;
+        }
+
+        [Fact]
+        public void ConnectingToAnAddressWithoutAHostGivesUp()
+        {
+            Scenes.Reset();
+            EvvavoNetworkManager manager = Manager("Me");
+            var field = Make<TMP_InputField>();
+            field.gameObject.AddComponent<InputFieldIpValidation>();
+            GameObject Part(string name) => Ui<TextMeshProUGUI>(name).gameObject;
+            var screen = Make<ConnectingToServerScreen>(("_connectionText", Part("connecting")), ("_errorText", Part("error")), ("_backButton", Part("back")), ("_cancelButton", Part("cancel")));
+            var errors = 0;
+            screen.OnConnectionError = new UnityEngine.Events.UnityEvent();
+            screen.OnConnectionError.AddListener(() => errors++);
+            screen.gameObject.SetActive(false);
+            var gameObject = new GameObject("connect", typeof(RectTransform));
+            gameObject.SetActive(false);
+            var connect = gameObject.AddComponent<ConnectionButton>();
+            typeof(ConnectionButton).GetField("_ipInputField", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(connect, field);
+            typeof(ConnectionButton).GetField("_connectionScreen", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(connect, screen.gameObject);
+            gameObject.SetActive(true);
+
+            Assert.Equal('\0', field.onValidateInput("", 0, 'x'));
+            Assert.Equal(':', field.onValidateInput("", 0, ':'));
+            field.text = "10.0.0.9:7001";
+            Assert.True(gameObject.GetComponent<Button>().interactable);
+            connect.OnPointerClick(null);
+            Assert.True(manager.IsClient);
+            PlayerLoopRunner.Run(6);
+
+            Assert.False(manager.IsClient);
+            Assert.Equal(1, errors);
+            Assert.Equal(7001, ((UnityTransport) manager.NetworkConfig.NetworkTransport).ConnectionData.Port);
+        }
+
+        [Fact]
+        public void TheHostsLobbyListsItsPlayersAndKicksAndStarts()
+        {
+            Scenes.Reset();
+            EvvavoNetworkManager client = Manager("Guest");
+            EvvavoNetworkManager host = Manager("Host");
+            host.StartHost();
+            var row = Ui<TextMeshProUGUI>("row");
+            Ui<Button>().transform.SetParent(row.transform, false);
+            row.gameObject.SetActive(false);
+            var root = new GameObject("root", typeof(RectTransform)).transform;
+            var start = Ui<Button>();
+            var counter = Ui<TextMeshProUGUI>();
+            Make<EvvavoNetworkLobbyUI>(("_connectedHostPlayerUI", row.gameObject), ("_connectedPlayerUi", row.gameObject), ("_lobbyUiRoot", root), ("_startSessionButton", start),
+                ("_ip", Ui<TextMeshProUGUI>()), ("_playersCounter", counter), ("Selection", Ui<Image>().rectTransform), ("ServerBlock", new GameObject("server")));
+            PlayerLoopRunner.Step();
+            string[] Rows() => root.GetComponentsInChildren<TMP_Text>().Select(x => x.text).ToArray();
+            Assert.Equal(new[] { "Host" }, Rows());
+
+            var disconnected = 0;
+            client.Disconnected += () => disconnected++;
+            client.StartClient();
+            PlayerLoopRunner.Step();
+            Assert.Equal(new[] { "Host", "Player 1" }, Rows());
+            Assert.Equal("2/8", counter.text);
+            root.GetComponentsInChildren<Button>().Single().onClick.Invoke();
+            PlayerLoopRunner.Step();
+            Assert.Equal(new[] { "Host" }, Rows());
+            Assert.Equal(1, disconnected);
+
+            start.onClick.Invoke();
+            Assert.Equal(GameMode.Play, ProjectData.GameMode);
         }
     }
 }

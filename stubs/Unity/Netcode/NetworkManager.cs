@@ -1,5 +1,8 @@
 // Stand-in of Netcode's NetworkManager: one process plays the server, the host or a client.
+// A client connects only to a server listening at its transport's address in this process.
+using System;
 using System.Collections.Generic;
+using Unity.Netcode.Transports.UTP;
 using UnityEngine;
 
 namespace Unity.Netcode
@@ -20,6 +23,15 @@ namespace Unity.Netcode
 
         internal readonly List<NetworkObject> SpawnedObjects = new List<NetworkObject>();
 
+        private static readonly Dictionary<string, NetworkManager> s_Listening = new Dictionary<string, NetworkManager>();
+        private readonly Dictionary<ulong, NetworkManager> m_Clients = new Dictionary<ulong, NetworkManager>();
+        private NetworkManager m_Server;
+
+        public event Action<ulong> OnClientConnectedCallback;
+        public event Action<ulong> OnClientDisconnectCallback;
+
+        private string Endpoint => NetworkConfig.NetworkTransport is UnityTransport transport ? $"{transport.ConnectionData.Address}:{transport.ConnectionData.Port}" : "";
+
         private void Awake()
         {
             Singleton = this;
@@ -32,6 +44,17 @@ namespace Unity.Netcode
         /// <summary>The client's connection is made at once; it gets the first client id.</summary>
         public bool StartClient() => Begin(false, true, 1);
 
+        /// <summary>On the server: drops the client, which is told so.</summary>
+        public void DisconnectClient(ulong clientId)
+        {
+            if (IsServer && m_Clients.Remove(clientId, out NetworkManager client))
+            {
+                client.Shutdown();
+                OnClientDisconnectCallback?.Invoke(clientId);
+                client.OnClientDisconnectCallback?.Invoke(clientId);
+            }
+        }
+
         private bool Begin(bool server, bool client, ulong clientId)
         {
             if (IsListening)
@@ -42,8 +65,24 @@ namespace Unity.Netcode
 
             IsServer = server;
             IsClient = client;
-            IsConnectedClient = client;
+            IsConnectedClient = client && (server || s_Listening.TryGetValue(Endpoint, out m_Server));
+            if (!server && IsConnectedClient)
+            {
+                clientId = (ulong) m_Server.m_Clients.Count + 1;
+                m_Server.m_Clients[clientId] = this;
+            }
+
             LocalClient = new NetworkClient { ClientId = clientId };
+            if (server)
+            {
+                s_Listening[Endpoint] = this;
+            }
+
+            if (IsConnectedClient)
+            {
+                (m_Server ?? this).OnClientConnectedCallback?.Invoke(clientId);
+            }
+
             return true;
         }
 
@@ -55,6 +94,17 @@ namespace Unity.Netcode
                 networkObject.Despawn(false);
             }
 
+            if (IsServer)
+            {
+                s_Listening.Remove(Endpoint);
+            }
+
+            if (m_Server != null && LocalClient != null && m_Server.m_Clients.Remove(LocalClient.ClientId))
+            {
+                m_Server.OnClientDisconnectCallback?.Invoke(LocalClient.ClientId);
+            }
+
+            m_Server = null;
             IsServer = IsClient = IsConnectedClient = false;
             LocalClient = null;
         }

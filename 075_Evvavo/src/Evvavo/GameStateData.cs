@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Evvavo.Data;
+using Evvavo.Data.ServerData;
 
 namespace Evvavo
 {
@@ -11,6 +13,16 @@ namespace Evvavo
     {
         private static readonly Dictionary<int, ObjectController> ObjectsById = new Dictionary<int, ObjectController>();
         private static readonly Dictionary<GameObject, ObjectController> ObjectsByGameObject = new Dictionary<GameObject, ObjectController>();
+
+        private static readonly Dictionary<string, ResourceObject> ResourcesByGuid = new Dictionary<string, ResourceObject>();
+
+        public static void AddResource(ResourceObject resource) => ResourcesByGuid[resource.Data.Guid] = resource;
+
+        public static ResourceObject GetResource(string guid) => guid != null && ResourcesByGuid.TryGetValue(guid, out ResourceObject resource) ? resource : null;
+
+        public static ResourceDto GetResourceData(string guid) => GetResource(guid)?.Data;
+
+        public static ResourceDto GetResourceDtoById(int id) => ResourcesByGuid.Values.FirstOrDefault(x => x.Data.Id == id)?.Data;
 
         public static void RegisterObject(ObjectController controller)
         {

@@ -11,5 +11,14 @@ namespace Evvavo.Data
         public string RootGuid;
         public I18n Name;
         public string Type;
+        public bool Paid;
+        public bool Embedded;
+        public string IconResource;
+        public Package[] Packages = new Package[0];
+
+        /// <summary>
+        /// The cursor after the last page of library objects loaded.
+        /// </summary>
+        public static string EndCursor;
     }
 }

@@ -1,0 +1,52 @@
+using System;
+using System.Collections;
+using System.Threading.Tasks;
+using UnityEngine;
+using Evvavo.WWW;
+
+namespace Evvavo.Core
+{
+    /// <summary>
+    /// Runs coroutines and waits for requests on a hidden object, calling back on the main thread.
+    /// A failed request is logged and its callback is not called.
+    /// </summary>
+    public class AsyncRunner : MonoBehaviour
+    {
+        private static AsyncRunner _instance;
+
+        private static AsyncRunner Instance
+        {
+            get
+            {
+                if (!_instance)
+                {
+                    _instance = new GameObject(nameof(AsyncRunner)).AddComponent<AsyncRunner>();
+                    DontDestroyOnLoad(_instance.gameObject);
+                }
+
+                return _instance;
+            }
+        }
+
+        public static Coroutine Execute(IEnumerator routine) => Instance.StartCoroutine(routine);
+
+        public static Coroutine Execute<T>(Task<T> request, Action<T> callback) => Execute(Wait(request, callback));
+
+        public static Coroutine Execute(RequestTexture request, Action<Texture2D> callback) =>
+            Execute(request.Send(), bytes => callback(RequestTexture.ToTexture(bytes)));
+
+        private static IEnumerator Wait<T>(Task<T> request, Action<T> callback)
+        {
+            RequestManager.Instance.Begin();
+            yield return new WaitUntil(() => request.IsCompleted);
+            RequestManager.Instance.End();
+            if (request.IsFaulted)
+            {
+                Debug.LogError(request.Exception.GetBaseException().Message);
+                yield break;
+            }
+
+            callback?.Invoke(request.Result);
+        }
+    }
+}

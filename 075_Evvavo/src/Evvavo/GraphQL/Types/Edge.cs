@@ -1,0 +1,7 @@
+namespace Evvavo.GraphQL.Types
+{
+    public class Edge<T>
+    {
+        public T Node;
+    }
+}

@@ -1,0 +1,9 @@
+using Newtonsoft.Json;
+
+namespace Evvavo
+{
+    public static class JsonSerializer
+    {
+        public static string ToJson(object value) => JsonConvert.SerializeObject(value);
+    }
+}

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Threading.Tasks;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Evvavo.WWW;
 
 namespace Evvavo.Core
@@ -10,21 +11,21 @@ namespace Evvavo.Core
     /// Runs coroutines and waits for requests on a hidden object, calling back on the main thread.
     /// A failed request is logged and its callback is not called.
     /// </summary>
-    public class AsyncRunner : MonoBehaviour
+    public static class AsyncRunner
     {
-        private static AsyncRunner _instance;
+        private static Runner _runner;
 
-        private static AsyncRunner Instance
+        private static Runner Instance
         {
             get
             {
-                if (!_instance)
+                if (!_runner)
                 {
-                    _instance = new GameObject(nameof(AsyncRunner)).AddComponent<AsyncRunner>();
-                    DontDestroyOnLoad(_instance.gameObject);
+                    _runner = new GameObject(nameof(AsyncRunner)).AddComponent<Runner>();
+                    Object.DontDestroyOnLoad(_runner.gameObject);
                 }
 
-                return _instance;
+                return _runner;
             }
         }
 
@@ -47,6 +48,10 @@ namespace Evvavo.Core
             }
 
             callback?.Invoke(request.Result);
+        }
+
+        private class Runner : MonoBehaviour
+        {
         }
     }
 }

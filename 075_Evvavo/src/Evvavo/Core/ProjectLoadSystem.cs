@@ -1,9 +1,14 @@
 using System;
+using System.Threading.Tasks;
+using Evvavo.Data;
+using Evvavo.Data.ServerData;
 
 namespace Evvavo.Core
 {
     /// <summary>
-    /// Tells the loading screens how the load of a project goes, as the start loads it.
+    /// Loads library objects and resources into the open project. The object types are built into
+    /// the client, so an object is loaded once the project lists it. It tells the loading screens
+    /// how the start's load of a project goes.
     /// </summary>
     public static class ProjectLoadSystem
     {
@@ -34,5 +39,22 @@ namespace Evvavo.Core
         public static void OnProgressChanged(float progress, string feedback) => ProgressChanged?.Invoke(progress, feedback);
 
         public static void CompleteLoading() => LoadingCompleted?.Invoke(1f, string.Empty);
+
+        public static Task<PrefabObject> LoadPrefabObject(PrefabObject prefabObject)
+        {
+            if (!ProjectData.ProjectStructure.Objects.Exists(x => x.Id == prefabObject.Id))
+            {
+                ProjectData.ProjectStructure.Objects.Add(prefabObject);
+            }
+
+            return Task.FromResult(prefabObject);
+        }
+
+        public static Task<ResourceObject> LoadResource(ResourceDto resourceDto)
+        {
+            var resource = new ResourceObject { Data = resourceDto };
+            GameStateData.AddResource(resource);
+            return Task.FromResult(resource);
+        }
     }
 }

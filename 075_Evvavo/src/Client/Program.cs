@@ -67,6 +67,8 @@ namespace Evvavo.Client
         {
             var project = JsonConvert.DeserializeObject<ProjectStructure>(File.ReadAllText(projectFile));
             ProjectData.ProjectStructure = project;
+            ProjectData.ProjectFile = projectFile;
+            ProjectData.ExecutionMode = gameMode == GameMode.Edit ? ExecutionMode.Edit : ExecutionMode.Play;
             ProjectData.ProjectId = project.ProjectId;
             ProjectData.SceneId = sceneId != 0 ? sceneId : project.Scenes.First().Id;
             ProjectData.PlatformMode = PlatformMode.Desktop;
@@ -95,6 +97,7 @@ namespace Evvavo.Client
                         IdScene = scene.Id,
                         ParentId = sceneObject.ParentId,
                         Name = sceneObject.Name,
+                        Index = sceneObject.Index,
                         Transforms = new Dictionary<int, TransformDT> { { sceneObject.ObjectId, sceneObject.Transform } }
                     }));
                     pending.Remove(sceneObject);
@@ -106,6 +109,7 @@ namespace Evvavo.Client
                 controller.ExecuteSwitchGameModeOnObject(ProjectData.GameMode, ProjectData.GameMode);
             }
 
+            ProjectData.OnSceneLoaded();
             return spawned;
         }
     }

@@ -1,7 +1,5 @@
 using UnityEngine;
 using Evvavo.Core;
-using Evvavo.Core.GlobalObjectSystem;
-using Evvavo.PlatformAdapter;
 
 namespace Evvavo.DesktopEditor
 {

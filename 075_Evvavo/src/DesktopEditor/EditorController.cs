@@ -16,6 +16,7 @@ using Evvavo.Data;
 using Evvavo.DesktopEditor.Commands;
 using Evvavo.Events;
 using Evvavo.Models.Data;
+using Varwin;
 using Logger = Evvavo.Core.Logger;
 using Scene = UnityEngine.SceneManagement.Scene;
 using static Desktop.Scripts.DesktopPopup.DesktopPopups;

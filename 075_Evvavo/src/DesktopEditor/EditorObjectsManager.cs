@@ -228,11 +228,11 @@ namespace Evvavo.DesktopEditor
         private void SpawnObject(string data)
         {
             var prefabObject = JsonSerializer.JsonDeserialize<PrefabObject>(data);
-            SpawnManager.SetSpawnedObject(prefabObject.Id);
+            ProjectData.SelectedObjectIdToSpawn = prefabObject.Id;
             // Subscribed before spawning so the callback for this spawn is not missed.
             ProjectData.ObjectSpawned += OnSpawnFinish;
-            SpawnManager.SpawnObject(ProjectData.SelectedObjectIdToSpawn, null, null, false);
-            SpawnManager.ResetSpawnObject();
+            EditorController.SpawnNewObject(prefabObject);
+            ProjectData.SelectedObjectIdToSpawn = 0;
         }
 
         private void SpawnGroupObject(List<ObjectController> objects, bool duplicated = false)

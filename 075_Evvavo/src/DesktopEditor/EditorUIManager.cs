@@ -2,7 +2,6 @@ using Evvavo.DesktopEditor.Commands;
 using UnityEngine;
 
 using Evvavo.Core;
-using Evvavo.WWW;
 
 namespace Evvavo.DesktopEditor
 {

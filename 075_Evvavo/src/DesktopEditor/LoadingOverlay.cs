@@ -1,9 +1,6 @@
 using UnityEngine;
 using UnityEngine.Events;
 using Evvavo.Core;
-using Evvavo.Core.GlobalObjectSystem;
-using Evvavo.PlatformAdapter;
-using Evvavo.XR;
 
 namespace Evvavo.DesktopEditor
 {

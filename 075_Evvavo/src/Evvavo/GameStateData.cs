@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Evvavo.Data;
 using UnityEngine;
 
 namespace Evvavo
@@ -12,10 +13,27 @@ namespace Evvavo
         private static readonly Dictionary<int, ObjectController> ObjectsById = new Dictionary<int, ObjectController>();
         private static readonly Dictionary<GameObject, ObjectController> ObjectsByGameObject = new Dictionary<GameObject, ObjectController>();
 
+        public static int SceneObjectsCount => ObjectsById.Count;
+
+        /// <summary>
+        /// Library object ids of scene objects deleted from the library, and resource guids that
+        /// objects use but the library no longer holds; the library's handlers keep them.
+        /// </summary>
+        public static readonly List<int> MissingInRmsSpawnedObjects = new List<int>();
+        public static readonly List<string> MissingResourcesGuids = new List<string>();
+
+        public static bool IsSceneContainsMissingResourcesOrObjects => MissingInRmsSpawnedObjects.Count > 0 || MissingResourcesGuids.Count > 0;
+
         public static void RegisterObject(ObjectController controller)
         {
             ObjectsById[controller.Id] = controller;
             ObjectsByGameObject[controller.gameObject] = controller;
+        }
+
+        public static void UnregisterObject(ObjectController controller)
+        {
+            ObjectsById.Remove(controller.Id);
+            ObjectsByGameObject.Remove(controller.gameObject);
         }
 
         public static void ClearObjects()
@@ -28,8 +46,54 @@ namespace Evvavo
 
         public static ObjectController GetObjectController(GameObject gameObject) => gameObject && ObjectsByGameObject.TryGetValue(gameObject, out ObjectController controller) ? controller : null;
 
-        public static IEnumerable<ObjectController> GetObjectsInScene() => ObjectsById.Values.ToList();
+        public static List<ObjectController> GetObjectsInScene() => ObjectsById.Values.ToList();
+
+        public static bool HasObjectOnScene(int id) => ObjectsById.ContainsKey(id);
+
+        /// <summary>
+        /// The scene's root objects in their order.
+        /// </summary>
+        public static List<ObjectController> GetRootObjectsScene() => ObjectsById.Values.Where(x => x.Parent == null).OrderBy(x => x.Index).ToList();
 
         public static int GetNextObjectIdInScene() => ObjectsById.Count == 0 ? 1 : ObjectsById.Keys.Max() + 1;
+
+        /// <summary>
+        /// The name itself when no scene object has it, else the name with the first free number,
+        /// e.g. "Cube" gives "Cube_1" while a "Cube" exists.
+        /// </summary>
+        public static string GetValidVarName(string name)
+        {
+            var names = new HashSet<string>(ObjectsById.Values.Select(x => x.Name));
+            if (!names.Contains(name))
+            {
+                return name;
+            }
+
+            int number = 1;
+            while (names.Contains($"{name}_{number}"))
+            {
+                number++;
+            }
+
+            return $"{name}_{number}";
+        }
+
+        /// <summary>
+        /// Gives the object a new name; with makeUnique, one that no other object has.
+        /// </summary>
+        public static void RenameObject(ObjectController controller, string newName, bool makeUnique)
+        {
+            controller.Name = makeUnique && controller.Name != newName ? GetValidVarName(newName) : newName;
+            controller.gameObject.name = controller.Name;
+        }
+
+        /// <summary>
+        /// The project's library object of that id, or null when the project does not hold it.
+        /// </summary>
+        public static ObjectInfo GetObjectInfo(int idObject)
+        {
+            PrefabObject prefabObject = ProjectData.ProjectStructure?.Objects.FirstOrDefault(x => x.Id == idObject);
+            return prefabObject == null ? null : new ObjectInfo { PrefabObject = prefabObject, AssetContainer = new AssetContainer() };
+        }
     }
 }

@@ -33,14 +33,39 @@ namespace Evvavo
             gameObject.SetActive(false);
             BuildPrefab(gameObject, wrapperType, prefabObject);
             gameObject.transform.SetParent(parent?.gameObject.transform, false);
-            spawnInitParams.Transforms?.Values.FirstOrDefault()?.ToTransformUnity(gameObject.transform);
-            gameObject.SetActive(true);
+            (spawnInitParams.LocalTransform ?? spawnInitParams.Transforms?.Values.FirstOrDefault())?.ToTransformUnity(gameObject.transform);
+            gameObject.SetActive(spawnInitParams.IsActive);
 
             var wrapper = (Wrapper) Activator.CreateInstance(wrapperType, new object[] { gameObject });
             var controller = new ObjectController(id, prefabObject.Id, name, parent, gameObject, wrapper);
+            SetEditorState(controller, spawnInitParams);
             GameStateData.RegisterObject(controller);
-            ProjectData.OnObjectSpawned(controller);
+            ProjectData.OnObjectSpawned(controller, spawnInitParams.InternalSpawn);
             return controller;
+        }
+
+        /// <summary>
+        /// The editor's state of the object: its place among its siblings (after the last one when
+        /// none is given), its flags, inspector values and resources.
+        /// </summary>
+        private static void SetEditorState(ObjectController controller, SpawnInitParams spawnInitParams)
+        {
+            controller.IdServer = spawnInitParams.IdServer;
+            List<ObjectController> siblings = controller.Parent?.Children ?? GameStateData.GetRootObjectsScene();
+            controller.Index = spawnInitParams.Index >= 0 ? spawnInitParams.Index : siblings.Where(x => x != controller).Select(x => x.Index + 1).DefaultIfEmpty(0).Max();
+            controller.Parent?.Children.Sort((a, b) => a.Index.CompareTo(b.Index));
+            controller.LockChildren = spawnInitParams.LockChildren;
+            controller.SelectableInEditor = spawnInitParams.SelectableInEditor;
+            controller.EnableInLogicEditor = spawnInitParams.EnableInLogicEditor;
+            foreach (KeyValuePair<string, object> value in spawnInitParams.InspectorValues ?? new Dictionary<string, object>())
+            {
+                controller.SetInspectorPropertyValue(value.Key, value.Value, false);
+            }
+
+            foreach (KeyValuePair<string, string> resource in spawnInitParams.Resources ?? new Dictionary<string, string>())
+            {
+                controller.SetResource(resource.Key, resource.Value);
+            }
         }
 
         private static void BuildPrefab(GameObject gameObject, Type wrapperType, PrefabObject prefabObject)

@@ -11,5 +11,10 @@ namespace Evvavo.Data
         public string RootGuid;
         public I18n Name;
         public string Type;
+
+        /// <summary>
+        /// A paid object, which the starter edition cannot place.
+        /// </summary>
+        public bool Paid;
     }
 }

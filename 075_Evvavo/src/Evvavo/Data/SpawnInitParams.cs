@@ -11,8 +11,27 @@ namespace Evvavo.Data
         public int IdObject;
         public int IdInstance;
         public int IdScene;
+        public int IdServer;
         public int? ParentId;
+        public int Index = -1;
         public string Name;
+        public string SpawnGuid;
         public Dictionary<int, TransformDT> Transforms;
+        public TransformDT LocalTransform;
+        public List<VirtualObjectInfo> VirtualObjectInfos = new List<VirtualObjectInfo>();
+        public bool Duplicated;
+        public bool InternalSpawn;
+        public bool IsActive = true;
+        public bool LockChildren;
+        public bool SelectableInEditor = true;
+        public bool EnableInLogicEditor = true;
+        public Dictionary<string, object> InspectorValues;
+        public Dictionary<string, string> Resources;
+
+        public string VariableName
+        {
+            get => Name;
+            set => Name = value;
+        }
     }
 }

@@ -12,5 +12,6 @@ namespace Evvavo.Data.ServerData
         public string ProjectName;
         public List<PrefabObject> Objects = new List<PrefabObject>();
         public List<Scene> Scenes = new List<Scene>();
+        public bool MobileReady;
     }
 }

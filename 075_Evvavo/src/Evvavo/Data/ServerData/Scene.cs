@@ -7,6 +7,7 @@ namespace Evvavo.Data.ServerData
     {
         public int Id;
         public string Name;
+        public SceneData Data;
         public List<SceneObjectDto> SceneObjects = new List<SceneObjectDto>();
     }
 }

@@ -11,6 +11,7 @@ namespace Evvavo.Data.ServerData
         public string Name;
         public int ObjectId;
         public int? ParentId;
+        public int Index = -1;
         public TransformDT Transform = new TransformDT();
     }
 }

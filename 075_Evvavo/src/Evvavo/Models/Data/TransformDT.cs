@@ -4,7 +4,8 @@ using UnityEngine;
 namespace Evvavo.Models.Data
 {
     /// <summary>
-    /// An object's local transform as the project data keeps it.
+    /// An object's local transform as the project data keeps it. Two transforms are equal when
+    /// their values are.
     /// </summary>
     [Serializable]
     public class TransformDT
@@ -22,5 +23,13 @@ namespace Evvavo.Models.Data
             transform.localEulerAngles = RotationDT.ToVector3();
             transform.localScale = ScaleDT.ToVector3();
         }
+
+        public override bool Equals(object obj) => obj is TransformDT other && Equals(PositionDT, other.PositionDT) && Equals(RotationDT, other.RotationDT) && Equals(ScaleDT, other.ScaleDT);
+
+        public override int GetHashCode() => HashCode.Combine(PositionDT, RotationDT, ScaleDT);
+
+        public static bool operator ==(TransformDT a, TransformDT b) => Equals(a, b);
+
+        public static bool operator !=(TransformDT a, TransformDT b) => !Equals(a, b);
     }
 }

@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Evvavo.Core
+{
+    /// <summary>
+    /// Runs the platform's asynchronous work as coroutines on a host object that lives across
+    /// scenes. A routine yields null to wait a frame; its result is the last other value it yields.
+    /// </summary>
+    public class AsyncRunner : MonoBehaviour
+    {
+        private static AsyncRunner _host;
+
+        private static AsyncRunner Host
+        {
+            get
+            {
+                if (!_host)
+                {
+                    var gameObject = new GameObject(nameof(AsyncRunner));
+                    DontDestroyOnLoad(gameObject);
+                    _host = gameObject.AddComponent<AsyncRunner>();
+                }
+
+                return _host;
+            }
+        }
+
+        public static Coroutine Execute(IEnumerator routine) => Host.StartCoroutine(routine);
+
+        public static Coroutine Execute<T>(IEnumerator<T> routine, Action<T> callback) => Host.StartCoroutine(Run(routine, callback));
+
+        /// <summary>
+        /// A routine that throws is reported to CoreErrorManager and its callback is not called.
+        /// </summary>
+        private static IEnumerator Run<T>(IEnumerator<T> routine, Action<T> callback)
+        {
+            T result = default;
+            while (true)
+            {
+                try
+                {
+                    if (!routine.MoveNext())
+                    {
+                        break;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    Debug.LogException(exception);
+                    CoreErrorManager.Error(exception);
+                    yield break;
+                }
+
+                if (routine.Current == null)
+                {
+                    yield return null;
+                }
+                else
+                {
+                    result = routine.Current;
+                }
+            }
+
+            callback?.Invoke(result);
+        }
+    }
+}

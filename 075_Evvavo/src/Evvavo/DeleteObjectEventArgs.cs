@@ -1,0 +1,7 @@
+namespace Evvavo
+{
+    public class DeleteObjectEventArgs
+    {
+        public ObjectController ObjectController;
+    }
+}

@@ -1,0 +1,11 @@
+namespace Evvavo
+{
+    /// <summary>
+    /// What the client was started for: editing the project or playing it.
+    /// </summary>
+    public enum ExecutionMode
+    {
+        Play,
+        Edit
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Evvavo
+{
+    public class ParentChangedObjectsEventArgs
+    {
+        public List<ObjectController> ObjectControllers;
+    }
+}

@@ -97,6 +97,7 @@ namespace Evvavo.Client
                         IdScene = scene.Id,
                         ParentId = sceneObject.ParentId,
                         Name = sceneObject.Name,
+                        VariableName = sceneObject.VariableName,
                         Index = sceneObject.Index,
                         Transforms = new Dictionary<int, TransformDT> { { sceneObject.ObjectId, sceneObject.Transform } }
                     }));

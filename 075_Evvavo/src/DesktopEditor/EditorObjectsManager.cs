@@ -133,13 +133,6 @@ namespace Evvavo.DesktopEditor
 
         public void PasteObjects()
         {
-            // If the previous paste finished, its object count becomes the expected number of
-            // callbacks for this paste.
-            if (_spawnedObjects.Count > 0)
-            {
-                _spawnedObjectsCount = _spawnedObjects.Count;
-            }
-
             _spawnedObjects.Clear();
 
             if (_spawnParams.Count == 0) return;
@@ -177,25 +170,23 @@ namespace Evvavo.DesktopEditor
             }
 
             // Roots are appended after the last existing sibling; with a max index of 4 and two
-            // roots whose Index is 0, they get 5 and 6. Max throws if the parent has no children
-            // or the scene has no roots.
+            // roots, they get 5 and 6. In an empty scene they get 0 and 1.
             int rootIndex = parent != null ? parent.Children.Max(a => a.Index) : 
-                GameStateData.GetRootObjectsScene().Max(a => a.Index);
+                GameStateData.GetRootObjectsScene().Select(a => a.Index).DefaultIfEmpty(-1).Max();
 
             for (int i = 0; i < rootObjects.Count; i++)
             {
-                // Adds to the stored Index rather than replacing it, so a repeated paste shifts
-                // the same parameters further.
-                rootObjects[i].Index += rootIndex + i + 1;
+                rootObjects[i].Index = rootIndex + i + 1;
                 rootObjects[i].ParentId = parentId;
             }
 
 
-            PasteGroupObjects(_spawnParams);
-
-            // OnGroupSpawnFinish unsubscribes after each callback, while _spawnedObjectsCount can
-            // be above one.
+            // Subscribed before spawning, which may report each spawn at once; every pasted object
+            // reports once.
+            _spawnedObjectsCount = _spawnParams.Count;
             ProjectData.ObjectSpawned += OnGroupSpawnFinish;
+
+            PasteGroupObjects(_spawnParams);
 
             StateChanged();
             
@@ -239,7 +230,6 @@ namespace Evvavo.DesktopEditor
         {
             _spawnedObjectsCount = objects.Count;
             _spawnedObjects.Clear();
-            SpawnGroupObjects(objects, duplicated);
 
             if (duplicated)
             {
@@ -249,6 +239,8 @@ namespace Evvavo.DesktopEditor
             {
                 ProjectData.ObjectSpawned += OnGroupSpawnFinish;
             }
+
+            SpawnGroupObjects(objects, duplicated);
         }
 
         private void OnSpawnFinish(ObjectSpawnedEventArgs spawnArgs)
@@ -267,11 +259,11 @@ namespace Evvavo.DesktopEditor
         {
             _spawnedObjects.Add(spawnParams.ObjectController);
             _spawnedObjectsCount--;
-            ProjectData.ObjectSpawned -= OnGroupSpawnFinish;
 
             // Objects spawned as children through the hierarchy are not selected on their own.
             if (_spawnedObjectsCount != 0 || spawnParams.SpawnedByHierarchy) return;
 
+            ProjectData.ObjectSpawned -= OnGroupSpawnFinish;
             EditorController.SelectObjects(_spawnedObjects);
 
 

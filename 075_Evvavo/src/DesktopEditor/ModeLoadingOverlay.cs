@@ -34,9 +34,12 @@ namespace Evvavo.DesktopEditor
             // Shown when entering Edit, or for other modes only after a scene load has been seen
             // since the last change.
             _canvas.enabled = newMode == GameMode.Edit || _sceneLoaded;
+            Evvavo.Data.ServerData.Scene currentScene = ProjectData.ProjectStructure.Scenes.GetProjectScene(ProjectData.SceneId);
+            _objectsToSpawn = currentScene.SceneObjects.Count;
+            _spawnedObjects = 0;
 
-            // Equal counts mean nothing is pending, so the overlay stays hidden; this also covers
-            // a scene with zero objects.
+            // Equal counts mean nothing is pending: a scene with zero objects keeps the overlay
+            // hidden.
             if (_spawnedObjects == _objectsToSpawn)
             {
                 _canvas.enabled = false;
@@ -50,9 +53,6 @@ namespace Evvavo.DesktopEditor
             // Resetting here means the next non-Edit change needs a fresh SceneLoaded before the
             // overlay shows again.
             _sceneLoaded = false;
-            Evvavo.Data.ServerData.Scene currentScene = ProjectData.ProjectStructure.Scenes.GetProjectScene(ProjectData.SceneId);
-            _objectsToSpawn = currentScene.SceneObjects.Count;
-            _spawnedObjects = 0;
             ProjectData.ObjectSpawned += OnObjectSpawned;
         }
 

@@ -32,8 +32,7 @@ namespace Evvavo.DesktopEditor
 
         private void CoreErrorManagerOnOnError(Exception obj)
         {
-            // Hides only a canvas that is already hidden, so a visible overlay is left as it is.
-            if (!_canvas.enabled)
+            if (_canvas.enabled)
             {
                 ForceHideCanvas();
             }

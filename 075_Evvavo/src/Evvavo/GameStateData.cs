@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Evvavo.Core;
 using Evvavo.Data;
 using UnityEngine;
 
@@ -58,13 +59,13 @@ namespace Evvavo
         public static int GetNextObjectIdInScene() => ObjectsById.Count == 0 ? 1 : ObjectsById.Keys.Max() + 1;
 
         /// <summary>
-        /// The name itself when no scene object has it, else the name with the first free number,
-        /// e.g. "Cube" gives "Cube_1" while a "Cube" exists.
+        /// The variable name itself when no scene object has it, else with the first free number,
+        /// e.g. "cube" gives "cube_1" while a "cube" exists.
         /// </summary>
         public static string GetValidVarName(string name)
         {
-            var names = new HashSet<string>(ObjectsById.Values.Select(x => x.Name));
-            if (!names.Contains(name))
+            var names = new HashSet<string>(ObjectsById.Values.Select(x => x.VariableName));
+            if (name == null || !names.Contains(name))
             {
                 return name;
             }
@@ -79,12 +80,17 @@ namespace Evvavo
         }
 
         /// <summary>
-        /// Gives the object a new name; with makeUnique, one that no other object has.
+        /// Gives the object a new name; with updateVariableName, its variable name follows as a
+        /// valid one.
         /// </summary>
-        public static void RenameObject(ObjectController controller, string newName, bool makeUnique)
+        public static void RenameObject(ObjectController controller, string newName, bool updateVariableName)
         {
-            controller.Name = makeUnique && controller.Name != newName ? GetValidVarName(newName) : newName;
-            controller.gameObject.name = controller.Name;
+            controller.Name = newName;
+            controller.gameObject.name = newName;
+            if (updateVariableName)
+            {
+                controller.SetVariableName(GetValidVarName(newName.GetPythonName()));
+            }
         }
 
         /// <summary>

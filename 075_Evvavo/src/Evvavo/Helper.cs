@@ -27,6 +27,7 @@ namespace Evvavo
                 {
                     InstanceId = x.Id,
                     Name = x.Name,
+                    VariableName = x.VariableName,
                     ObjectId = x.IdObject,
                     ParentId = x.Parent?.Id,
                     Index = x.Index,

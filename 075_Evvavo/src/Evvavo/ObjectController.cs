@@ -21,6 +21,11 @@ namespace Evvavo
         public int IdObject { get; }
         public int IdServer { get; set; }
         public string Name { get; set; }
+
+        /// <summary>
+        /// The name the scene's logic knows the object by; unique in the scene.
+        /// </summary>
+        public string VariableName { get; private set; }
         public ObjectController Parent { get; private set; }
         public List<ObjectController> Children { get; } = new List<ObjectController>();
         public GameObject gameObject { get; }
@@ -73,7 +78,7 @@ namespace Evvavo
 
         public string GetLocalizedName() => Name;
 
-        public void SetVariableName(string name) => Name = name;
+        public void SetVariableName(string name) => VariableName = name;
 
         public void SetActive(bool active) => gameObject.SetActive(active);
 
@@ -152,6 +157,7 @@ namespace Evvavo
                 ParentId = Parent?.Id,
                 Index = Index,
                 Name = Name,
+                VariableName = VariableName,
                 LocalTransform = ToLocalTransformDT(),
                 IsActive = ActiveSelf,
                 LockChildren = LockChildren,

@@ -51,6 +51,7 @@ namespace Evvavo
         private static void SetEditorState(ObjectController controller, SpawnInitParams spawnInitParams)
         {
             controller.IdServer = spawnInitParams.IdServer;
+            controller.SetVariableName(spawnInitParams.VariableName ?? controller.Name);
             List<ObjectController> siblings = controller.Parent?.Children ?? GameStateData.GetRootObjectsScene();
             controller.Index = spawnInitParams.Index >= 0 ? spawnInitParams.Index : siblings.Where(x => x != controller).Select(x => x.Index + 1).DefaultIfEmpty(0).Max();
             controller.Parent?.Children.Sort((a, b) => a.Index.CompareTo(b.Index));

@@ -31,7 +31,7 @@ namespace Evvavo.DesktopEditor.Commands
             _notValidCallback = notValidCallback;
 
             _objId = objectController.Id;
-            _previousName = objectController?.Name;
+            _previousName = objectController?.VariableName;
             _newName = newName;
             _callback = callback;
 

@@ -56,11 +56,10 @@ namespace Evvavo.DesktopEditor.Commands
             foreach (KeyValuePair<int,string> previousName in _previousNames)
             {
                 ObjectController controller = GameStateData.GetObjectControllerInSceneById(previousName.Key);
-                // This is a return, not a continue, so one missing object leaves every later entry
-                // in the dictionary untouched.
+                // A missing object is skipped; the later ones are still renamed.
                 if (!controller)
                 {
-                    return;
+                    continue;
                 }
                 
                 // An invalid command reports only the first object it finds, then stops.
@@ -87,7 +86,7 @@ namespace Evvavo.DesktopEditor.Commands
                 ObjectController controller = GameStateData.GetObjectControllerInSceneById(previousName.Key);
                 if (!controller)
                 {
-                    return;
+                    continue;
                 }
                 
                 if (!IsValid)

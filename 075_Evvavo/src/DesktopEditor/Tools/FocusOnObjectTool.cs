@@ -50,9 +50,9 @@ namespace Evvavo.DesktopEditor.Tools
             cameraEulerAngles.z = 0f;
             cameraTransform.eulerAngles = cameraEulerAngles;
 
-            // Atan of the field of view in degrees is about 1.55 for usual values. Example: size
-            // 2, fov 60, near 0.3 gives 2*1.554+0.3+0.1 ≈ 3.51 back from the center.
-            float focusOffset = targetMaxSize * Mathf.Atan(camera.fieldOfView) + camera.nearClipPlane + MinFocusOffset;
+            // The distance at which the size fills the vertical field of view. Example: size 2,
+            // fov 60, near 0.3 gives 2/(2*tan 30°)+0.3+0.1 ≈ 2.13 back from the center.
+            float focusOffset = targetMaxSize / (2f * Mathf.Tan(camera.fieldOfView * 0.5f * Mathf.Deg2Rad)) + camera.nearClipPlane + MinFocusOffset;
             Vector3 cameraForward = cameraTransform.forward;
             Vector3 targetPosition = bounds.center - cameraForward * focusOffset;
             

@@ -257,9 +257,9 @@ namespace Evvavo.DesktopEditor.UI
             _enableInBlocklyEditorToggle.Interactable = IsFieldInteractable(selectedObjects) && selectedObjects.Any(x => !GameStateData.ObjectIsLocked(x.IdServer));
             // Locking is possible when no selected object has a parent, when every lock parent is
             // itself selected, or when no parent already locks its children.
-            _lockedToggle.Interactable = (IsFieldInteractable(selectedObjects) && controllersWithParents.Count == 0)
+            _lockedToggle.Interactable = IsFieldInteractable(selectedObjects) && (controllersWithParents.Count == 0
                                          || selectedObjects.TrueForAll(x => selectedObjects.Contains(x.LockParent))
-                                         || !controllersWithParents.Any(x => x.Parent.LockChildren);
+                                         || !controllersWithParents.Any(x => x.Parent.LockChildren));
 
             _selectableToggle.Interactable = true;
 

@@ -15,6 +15,7 @@ namespace Evvavo.Data
         public int? ParentId;
         public int Index = -1;
         public string Name;
+        public string VariableName;
         public string SpawnGuid;
         public Dictionary<int, TransformDT> Transforms;
         public TransformDT LocalTransform;
@@ -27,11 +28,5 @@ namespace Evvavo.Data
         public bool EnableInLogicEditor = true;
         public Dictionary<string, object> InspectorValues;
         public Dictionary<string, string> Resources;
-
-        public string VariableName
-        {
-            get => Name;
-            set => Name = value;
-        }
     }
 }

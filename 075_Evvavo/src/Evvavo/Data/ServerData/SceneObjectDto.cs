@@ -9,6 +9,7 @@ namespace Evvavo.Data.ServerData
     {
         public int InstanceId;
         public string Name;
+        public string VariableName;
         public int ObjectId;
         public int? ParentId;
         public int Index = -1;

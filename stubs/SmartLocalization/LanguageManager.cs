@@ -28,6 +28,8 @@ namespace SmartLocalization
 
         public SmartCultureInfo CurrentlyLoadedCulture { get; private set; }
 
+        public string CurrentLanguage => CurrentlyLoadedCulture.languageCode;
+
         public ChangeLanguageEventHandler OnChangeLanguage;
 
         /// <summary>The text of the key in the loaded language; null when it has none.</summary>

@@ -72,6 +72,8 @@ namespace Evvavo.Client
             var project = JsonConvert.DeserializeObject<ProjectStructure>(File.ReadAllText(projectFile));
             ProjectData.OnSceneCleared();
             ProjectData.ProjectStructure = project;
+            ProjectData.ProjectFile = projectFile;
+            ProjectData.ExecutionMode = gameMode == GameMode.Edit ? ExecutionMode.Edit : ExecutionMode.Play;
             ProjectData.ProjectId = project.ProjectId;
             ProjectData.SceneId = sceneId != 0 ? sceneId : project.Scenes.First().Id;
             ProjectData.PlatformMode = PlatformMode.Desktop;
@@ -129,6 +131,8 @@ namespace Evvavo.Client
                         IdScene = scene.Id,
                         ParentId = sceneObject.ParentId,
                         Name = sceneObject.Name,
+                        VariableName = sceneObject.VariableName,
+                        Index = sceneObject.Index,
                         Transforms = new Dictionary<int, TransformDT> { { sceneObject.ObjectId, sceneObject.Transform } }
                     }));
                     pending.Remove(sceneObject);
@@ -141,6 +145,7 @@ namespace Evvavo.Client
                 controller.ExecuteSwitchGameModeOnObject(ProjectData.GameMode, ProjectData.GameMode);
             }
 
+            ProjectData.OnSceneLoaded();
             return spawned;
         }
     }

@@ -1,3 +1,5 @@
+using System;
+
 namespace Evvavo.Data
 {
     /// <summary>
@@ -5,6 +7,8 @@ namespace Evvavo.Data
     /// </summary>
     public static class FeatureManager
     {
+        public static event Action<Feature, bool> FeatureActiveChanged;
+
         public static bool IsAvailable(Feature feature) => feature == Feature.DesktopGamePlay || !LicenseInfo.IsDemo;
     }
 }

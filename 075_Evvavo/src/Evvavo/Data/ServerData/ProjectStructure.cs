@@ -14,5 +14,6 @@ namespace Evvavo.Data.ServerData
         public List<Scene> Scenes = new List<Scene>();
         public List<SceneTemplatePrefab> SceneTemplates = new List<SceneTemplatePrefab>();
         public List<ProjectConfiguration> ProjectConfigurations = new List<ProjectConfiguration>();
+        public bool MobileReady;
     }
 }

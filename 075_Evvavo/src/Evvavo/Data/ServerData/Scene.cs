@@ -13,6 +13,7 @@ namespace Evvavo.Data.ServerData
         /// The scene's Python logic file, relative to the project file; none when empty.
         /// </summary>
         public string PythonLogic;
+        public SceneData Data;
         public List<SceneObjectDto> SceneObjects = new List<SceneObjectDto>();
     }
 }

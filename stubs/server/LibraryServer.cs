@@ -152,7 +152,7 @@ namespace PlatformServer
 
         /// <summary>
         /// remove: {"objects": [ids], "packages": [ids], "resources": [ids]}; rename: {"id", "name"};
-        /// add: a library object. Each change is kept as an event for the client's listener.
+        /// replace: {"guid", "newGuid"}; add: a library object. Each change is kept as an event for the client's listener.
         /// </summary>
         private JsonNode Admin(string operation, JsonObject body)
         {
@@ -171,6 +171,15 @@ namespace PlatformServer
                     JsonObject item = _objects.First(x => Int(x, "Id") == Int(body, "id"));
                     item["Name"] = new JsonObject { ["en"] = Str(body, "name") };
                     change["objectsUpdated"] = new JsonArray(new JsonObject { ["Id"] = Int(body, "id"), ["Name"] = Str(body, "name") });
+                    break;
+                case "replace":
+                    // The project's objects of one version take another version of the library.
+                    foreach (JsonObject projectObject in _projects.SelectMany(x => Items(x, "Objects")).Where(x => Str(x, "Guid") == Str(body, "guid")))
+                    {
+                        projectObject["Guid"] = Str(body, "newGuid");
+                    }
+
+                    change["itemsReplaced"] = true;
                     break;
                 case "add":
                     _objects.Add((JsonObject) body.DeepClone());

@@ -50,8 +50,7 @@ namespace Evvavo.DesktopEditor
 
         public void UpdateLibrary(string filter)
         {
-            // The timer is never reset, so after the first half second the debounce no longer
-            // holds loads back; only _isRequesting and _wantLoadObjects gate them.
+            // Loads are at least DebounceTime apart.
             _debounceElapsed += Time.deltaTime;
             if (_wantLoadObjects == false || _debounceElapsed < DebounceTime || _isRequesting) return;
             if (_resourceRequestList.Count == 0) return;
@@ -60,6 +59,7 @@ namespace Evvavo.DesktopEditor
             // flag.
             LoadLibrary(filter, _resourceRequestList);
             _wantLoadObjects = false;
+            _debounceElapsed = 0;
         }
         
         public void SetWantToLoad()

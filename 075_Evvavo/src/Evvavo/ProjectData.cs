@@ -15,6 +15,11 @@ namespace Evvavo
         public static event Action<PlatformMode> PlatformModeChanged;
         public static event Action<ObjectSpawnedEventArgs> ObjectSpawned;
 
+        /// <summary>
+        /// The project's library objects were replaced by other versions.
+        /// </summary>
+        public static event Action LibraryItemsReplaced;
+
         public static int ProjectId { get; set; }
         public static int SceneId { get; set; }
         public static ProjectStructure ProjectStructure { get; set; }
@@ -63,5 +68,7 @@ namespace Evvavo
         {
             ObjectSpawned?.Invoke(new ObjectSpawnedEventArgs { ObjectController = controller });
         }
+
+        public static void OnLibraryItemsReplaced() => LibraryItemsReplaced?.Invoke();
     }
 }

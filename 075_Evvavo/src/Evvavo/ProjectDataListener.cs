@@ -74,6 +74,11 @@ namespace Evvavo
                 LibraryItemCreated?.Invoke();
             }
 
+            if (change["itemsReplaced"] != null)
+            {
+                ProjectData.OnLibraryItemsReplaced();
+            }
+
             if (change["objectsUpdated"] is JArray updated)
             {
                 LibraryObjectsUpdated?.Invoke(updated.ToObject<List<UpdatedLibraryObject>>());

@@ -1,37 +1,43 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using UnityEngine;
-using Object = UnityEngine.Object;
 using Evvavo.WWW;
 
 namespace Evvavo.Core
 {
     /// <summary>
-    /// Runs coroutines and waits for requests on a hidden object, calling back on the main thread.
-    /// A failed request is logged and its callback is not called.
+    /// Runs the platform's asynchronous work as coroutines on a host object that lives across
+    /// scenes. A routine yields null to wait a frame; its result is the last other value it yields.
     /// </summary>
-    public static class AsyncRunner
+    public class AsyncRunner : MonoBehaviour
     {
-        private static Runner _runner;
+        private static AsyncRunner _host;
 
-        private static Runner Instance
+        private static AsyncRunner Host
         {
             get
             {
-                if (!_runner)
+                if (!_host)
                 {
-                    _runner = new GameObject(nameof(AsyncRunner)).AddComponent<Runner>();
-                    Object.DontDestroyOnLoad(_runner.gameObject);
+                    var gameObject = new GameObject(nameof(AsyncRunner));
+                    DontDestroyOnLoad(gameObject);
+                    _host = gameObject.AddComponent<AsyncRunner>();
                 }
 
-                return _runner;
+                return _host;
             }
         }
 
-        public static Coroutine Execute(IEnumerator routine) => Instance.StartCoroutine(routine);
+        public static Coroutine Execute(IEnumerator routine) => Host.StartCoroutine(routine);
 
-        public static Coroutine Execute<T>(Task<T> request, Action<T> callback) => Execute(Wait(request, callback));
+        public static Coroutine Execute<T>(IEnumerator<T> routine, Action<T> callback) => Host.StartCoroutine(Run(routine, callback));
+
+        /// <summary>
+        /// Waits for a request to the backend; a failed one is logged and its callback not called.
+        /// </summary>
+        public static Coroutine Execute<T>(Task<T> request, Action<T> callback) => Host.StartCoroutine(Wait(request, callback));
 
         public static Coroutine Execute(RequestTexture request, Action<Texture2D> callback) =>
             Execute(request.Send(), bytes => callback(RequestTexture.ToTexture(bytes)));
@@ -50,8 +56,39 @@ namespace Evvavo.Core
             callback?.Invoke(request.Result);
         }
 
-        private class Runner : MonoBehaviour
+        /// <summary>
+        /// A routine that throws is reported to CoreErrorManager and its callback is not called.
+        /// </summary>
+        private static IEnumerator Run<T>(IEnumerator<T> routine, Action<T> callback)
         {
+            T result = default;
+            while (true)
+            {
+                try
+                {
+                    if (!routine.MoveNext())
+                    {
+                        break;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    Debug.LogException(exception);
+                    CoreErrorManager.Error(exception);
+                    yield break;
+                }
+
+                if (routine.Current == null)
+                {
+                    yield return null;
+                }
+                else
+                {
+                    result = routine.Current;
+                }
+            }
+
+            callback?.Invoke(result);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Evvavo.Data.ServerData
         public string Format;
         public string Preview;
 
-        public string GetLocalizedName() => (Settings.Instance.Language switch { "ru" => Name?.ru, "zh" => Name?.zh, "ko" => Name?.ko, _ => null }) ?? Name?.en;
+        public string GetLocalizedName() => Name.LocalizedString();
 
         public bool IsPicture() => Is("image");
 

@@ -44,9 +44,8 @@ namespace Evvavo.Core
 
         private static IEnumerator Wait<T>(Task<T> request, Action<T> callback)
         {
-            RequestManager.Instance.Begin();
+            RequestManager.Instance.Add(request);
             yield return new WaitUntil(() => request.IsCompleted);
-            RequestManager.Instance.End();
             if (request.IsFaulted)
             {
                 Debug.LogError(request.Exception.GetBaseException().Message);

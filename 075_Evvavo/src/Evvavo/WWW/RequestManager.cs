@@ -1,18 +1,26 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
 namespace Evvavo.WWW
 {
     /// <summary>
-    /// Counts the requests to the backend that AsyncRunner has sent and not yet answered.
+    /// Keeps the requests to the backend that AsyncRunner has sent until they are answered.
     /// </summary>
     public class RequestManager
     {
         public static RequestManager Instance { get; } = new RequestManager();
 
-        private int _running;
+        private readonly List<Task> _requests = new List<Task>();
 
-        public bool WorkingWithRequests => _running > 0;
+        public bool WorkingWithRequests
+        {
+            get
+            {
+                _requests.RemoveAll(x => x.IsCompleted);
+                return _requests.Count > 0;
+            }
+        }
 
-        public void Begin() => _running++;
-
-        public void End() => _running--;
+        public void Add(Task request) => _requests.Add(request);
     }
 }

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace PlatformTests.Libs
 {
-    public class UiButtonTests
+    public class UiButtonTests : System.IDisposable
     {
         private readonly UIButton _button;
         private int _clicks;
@@ -33,6 +33,8 @@ namespace PlatformTests.Libs
             _button = appearance.GetComponent<UIButton>();
             _button.Click += sender => _clicks++;
         }
+
+        public void Dispose() => Settings.Instance.Language = "en";
 
         private Color Colour => _button.GetComponent<Image>().color;
         private string Caption => _button.GetComponentInChildren<TextMeshProUGUI>().text;

@@ -112,5 +112,7 @@ namespace Evvavo
             PrefabObject prefabObject = ProjectData.ProjectStructure?.Objects.FirstOrDefault(x => x.Id == idObject);
             return prefabObject == null ? null : new ObjectInfo { PrefabObject = prefabObject, AssetContainer = new AssetContainer() };
         }
+
+        public static PrefabObject GetPrefabData(int idObject) => GetObjectInfo(idObject)?.PrefabObject;
     }
 }

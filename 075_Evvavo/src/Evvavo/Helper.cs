@@ -57,6 +57,8 @@ namespace Evvavo
         /// </summary>
         public static void ReloadScene() => ProjectManager.ReloadScene();
 
+        public static void RestartProject() => ProjectManager.RestartProject();
+
         /// <summary>
         /// Shows or hides the platform's own UI (the editor's canvases) for a clean view.
         /// </summary>

@@ -17,11 +17,17 @@ namespace Evvavo
         public static event Action<ObjectSpawnedEventArgs> ObjectSpawned;
         public static event Action<PlatformMode> PlatformModeChanging;
 
+        /// <summary>
+        /// The project's library objects were replaced by other versions.
+        /// </summary>
+        public static event Action LibraryItemsReplaced;
+
+        public static bool IsDesktopEditor => PlatformMode == PlatformMode.Desktop && GameMode == GameMode.Edit;
+
         public static int ProjectId { get; set; }
         public static int SceneId { get; set; }
         public static ProjectStructure ProjectStructure { get; set; }
         public static int ProjectConfigurationId { get; set; }
-        public static bool IsDesktopEditor => PlatformMode == PlatformMode.Desktop && GameMode == GameMode.Edit;
         public static Scene CurrentScene => ProjectStructure?.Scenes.GetProjectScene(SceneId);
 
         /// <summary>
@@ -164,5 +170,6 @@ namespace Evvavo
         }
 
         public static bool IsLinux() => OperatingSystem.IsLinux();
+        public static void OnLibraryItemsReplaced() => LibraryItemsReplaced?.Invoke();
     }
 }

@@ -10,14 +10,29 @@ namespace Evvavo
         /// </summary>
         public static void ReloadScene()
         {
+            ClearScene();
+            Client.Program.SpawnScene(ProjectData.CurrentScene);
+            ProjectData.ObjectsAreChanged = false;
+        }
+
+        /// <summary>
+        /// Opens the project again from its file, with the objects' versions it now names.
+        /// </summary>
+        public static void RestartProject()
+        {
+            ClearScene();
+            Client.Program.LoadProject(ProjectData.ProjectFile, ProjectData.SceneId, ProjectData.GameMode);
+            ProjectData.ObjectsAreChanged = false;
+        }
+
+        private static void ClearScene()
+        {
             foreach (ObjectController controller in GameStateData.GetObjectsInScene().Where(x => x.Parent == null))
             {
                 controller.Delete();
             }
 
             ProjectData.OnSceneCleared();
-            Client.Program.SpawnScene(ProjectData.CurrentScene);
-            ProjectData.ObjectsAreChanged = false;
         }
     }
 }

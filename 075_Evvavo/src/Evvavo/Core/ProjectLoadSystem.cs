@@ -1,14 +1,14 @@
 using System;
-using System.Threading.Tasks;
+using System.Collections.Generic;
 using Evvavo.Data;
 using Evvavo.Data.ServerData;
 
 namespace Evvavo.Core
 {
     /// <summary>
-    /// Loads library objects and resources into the open project. The object types are built into
-    /// the client, so an object is loaded once the project lists it. It tells the loading screens
-    /// how the start's load of a project goes.
+    /// Loads a project's content and tells the loading screens how the start's load goes. The
+    /// types' art is missing, so a library object's prefab is built by the spawner and loading
+    /// only hands over its (empty) asset container.
     /// </summary>
     public static class ProjectLoadSystem
     {
@@ -40,21 +40,19 @@ namespace Evvavo.Core
 
         public static void CompleteLoading() => LoadingCompleted?.Invoke(1f, string.Empty);
 
-        public static Task<PrefabObject> LoadPrefabObject(PrefabObject prefabObject)
+        public static IEnumerator<AssetContainer> LoadPrefabObject(PrefabObject prefabObject)
         {
-            if (!ProjectData.ProjectStructure.Objects.Exists(x => x.Id == prefabObject.Id))
-            {
-                ProjectData.ProjectStructure.Objects.Add(prefabObject);
-            }
-
-            return Task.FromResult(prefabObject);
+            yield return GameStateData.GetObjectInfo(prefabObject.Id)?.AssetContainer ?? new AssetContainer();
         }
 
-        public static Task<ResourceObject> LoadResource(ResourceDto resourceDto)
+        /// <summary>
+        /// Adds the resource to the project's resources.
+        /// </summary>
+        public static IEnumerator<ResourceObject> LoadResource(ResourceDto resourceDto)
         {
             var resource = new ResourceObject { Data = resourceDto };
             GameStateData.AddResource(resource);
-            return Task.FromResult(resource);
+            yield return resource;
         }
     }
 }

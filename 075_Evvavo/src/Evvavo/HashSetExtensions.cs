@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Evvavo
+{
+    public static class HashSetExtensions
+    {
+        public static void AddRange<T>(this HashSet<T> set, IEnumerable<T> items) => set.UnionWith(items);
+    }
+}

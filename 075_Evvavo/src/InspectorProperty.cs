@@ -1,6 +1,6 @@
 using System.Reflection;
 using Evvavo.Core;
-using Evvavo.Public;
+using Varwin.Public;
 using Evvavo.Types;
 
 namespace Evvavo

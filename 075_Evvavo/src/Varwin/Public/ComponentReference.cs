@@ -11,5 +11,7 @@ namespace Varwin.Public
     {
         public string Name;
         public Component Component;
+
+        public Type Type => Component ? Component.GetType() : null;
     }
 }

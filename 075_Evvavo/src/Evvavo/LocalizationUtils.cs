@@ -1,0 +1,16 @@
+using System;
+using System.Reflection;
+
+namespace Evvavo
+{
+    public static class LocalizationUtils
+    {
+        /// <summary>
+        /// A component type's inspector name, empty when it has none.
+        /// </summary>
+        public static I18n GetI18n(Type type)
+        {
+            return type.GetCustomAttribute<EvvavoInspectorAttribute>(true)?.LocalizedNames ?? new I18n();
+        }
+    }
+}

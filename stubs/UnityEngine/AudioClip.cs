@@ -1,0 +1,7 @@
+// Stand-in of Unity's AudioClip: a sound asset.
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+    }
+}

@@ -240,7 +240,7 @@ namespace Evvavo.DesktopEditor
                     if (wrapper.Body.childCount == 0)
                     {
                         _wrappers.Remove(wrapper);
-                        Destroy(wrapper);
+                        Destroy(wrapper.gameObject);
                     }
                 }
                 catch (Exception) { }

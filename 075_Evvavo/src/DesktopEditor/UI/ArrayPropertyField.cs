@@ -10,7 +10,7 @@ using UnityEngine.UI;
 using Evvavo.Commands;
 using Evvavo.DesktopEditor.Commands;
 using Evvavo.DesktopEditor.Inspector;
-using Evvavo.PublicAPI;
+using Varwin;
 using Evvavo.Types;
 
 namespace Evvavo.DesktopEditor.UI
@@ -158,7 +158,7 @@ namespace Evvavo.DesktopEditor.UI
             InspectorPropertyField field = Instantiate(_properFieldTypeProto, ArrayContainer.transform).GetComponent<InspectorPropertyField>();
             List<InspectorProperty> properties = Infos.Select(x => x.Property).ToList();
             List<ObjectController> controllers = Infos.Select(x => x.Controller).ToList();
-            field.Init(properties, controllers, isArrayMember: true, index);
+            field.Init(properties, controllers, isArray: true, index);
             field.PropertyName.text = $"{LanguageManager.Instance.GetTextValue("ARRAY_ELEMENT")} {index}";
             field.gameObject.SetActive(true);
 

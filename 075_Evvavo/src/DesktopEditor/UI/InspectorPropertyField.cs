@@ -24,6 +24,7 @@ namespace Evvavo.DesktopEditor.UI
         public string ItemName;
         public bool IsArrayMember;
         public int ArrayIndex = -1;
+        public const int NonArrayIndex = -1;
 
         /// <summary>
         /// Loaded lazily once and shared by every field; the Unity null check reloads it if the
@@ -258,7 +259,7 @@ namespace Evvavo.DesktopEditor.UI
         /// <summary>
         /// Looks up the field by property name; returns quietly if the inspector is not showing it.
         /// </summary>
-        public static void ModifyProperty(string propertyName, object value, int arrayIndex)
+        public static void ModifyProperty(string propertyName, object value, int arrayIndex = NonArrayIndex)
         {
             InspectorPropertyField field = EditorAttributeInspectorManager.Instance.GetInspectorPropertyField(propertyName);
             if (!field)

@@ -4,7 +4,6 @@ using System.Globalization;
 using TMPro;
 using UnityEngine;
 using Evvavo.DesktopEditor.Commands;
-using Evvavo.Public;
 using Math = System.Math;
 using Object = System.Object;
 
@@ -211,7 +210,7 @@ namespace Evvavo.DesktopEditor.UI
             {
                 // A spawn point can only move and turn about Y, and this wins over the embedded
                 // and virtual checks below.
-                var isSpawnPoint = _editorController.SelectedObjects.Any(x => x && x.gameObject.GetComponent<Public.SpawnPoint>());
+                var isSpawnPoint = _editorController.SelectedObjects.Any(x => x && x.gameObject.GetComponent<Varwin.Public.SpawnPoint>());
 
                 if (isSpawnPoint)
                 {

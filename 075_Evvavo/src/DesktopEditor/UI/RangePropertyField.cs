@@ -97,11 +97,11 @@ namespace Evvavo.DesktopEditor.UI
                 }
             }
 
-            // Clamps into the slider range; the cast requires value to already be boxed as float
-            // or int to match _isRealValue.
+            // Clamps into the slider range, keeping an int property an int; the cast requires value
+            // to already be boxed as float or int to match _isRealValue.
             PropertyValue = _isRealValue
                 ? Mathf.Clamp((float) value, _minValue, _maxValue)
-                : Mathf.Clamp((int) value, _minValue, _maxValue);
+                : Mathf.Clamp((int) value, (int) _minValue, (int) _maxValue);
 
             // No undo entry is added when every object already held this value.
             addCommand = addCommand && !exactlySameValues;

@@ -133,7 +133,7 @@ namespace Evvavo.DesktopEditor.UI
         {
             foreach (InspectorPropertyInfo options in Infos)
             {
-                options.PreModifyValue = PropertyValue != null ? (ResourceDto) PropertyValue : options.GetValue(-1);
+                options.PreModifyValue = PropertyValue ?? options.GetValue(-1);
             }
             
             // Clears the resource on every selected object as one undoable command.

@@ -18,8 +18,8 @@ namespace Evvavo.DesktopEditor.UI
     {
         private const string SaveViewKey = "RESOURCE_WINDOW_LIBRARY_VIEW_OPTION";
         /// <summary>
-        /// Scroll positions above this normalized y ask the request manager for more items; at or
-        /// below it nothing is requested.
+        /// Scroll positions at or below this normalized y (near the list's end) ask the request
+        /// manager for more items.
         /// </summary>
         private const float ScrollThreshold = 0.15f;
         
@@ -265,7 +265,7 @@ namespace Evvavo.DesktopEditor.UI
 
         private void OnScrollViewChange(Vector2 scrollValue)
         {
-            if (scrollValue.y <= ScrollThreshold)
+            if (scrollValue.y > ScrollThreshold)
             {
                 return;
             }

@@ -6,7 +6,7 @@ using SmartLocalization;
 using TMPro;
 using UnityEngine;
 
-namespace Varwin.DesktopEditor.UI
+namespace Evvavo.DesktopEditor.UI
 {
     /// <summary>
     /// Builds inspector rows for the selected objects under Body and indexes each property row by

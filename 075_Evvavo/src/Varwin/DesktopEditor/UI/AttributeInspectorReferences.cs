@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace Varwin.DesktopEditor.UI
+namespace Evvavo.DesktopEditor.UI
 {
     /// <summary>
     /// Publishes the field prefabs from one AttributeInspector through a static instance so other

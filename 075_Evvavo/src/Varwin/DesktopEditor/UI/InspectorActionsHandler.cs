@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace Varwin.DesktopEditor.UI
+namespace Evvavo.DesktopEditor.UI
 {
     /// <summary>
     /// Shows the object actions panel only while something is selected and enables Delete when any
@@ -24,16 +24,15 @@ namespace Varwin.DesktopEditor.UI
         private void Awake()
         {
             _editorController = GetComponentInParent<EditorController>();
-            
-            // Runs before the colours are captured, so a Delete redraw here writes default
-            // colours; OnEnable redraws again after Awake.
-            Redraw(_editorController.SelectedObjects);
 
             // Both colours start from the text's designed colour; the disabled one keeps the hue
             // at half its alpha, e.g. 1.0 becomes 0.5.
             _activeDeleteTextColor = _deleteObjectText.color;
             _disableDeleteTextColor = _deleteObjectText.color;
             _disableDeleteTextColor.a *= 0.5f;
+
+            // Runs after the colours are captured, so a Delete redraw writes the designed colours.
+            Redraw(_editorController.SelectedObjects);
         }
 
         private void OnEnable()

@@ -1,0 +1,9 @@
+namespace Evvavo.DesktopEditor.UI
+{
+    public enum InspectorToggleState
+    {
+        Off,
+        On,
+        Undefined
+    }
+}

@@ -1,0 +1,9 @@
+namespace Evvavo.DesktopEditor.UI
+{
+    public enum TransformPart
+    {
+        Position,
+        Rotation,
+        Scale
+    }
+}

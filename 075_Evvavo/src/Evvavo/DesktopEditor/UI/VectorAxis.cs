@@ -1,0 +1,9 @@
+namespace Evvavo.DesktopEditor.UI
+{
+    public enum VectorAxis
+    {
+        X,
+        Y,
+        Z
+    }
+}

@@ -1,0 +1,8 @@
+namespace Evvavo.UI
+{
+    public enum ResourceButtonMode
+    {
+        Select,
+        Delete
+    }
+}

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using Evvavo.Data.ServerData;
 using Evvavo.Types;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -129,7 +130,7 @@ namespace Evvavo
             }
             else if (isResource)
             {
-                SetResource(name, value?.ToString());
+                SetResource(name, value is ResourceDto resource ? resource.Guid : value?.ToString());
             }
             else if (TryGetInspectorProperty(name, out Component component, out PropertyInfo property))
             {
@@ -181,7 +182,7 @@ namespace Evvavo
             {
                 var guids = new List<object>(data.ResourceGuids ?? new List<string>());
                 edit(guids);
-                data.ResourceGuids = guids.Select(x => x as string).ToList();
+                data.ResourceGuids = guids.Select(x => x is ResourceDto resource ? resource.Guid : x as string).ToList();
                 return data.ResourceGuids;
             }
 

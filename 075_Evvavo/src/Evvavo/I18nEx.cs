@@ -14,7 +14,7 @@ namespace Evvavo
                 return null;
             }
 
-            string text = LanguageManager.Instance.CurrentlyLoadedCulture?.languageCode switch
+            string text = LanguageManager.Instance.CurrentLanguage switch
             {
                 "ru" => i18n.ru,
                 "zh" => i18n.zh,

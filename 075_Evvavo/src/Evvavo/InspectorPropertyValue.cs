@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.Collections;
 
 namespace Evvavo
 {
@@ -9,6 +9,6 @@ namespace Evvavo
     {
         public object Value;
         public string ResourceGuid;
-        public List<string> ResourceGuids;
+        public IList ResourceGuids;
     }
 }

@@ -4,7 +4,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using Evvavo.Data;
 using Evvavo.Data.ServerData;
+using Evvavo.Models.Data;
 using Evvavo.Types;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -21,12 +23,69 @@ namespace Evvavo
     {
         public int Id { get; }
         public int IdObject { get; }
+        public int IdServer { get; set; }
         public string Name { get; set; }
-        public ObjectController Parent { get; }
+
+        /// <summary>
+        /// The name the scene's logic knows the object by; unique in the scene.
+        /// </summary>
+        public string VariableName { get; private set; }
+        public ObjectController Parent { get; private set; }
         public List<ObjectController> Children { get; } = new List<ObjectController>();
         public GameObject gameObject { get; }
         public GameObject RootGameObject => gameObject;
         public Wrapper Wrapper { get; }
+
+        /// <summary>
+        /// The parent's id; 0 at the scene's root.
+        /// </summary>
+        public int ParentId => Parent?.Id ?? 0;
+
+        /// <summary>
+        /// The place among its siblings (the parent's children or the scene's roots).
+        /// </summary>
+        public int Index { get; set; }
+
+        public bool LockChildren { get; set; }
+        public bool SelectableInEditor { get; set; } = true;
+        public bool EnableInLogicEditor { get; set; } = true;
+        public bool IsSceneTemplateObject { get; set; }
+        public bool IsEmbedded { get; set; }
+        public bool IsVirtualObject { get; set; }
+        public bool IsPlayerObject { get; set; }
+
+        /// <summary>
+        /// The nearest parent that locks its children, or null.
+        /// </summary>
+        public ObjectController LockParent
+        {
+            get
+            {
+                ObjectController parent = Parent;
+                while (parent != null && !parent.LockChildren)
+                {
+                    parent = parent.Parent;
+                }
+
+                return parent;
+            }
+        }
+
+        public Vector3 LocalPosition => gameObject.transform.localPosition;
+        public Vector3 LocalEulerAngles => gameObject.transform.localEulerAngles;
+        public Vector3 LocalScale => gameObject.transform.localScale;
+        public bool ActiveSelf => gameObject.activeSelf;
+        public bool IsDeleted { get; private set; }
+
+        /// <summary>
+        /// Inspector values and resources set on the object, by property name; a respawn sets them
+        /// again.
+        /// </summary>
+        public Dictionary<string, object> InspectorValues { get; } = new Dictionary<string, object>();
+        public Dictionary<string, string> Resources { get; } = new Dictionary<string, string>();
+
+        public event Action EditorSelected;
+        public event Action ParentChanged;
 
         public ObjectController(int id, int idObject, string name, ObjectController parent, GameObject gameObject, Wrapper wrapper)
         {
@@ -39,7 +98,18 @@ namespace Evvavo
             parent?.Children.Add(this);
         }
 
+        /// <summary>
+        /// Unity-style test: false for a missing or deleted object.
+        /// </summary>
+        public static implicit operator bool(ObjectController controller) => controller != null && !controller.IsDeleted && controller.gameObject;
+
         public string GetLocalizedName() => Name;
+
+        public void SetVariableName(string name) => VariableName = name;
+
+        public void SetActive(bool active) => gameObject.SetActive(active);
+
+        public void OnEditorSelect() => EditorSelected?.Invoke();
 
         /// <summary>
         /// Tells the object's mode subscribers, inactive ones included, of the game mode change.
@@ -54,6 +124,118 @@ namespace Evvavo
                     subscriber.OnSwitchMode(newMode, oldMode);
                 }
             }
+        }
+
+        /// <summary>
+        /// No component of the object types listens to the platform mode, so there is no one to
+        /// tell.
+        /// </summary>
+        public void ExecuteSwitchPlatformModeOnObject(PlatformMode newMode, PlatformMode oldMode)
+        {
+        }
+
+        /// <summary>
+        /// Moves the object under another parent (null: the scene's root) at a sibling index; a
+        /// negative index appends it.
+        /// </summary>
+        public void SetParent(ObjectController parent, int index, bool worldPositionStays)
+        {
+            Parent?.Children.Remove(this);
+            Reindex(GetSiblings());
+            Parent = parent;
+            List<ObjectController> siblings = GetSiblings();
+            siblings.Insert(index < 0 || index > siblings.Count ? siblings.Count : index, this);
+            Reindex(siblings);
+            gameObject.transform.SetParent(parent?.gameObject.transform, worldPositionStays);
+            ParentChanged?.Invoke();
+        }
+
+        /// <summary>
+        /// The parent's children, or a list of the scene's roots, without this object.
+        /// </summary>
+        private List<ObjectController> GetSiblings()
+        {
+            if (Parent != null)
+            {
+                Parent.Children.Sort((a, b) => a.Index.CompareTo(b.Index));
+                return Parent.Children;
+            }
+
+            return GameStateData.GetRootObjectsScene().Where(x => x != this).ToList();
+        }
+
+        private static void Reindex(List<ObjectController> siblings)
+        {
+            for (int i = 0; i < siblings.Count; i++)
+            {
+                siblings[i].Index = i;
+            }
+        }
+
+        public Transform GetAffectedTransform() => gameObject.transform;
+
+        public TransformDT ToLocalTransformDT() => gameObject.transform.ToTransformDT();
+
+        public SpawnInitParams GetSpawnInitParams()
+        {
+            return new SpawnInitParams
+            {
+                IdObject = IdObject,
+                IdInstance = Id,
+                IdScene = ProjectData.SceneId,
+                IdServer = IdServer,
+                ParentId = Parent?.Id,
+                Index = Index,
+                Name = Name,
+                VariableName = VariableName,
+                LocalTransform = ToLocalTransformDT(),
+                IsActive = ActiveSelf,
+                LockChildren = LockChildren,
+                SelectableInEditor = SelectableInEditor,
+                EnableInLogicEditor = EnableInLogicEditor,
+                InspectorValues = new Dictionary<string, object>(InspectorValues),
+                Resources = new Dictionary<string, string>(Resources)
+            };
+        }
+
+        /// <summary>
+        /// The spawn parameters of this object, then of its descendants, parents before children.
+        /// </summary>
+        public IEnumerable<SpawnInitParams> GetDescendedSpawnInitParams()
+        {
+            var result = new List<SpawnInitParams> { GetSpawnInitParams() };
+            foreach (ObjectController child in Children.OrderBy(x => x.Index))
+            {
+                result.AddRange(child.GetDescendedSpawnInitParams());
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Removes the object and its descendants from the scene.
+        /// </summary>
+        public void Delete()
+        {
+            if (IsDeleted)
+            {
+                return;
+            }
+
+            ProjectData.OnDeletingObject(this);
+            foreach (ObjectController child in Children.ToList())
+            {
+                child.Delete();
+            }
+
+            IsDeleted = true;
+            if (Parent != null)
+            {
+                Parent.Children.Remove(this);
+            }
+
+            GameStateData.UnregisterObject(this);
+            UnityEngine.Object.Destroy(gameObject);
         }
 
         private readonly Dictionary<string, InspectorPropertyData> _inspectorData = new Dictionary<string, InspectorPropertyData>();
@@ -137,6 +319,7 @@ namespace Evvavo
                 object converted = ConvertInspectorValue(value, property.PropertyType);
                 property.SetValue(component, converted);
                 GetInspectorPropertyData(name).PropertyValue.Value = converted;
+                InspectorValues[name] = converted;
             }
         }
 
@@ -146,6 +329,15 @@ namespace Evvavo
         public void SetResource(string name, string guid)
         {
             GetInspectorPropertyData(name).PropertyValue.ResourceGuid = guid;
+            if (guid == null)
+            {
+                Resources.Remove(name);
+            }
+            else
+            {
+                Resources[name] = guid;
+            }
+
             if (guid == null && TryGetInspectorProperty(name, out Component component, out PropertyInfo property))
             {
                 property.SetValue(component, null);
@@ -180,7 +372,7 @@ namespace Evvavo
             InspectorPropertyValue data = GetInspectorPropertyData(name).PropertyValue;
             if (IsResourceProperty(property))
             {
-                var guids = new List<object>(data.ResourceGuids ?? new List<string>());
+                var guids = data.ResourceGuids?.Cast<object>().ToList() ?? new List<object>();
                 edit(guids);
                 data.ResourceGuids = guids.Select(x => x is ResourceDto resource ? resource.Guid : x as string).ToList();
                 return data.ResourceGuids;
@@ -192,6 +384,7 @@ namespace Evvavo
             IList collection = PropertiesConverter.ToCollection(property.PropertyType, items.Select(x => ConvertInspectorValue(x ?? NewInspectorItem(itemType), itemType)));
             property.SetValue(component, collection);
             data.Value = collection;
+            InspectorValues[name] = collection;
             return collection;
         }
 

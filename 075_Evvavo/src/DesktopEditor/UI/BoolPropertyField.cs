@@ -1,5 +1,5 @@
 using System.Collections;
-using Evvavo.Commands;
+using Evvavo.DesktopEditor.Commands;
 
 namespace Evvavo.DesktopEditor.UI
 {

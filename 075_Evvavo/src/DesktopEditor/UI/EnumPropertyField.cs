@@ -6,7 +6,7 @@ using System.Reflection;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
-using Evvavo.Commands;
+using Evvavo.DesktopEditor.Commands;
 
 namespace Evvavo.DesktopEditor.UI
 {

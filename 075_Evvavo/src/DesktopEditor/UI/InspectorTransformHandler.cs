@@ -4,6 +4,7 @@ using System.Globalization;
 using TMPro;
 using UnityEngine;
 using Evvavo.DesktopEditor.Commands;
+using Varwin;
 using Math = System.Math;
 using Object = System.Object;
 

@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 using Evvavo.Data;
 using Evvavo.Data.ServerData;
@@ -10,6 +11,10 @@ namespace Evvavo.Core
     /// </summary>
     public static class ProjectLoadSystem
     {
+        public static event Action<LoadingScreenInfo> LoadingStarted;
+        public static event Action<float, string> ProgressChanged;
+        public static event Action<float, string> LoadingCompleted;
+
         public static Task<PrefabObject> LoadPrefabObject(PrefabObject prefabObject)
         {
             if (!ProjectData.ProjectStructure.Objects.Exists(x => x.Id == prefabObject.Id))

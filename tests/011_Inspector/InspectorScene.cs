@@ -128,12 +128,22 @@ namespace PlatformTests
 
         public static GameObject Node(string name, Transform parent, params Type[] types)
         {
-            var node = new GameObject(name, types.Prepend(typeof(RectTransform)).ToArray());
+            var node = new GameObject(name, typeof(RectTransform));
             node.transform.SetParent(parent, false);
+            foreach (Type type in types)
+            {
+                node.AddComponent(type);
+            }
+
             return node;
         }
 
-        public static TMP_InputField Input(Transform parent) => Node("Input", parent, typeof(TMP_InputField)).GetComponent<TMP_InputField>();
+        public static TMP_InputField Input(Transform parent)
+        {
+            var input = Node("Input", parent, typeof(TMP_InputField)).GetComponent<TMP_InputField>();
+            input.textComponent = Text(input.transform);
+            return input;
+        }
 
         public static TextMeshProUGUI Text(Transform parent) => Node("Text", parent, typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
 

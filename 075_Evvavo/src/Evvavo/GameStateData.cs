@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using Evvavo.Core;
-using Evvavo.Data;
 using UnityEngine;
+using Evvavo.Data;
 using Evvavo.Data.ServerData;
 
 namespace Evvavo
@@ -84,13 +83,13 @@ namespace Evvavo
         public static int GetNextObjectIdInScene() => ObjectsById.Count == 0 ? 1 : ObjectsById.Keys.Max() + 1;
 
         /// <summary>
-        /// The variable name itself when no scene object has it, else with the first free number,
-        /// e.g. "cube" gives "cube_1" while a "cube" exists.
+        /// The name itself when no scene object has it, else the name with the first free number,
+        /// e.g. "Cube" gives "Cube_1" while a "Cube" exists.
         /// </summary>
         public static string GetValidVarName(string name)
         {
-            var names = new HashSet<string>(ObjectsById.Values.Select(x => x.VariableName));
-            if (name == null || !names.Contains(name))
+            var names = new HashSet<string>(ObjectsById.Values.Select(x => x.Name));
+            if (!names.Contains(name))
             {
                 return name;
             }
@@ -105,17 +104,12 @@ namespace Evvavo
         }
 
         /// <summary>
-        /// Gives the object a new name; with updateVariableName, its variable name follows as a
-        /// valid one.
+        /// Gives the object a new name; with makeUnique, one that no other object has.
         /// </summary>
-        public static void RenameObject(ObjectController controller, string newName, bool updateVariableName)
+        public static void RenameObject(ObjectController controller, string newName, bool makeUnique)
         {
-            controller.Name = newName;
-            controller.gameObject.name = newName;
-            if (updateVariableName)
-            {
-                controller.SetVariableName(GetValidVarName(newName.GetPythonName()));
-            }
+            controller.Name = makeUnique && controller.Name != newName ? GetValidVarName(newName) : newName;
+            controller.gameObject.name = controller.Name;
         }
 
         /// <summary>
@@ -126,5 +120,7 @@ namespace Evvavo
             PrefabObject prefabObject = ProjectData.ProjectStructure?.Objects.FirstOrDefault(x => x.Id == idObject);
             return prefabObject == null ? null : new ObjectInfo { PrefabObject = prefabObject, AssetContainer = new AssetContainer() };
         }
+
+        public static PrefabObject GetPrefabData(int idObject) => GetObjectInfo(idObject)?.PrefabObject;
     }
 }

@@ -1,29 +1,14 @@
-using SmartLocalization;
-
 namespace Evvavo
 {
     public static class I18nEx
     {
         /// <summary>
-        /// The text in the loaded language, else the English one.
+        /// The text in the interface language (Settings.Language), else in English.
         /// </summary>
-        public static string GetCurrentLocale(this I18n i18n)
-        {
-            if (i18n == null)
-            {
-                return null;
-            }
+        public static string LocalizedString(this I18n text) =>
+            (Settings.Instance.Language switch { "ru" => text?.ru, "zh" => text?.zh, "ko" => text?.ko, _ => null }) ?? text?.en;
 
-            string text = LanguageManager.Instance.CurrentLanguage switch
-            {
-                "ru" => i18n.ru,
-                "zh" => i18n.zh,
-                "ko" => i18n.ko,
-                _ => i18n.en
-            };
-
-            return string.IsNullOrEmpty(text) ? i18n.en : text;
-        }
+        public static string GetCurrentLocale(this I18n i18n) => i18n.LocalizedString();
 
         public static bool IsEmpty(this I18n i18n)
         {

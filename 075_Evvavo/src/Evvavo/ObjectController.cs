@@ -246,6 +246,11 @@ namespace Evvavo
         /// </summary>
         public event Action InspectorRefreshed;
 
+        /// <summary>
+        /// Raised with the property's name and its new value (a resource's guid) when it is set.
+        /// </summary>
+        public event Action<string, object> PropertyValueChanged;
+
         public void RefreshInspector() => InspectorRefreshed?.Invoke();
 
         /// <summary>
@@ -320,6 +325,7 @@ namespace Evvavo
                 property.SetValue(component, converted);
                 GetInspectorPropertyData(name).PropertyValue.Value = converted;
                 InspectorValues[name] = converted;
+                PropertyValueChanged?.Invoke(name, converted);
             }
         }
 
@@ -337,6 +343,8 @@ namespace Evvavo
             {
                 Resources[name] = guid;
             }
+
+            PropertyValueChanged?.Invoke(name, guid);
 
             if (guid == null && TryGetInspectorProperty(name, out Component component, out PropertyInfo property))
             {
@@ -375,6 +383,7 @@ namespace Evvavo
                 var guids = data.ResourceGuids?.Cast<object>().ToList() ?? new List<object>();
                 edit(guids);
                 data.ResourceGuids = guids.Select(x => x is ResourceDto resource ? resource.Guid : x as string).ToList();
+                PropertyValueChanged?.Invoke(name, data.ResourceGuids);
                 return data.ResourceGuids;
             }
 
@@ -385,6 +394,7 @@ namespace Evvavo
             property.SetValue(component, collection);
             data.Value = collection;
             InspectorValues[name] = collection;
+            PropertyValueChanged?.Invoke(name, collection);
             return collection;
         }
 
@@ -412,6 +422,17 @@ namespace Evvavo
                 default:
                     return value;
             }
+        }
+
+        public bool IsResourceProperty(string name) => TryGetInspectorProperty(name, out _, out PropertyInfo property) && IsResourceProperty(property);
+
+        /// <summary>
+        /// The loaded resources that the object's resource properties show.
+        /// </summary>
+        public IEnumerable<ResourceDto> GetUsingResourcesData()
+        {
+            return GetInspectorPropertiesData().SelectMany(x => x.PropertyValue.ResourceGuids?.Cast<string>() ?? new[] { x.PropertyValue.ResourceGuid })
+                .Where(x => x != null).Select(GameStateData.GetResourceData);
         }
 
         private static bool IsResourceProperty(PropertyInfo property)

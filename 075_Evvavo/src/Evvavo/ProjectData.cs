@@ -16,6 +16,13 @@ namespace Evvavo
         public static event Action<PlatformMode> PlatformModeChanged;
         public static event Action<ObjectSpawnedEventArgs> ObjectSpawned;
 
+        /// <summary>
+        /// The project's library objects were replaced by other versions.
+        /// </summary>
+        public static event Action LibraryItemsReplaced;
+
+        public static bool IsDesktopEditor => PlatformMode == PlatformMode.Desktop && GameMode == GameMode.Edit;
+
         public static int ProjectId { get; set; }
         public static int SceneId { get; set; }
         public static ProjectStructure ProjectStructure { get; set; }
@@ -153,5 +160,7 @@ namespace Evvavo
             ObjectsAreLoaded = false;
             SceneCleared?.Invoke();
         }
+
+        public static void OnLibraryItemsReplaced() => LibraryItemsReplaced?.Invoke();
     }
 }

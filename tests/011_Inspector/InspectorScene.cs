@@ -27,6 +27,8 @@ namespace PlatformTests
         public InspectorScene(int lamps)
         {
             Scenes.Reset(GameMode.Edit);
+            // The windows of an earlier scene went with its engine state.
+            BaseWindow.AllWindows.Clear();
             for (int i = 1; i <= lamps; i++)
             {
                 ProjectData.ProjectStructure.Objects.Add(new Evvavo.Data.PrefabObject { Id = i, Type = "PlatformTests.Inspected.Lamp" });

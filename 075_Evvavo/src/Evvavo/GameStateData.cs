@@ -25,6 +25,21 @@ namespace Evvavo
         public static ResourceDto GetResourceData(string guid) => GetResource(guid)?.Data;
 
         public static ResourceDto GetResourceDtoById(int id) => ResourcesByGuid.Values.FirstOrDefault(x => x.Data.Id == id)?.Data;
+
+        public static ICollection<string> LoadedResources => ResourcesByGuid.Keys;
+
+        /// <summary>
+        /// The library objects' icons by object id, as the library panel loads them.
+        /// </summary>
+        public static readonly Dictionary<int, Sprite> ObjectIcons = new Dictionary<int, Sprite>();
+
+        public static Sprite GetObjectIcon(int idObject) => ObjectIcons.TryGetValue(idObject, out Sprite icon) ? icon : null;
+
+        /// <summary>
+        /// An object inside a hierarchy locked by one of its parents.
+        /// </summary>
+        public static bool ObjectIsLocked(int idServer) => ObjectsById.Values.Any(x => x.IdServer == idServer && x.LockParent != null);
+
         public static int SceneObjectsCount => ObjectsById.Count;
 
         /// <summary>
@@ -70,13 +85,13 @@ namespace Evvavo
         public static int GetNextObjectIdInScene() => ObjectsById.Count == 0 ? 1 : ObjectsById.Keys.Max() + 1;
 
         /// <summary>
-        /// The variable name itself when no scene object has it, else with the first free number,
-        /// e.g. "cube" gives "cube_1" while a "cube" exists.
+        /// The name itself when no scene object has it, else the name with the first free number,
+        /// e.g. "Cube" gives "Cube_1" while a "Cube" exists.
         /// </summary>
         public static string GetValidVarName(string name)
         {
-            var names = new HashSet<string>(ObjectsById.Values.Select(x => x.VariableName));
-            if (name == null || !names.Contains(name))
+            var names = new HashSet<string>(ObjectsById.Values.Select(x => x.Name));
+            if (!names.Contains(name))
             {
                 return name;
             }
@@ -91,17 +106,12 @@ namespace Evvavo
         }
 
         /// <summary>
-        /// Gives the object a new name; with updateVariableName, its variable name follows as a
-        /// valid one.
+        /// Gives the object a new name; with makeUnique, one that no other object has.
         /// </summary>
-        public static void RenameObject(ObjectController controller, string newName, bool updateVariableName)
+        public static void RenameObject(ObjectController controller, string newName, bool makeUnique)
         {
-            controller.Name = newName;
-            controller.gameObject.name = newName;
-            if (updateVariableName)
-            {
-                controller.SetVariableName(GetValidVarName(newName.GetPythonName()));
-            }
+            controller.Name = makeUnique && controller.Name != newName ? GetValidVarName(newName) : newName;
+            controller.gameObject.name = controller.Name;
         }
 
         /// <summary>

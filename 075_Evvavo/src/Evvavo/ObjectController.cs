@@ -1,10 +1,14 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Evvavo.Data;
+using Evvavo.Data.ServerData;
 using Evvavo.Models.Data;
+using Evvavo.Types;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Varwin;
 using Varwin.Public;
@@ -48,6 +52,28 @@ namespace Evvavo
         public bool IsSceneTemplateObject { get; set; }
         public bool IsEmbedded { get; set; }
         public bool IsVirtualObject { get; set; }
+        public bool IsPlayerObject { get; set; }
+
+        /// <summary>
+        /// The nearest parent that locks its children, or null.
+        /// </summary>
+        public ObjectController LockParent
+        {
+            get
+            {
+                ObjectController parent = Parent;
+                while (parent != null && !parent.LockChildren)
+                {
+                    parent = parent.Parent;
+                }
+
+                return parent;
+            }
+        }
+
+        public Vector3 LocalPosition => gameObject.transform.localPosition;
+        public Vector3 LocalEulerAngles => gameObject.transform.localEulerAngles;
+        public Vector3 LocalScale => gameObject.transform.localScale;
         public bool ActiveSelf => gameObject.activeSelf;
         public bool IsDeleted { get; private set; }
 
@@ -59,6 +85,7 @@ namespace Evvavo
         public Dictionary<string, string> Resources { get; } = new Dictionary<string, string>();
 
         public event Action EditorSelected;
+        public event Action ParentChanged;
 
         public ObjectController(int id, int idObject, string name, ObjectController parent, GameObject gameObject, Wrapper wrapper)
         {
@@ -120,6 +147,7 @@ namespace Evvavo
             siblings.Insert(index < 0 || index > siblings.Count ? siblings.Count : index, this);
             Reindex(siblings);
             gameObject.transform.SetParent(parent?.gameObject.transform, worldPositionStays);
+            ParentChanged?.Invoke();
         }
 
         /// <summary>
@@ -143,6 +171,8 @@ namespace Evvavo
                 siblings[i].Index = i;
             }
         }
+
+        public Transform GetAffectedTransform() => gameObject.transform;
 
         public TransformDT ToLocalTransformDT() => gameObject.transform.ToTransformDT();
 
@@ -208,13 +238,70 @@ namespace Evvavo
             UnityEngine.Object.Destroy(gameObject);
         }
 
+        private readonly Dictionary<string, InspectorPropertyData> _inspectorData = new Dictionary<string, InspectorPropertyData>();
+        private bool _inspectorDataComplete;
+
         /// <summary>
-        /// The value of an inspector property named "ComponentName__PropertyName".
+        /// Raised when the object's inspector values changed outside the inspector.
+        /// </summary>
+        public event Action InspectorRefreshed;
+
+        /// <summary>
+        /// Raised with the property's name and its new value (a resource's guid) when it is set.
+        /// </summary>
+        public event Action<string, object> PropertyValueChanged;
+
+        public void RefreshInspector() => InspectorRefreshed?.Invoke();
+
+        /// <summary>
+        /// The saved value of each of the object's inspector properties.
+        /// </summary>
+        public IEnumerable<InspectorPropertyData> GetInspectorPropertiesData()
+        {
+            if (!_inspectorDataComplete)
+            {
+                new InspectorController(this);
+                _inspectorDataComplete = true;
+            }
+
+            return _inspectorData.Values.ToList();
+        }
+
+        public InspectorPropertyData GetInspectorPropertyData(string name)
+        {
+            if (!_inspectorData.TryGetValue(name, out InspectorPropertyData data))
+            {
+                data = new InspectorPropertyData { ComponentPropertyName = name };
+                if (TryGetInspectorProperty(name, out Component component, out PropertyInfo property))
+                {
+                    if (IsResourceProperty(property))
+                    {
+                        data.PropertyValue.ResourceGuids = PropertiesConverter.IsCollection(property.PropertyType) ? new List<string>() : null;
+                    }
+                    else
+                    {
+                        data.PropertyValue.Value = property.GetValue(component);
+                    }
+                }
+
+                _inspectorData[name] = data;
+            }
+
+            return data;
+        }
+
+        /// <summary>
+        /// The property's value; for a resource property its guid, or the list of guids.
         /// </summary>
         public object GetRawValue(string name)
         {
-            (Component component, PropertyInfo property) = FindProperty(name);
-            return property.GetValue(component);
+            if (!TryGetInspectorProperty(name, out Component component, out PropertyInfo property))
+            {
+                return null;
+            }
+
+            InspectorPropertyValue value = GetInspectorPropertyData(name).PropertyValue;
+            return !IsResourceProperty(property) ? property.GetValue(component) : (object) value.ResourceGuids ?? value.ResourceGuid;
         }
 
         public object GetArrayRawValue(string name, int index)
@@ -222,50 +309,32 @@ namespace Evvavo
             return GetRawValue(name) is IList list && index >= 0 && index < list.Count ? list[index] : null;
         }
 
-        public void SetInspectorPropertyValue(string name, object value, bool isResource)
+        public void SetInspectorPropertyValue(string name, object value, bool isResource = false, bool isArray = false, int arrayIndex = -1)
         {
-            (Component component, PropertyInfo property) = FindProperty(name);
-            property.SetValue(component, value == null || property.PropertyType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, property.PropertyType));
-            InspectorValues[name] = property.GetValue(component);
-        }
-
-        public void SetArrayFromInspector(string name, object value, int index)
-        {
-            var list = (IList) GetRawValue(name);
-            list[index] = value;
-            InspectorValues[name] = list;
-        }
-
-        /// <summary>
-        /// Appends a default item to the list property and returns the list.
-        /// </summary>
-        public IEnumerable AddItemToCollection(string name)
-        {
-            var list = (IList) GetRawValue(name);
-            Type itemType = list.GetType().IsArray ? list.GetType().GetElementType() : list.GetType().GetGenericArguments()[0];
-            return AddItemToCollection(name, itemType.IsValueType ? Activator.CreateInstance(itemType) : null, list.Count);
-        }
-
-        public IEnumerable AddItemToCollection(string name, object value, int index)
-        {
-            var list = (IList) GetRawValue(name);
-            list.Insert(index, value);
-            InspectorValues[name] = list;
-            return list;
-        }
-
-        public void RemoveItemFromCollection(string name, int index)
-        {
-            var list = (IList) GetRawValue(name);
-            list.RemoveAt(index);
-            InspectorValues[name] = list;
+            if (isArray)
+            {
+                SetArrayFromInspector(name, value, arrayIndex);
+            }
+            else if (isResource)
+            {
+                SetResource(name, value is ResourceDto resource ? resource.Guid : value?.ToString());
+            }
+            else if (TryGetInspectorProperty(name, out Component component, out PropertyInfo property))
+            {
+                object converted = ConvertInspectorValue(value, property.PropertyType);
+                property.SetValue(component, converted);
+                GetInspectorPropertyData(name).PropertyValue.Value = converted;
+                InspectorValues[name] = converted;
+                PropertyValueChanged?.Invoke(name, converted);
+            }
         }
 
         /// <summary>
-        /// Sets a resource property by the resource's guid; null clears it.
+        /// Sets the guid of the resource the property shows; null clears the property.
         /// </summary>
         public void SetResource(string name, string guid)
         {
+            GetInspectorPropertyData(name).PropertyValue.ResourceGuid = guid;
             if (guid == null)
             {
                 Resources.Remove(name);
@@ -274,17 +343,114 @@ namespace Evvavo
             {
                 Resources[name] = guid;
             }
+
+            PropertyValueChanged?.Invoke(name, guid);
+
+            if (guid == null && TryGetInspectorProperty(name, out Component component, out PropertyInfo property))
+            {
+                property.SetValue(component, null);
+            }
         }
 
-        private (Component, PropertyInfo) FindProperty(string name)
+        public void SetArrayFromInspector(string name, object value, int index)
         {
-            int split = name.IndexOf("__", StringComparison.Ordinal);
-            string componentName = name.Substring(0, split);
-            string propertyName = name.Substring(split + 2);
-            Component component = gameObject.GetComponent<VarwinObjectDescriptor>()?.Components.FirstOrDefault(x => x.Name == componentName)?.Component
-                                  ?? Wrapper?.GetType().GetProperty(componentName)?.GetValue(Wrapper) as Component;
-            PropertyInfo property = component?.GetType().GetProperty(propertyName) ?? throw new ArgumentException($"No inspector property {name} on {Name}");
-            return (component, property);
+            EditInspectorCollection(name, items => items[index] = value);
+        }
+
+        /// <summary>
+        /// Inserts the item at the index, or adds a new blank one at the end; returns the new list.
+        /// </summary>
+        public IEnumerable AddItemToCollection(string name, object value = null, int index = -1)
+        {
+            return EditInspectorCollection(name, items => items.Insert(index < 0 ? items.Count : index, value));
+        }
+
+        public IEnumerable RemoveItemFromCollection(string name, int index)
+        {
+            return EditInspectorCollection(name, items => items.RemoveAt(index));
+        }
+
+        private IEnumerable EditInspectorCollection(string name, Action<List<object>> edit)
+        {
+            if (!TryGetInspectorProperty(name, out Component component, out PropertyInfo property))
+            {
+                return null;
+            }
+
+            InspectorPropertyValue data = GetInspectorPropertyData(name).PropertyValue;
+            if (IsResourceProperty(property))
+            {
+                var guids = data.ResourceGuids?.Cast<object>().ToList() ?? new List<object>();
+                edit(guids);
+                data.ResourceGuids = guids.Select(x => x is ResourceDto resource ? resource.Guid : x as string).ToList();
+                PropertyValueChanged?.Invoke(name, data.ResourceGuids);
+                return data.ResourceGuids;
+            }
+
+            Type itemType = PropertiesConverter.GetCollectionItemType(property.PropertyType);
+            List<object> items = ((IEnumerable) property.GetValue(component))?.Cast<object>().ToList() ?? new List<object>();
+            edit(items);
+            IList collection = PropertiesConverter.ToCollection(property.PropertyType, items.Select(x => ConvertInspectorValue(x ?? NewInspectorItem(itemType), itemType)));
+            property.SetValue(component, collection);
+            data.Value = collection;
+            InspectorValues[name] = collection;
+            PropertyValueChanged?.Invoke(name, collection);
+            return collection;
+        }
+
+        private static object NewInspectorItem(Type itemType)
+        {
+            return itemType == typeof(Color) ? Color.white : itemType == typeof(string) ? string.Empty : itemType.IsValueType ? Activator.CreateInstance(itemType) : null;
+        }
+
+        private static object ConvertInspectorValue(object value, Type type)
+        {
+            switch (value)
+            {
+                case null:
+                    return type.IsValueType ? Activator.CreateInstance(type) : null;
+                case JToken token:
+                    return token.ToObject(type);
+                case Vector3 vector when type == typeof(Vector3Int):
+                    return new Vector3Int(Mathf.RoundToInt(vector.x), Mathf.RoundToInt(vector.y), Mathf.RoundToInt(vector.z));
+                case Vector2 vector when type == typeof(Vector2Int):
+                    return new Vector2Int(Mathf.RoundToInt(vector.x), Mathf.RoundToInt(vector.y));
+                case string text when type.IsEnum:
+                    return Enum.Parse(type, text);
+                case IConvertible _ when !type.IsInstanceOfType(value) && typeof(IConvertible).IsAssignableFrom(type):
+                    return type.IsEnum ? Enum.ToObject(type, value) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+                default:
+                    return value;
+            }
+        }
+
+        public bool IsResourceProperty(string name) => TryGetInspectorProperty(name, out _, out PropertyInfo property) && IsResourceProperty(property);
+
+        /// <summary>
+        /// The loaded resources that the object's resource properties show.
+        /// </summary>
+        public IEnumerable<ResourceDto> GetUsingResourcesData()
+        {
+            return GetInspectorPropertiesData().SelectMany(x => x.PropertyValue.ResourceGuids?.Cast<string>() ?? new[] { x.PropertyValue.ResourceGuid })
+                .Where(x => x != null).Select(GameStateData.GetResourceData);
+        }
+
+        private static bool IsResourceProperty(PropertyInfo property)
+        {
+            Type type = property.PropertyType;
+            return (PropertiesConverter.IsCollection(type) ? PropertiesConverter.GetCollectionItemType(type) : type).IsResource();
+        }
+
+        /// <summary>
+        /// Finds the property by its inspector name, the wrapper's member name of the component and
+        /// the property's name joined by "__".
+        /// </summary>
+        private bool TryGetInspectorProperty(string name, out Component component, out PropertyInfo property)
+        {
+            int split = name.LastIndexOf("__", StringComparison.Ordinal);
+            component = split < 0 ? null : InspectorController.GetComponentReferences(Wrapper).FirstOrDefault(x => x.Name == name.Substring(0, split))?.Component;
+            property = component ? component.GetType().GetProperty(name.Substring(split + 2), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+            return property != null;
         }
     }
 }

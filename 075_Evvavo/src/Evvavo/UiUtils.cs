@@ -5,6 +5,8 @@ namespace Evvavo
 {
     public static class UiUtils
     {
+        public static void RebuildLayouts(Component component, bool recursive = false) => RebuildLayouts(component ? component.gameObject : null, recursive);
+
         /// <summary>
         /// Rebuilds the layout of the object's RectTransforms, children first; with recursive,
         /// of every RectTransform under it.

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using Evvavo.Commands;
+using Evvavo.DesktopEditor.Commands;
 using WanzyeeStudio.Json;
 
 namespace Evvavo.DesktopEditor.UI

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Evvavo.Models.Data;
@@ -74,13 +75,21 @@ namespace Evvavo.DesktopEditor
                 : _targets[0].gameObject.transform.position;
         }
 
-        public void ModifyStart()
+        /// <summary>
+        /// Raised when a drag of the gizmo starts and when it ends.
+        /// </summary>
+        public event Action ModifyStart;
+        public event Action ModifyFinish;
+
+        public void OnModifyStart()
         {
+            ModifyStart?.Invoke();
             _modifyStartState = _editorController.SelectedObjects?.Select(x => x.ToLocalTransformDT()).ToList();
         }
 
-        public void ModifyFinish()
+        public void OnModifyFinish()
         {
+            ModifyFinish?.Invoke();
             if (_modifyStartState == null || _editorController.SelectedObjects == null || _modifyStartState.Count != _editorController.SelectedObjects.Count)
             {
                 _modifyStartState = null;

@@ -12,6 +12,12 @@ namespace Evvavo.Models.Data
     {
         public Vector3DT PositionDT = new Vector3DT();
         public Vector3DT RotationDT = new Vector3DT();
+        public Vector3DT EulerAnglesDT
+        {
+            get => RotationDT;
+            set => RotationDT = value;
+        }
+
         public Vector3DT ScaleDT = new Vector3DT { x = 1, y = 1, z = 1 };
 
         /// <summary>

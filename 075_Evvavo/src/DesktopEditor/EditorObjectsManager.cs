@@ -92,9 +92,7 @@ namespace Evvavo.DesktopEditor
                 StartCoroutine(ReturnSelectedObjects(oldSelectedObjects));
             }, () =>
             {
-                // This uses the backing field, so it relies on EditorController having been read
-                // through the property before a delete request arrives.
-                _editorController.SelectObjects(null);
+                EditorController.SelectObjects(null);
             });
             command.Execute();
 
@@ -108,7 +106,7 @@ namespace Evvavo.DesktopEditor
             yield return new WaitWhile(() => !ProjectData.ObjectsAreLoaded);
             yield return new WaitForEndOfFrame();
             var objectsByInitParams = oldSelectedObjectsIds?.Select(GameStateData.GetObjectControllerInSceneById);
-            _editorController.SelectObjects(objectsByInitParams?.ToList());
+            EditorController.SelectObjects(objectsByInitParams?.ToList());
         }
 
         public void CopyObjects()

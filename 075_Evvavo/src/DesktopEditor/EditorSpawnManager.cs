@@ -56,6 +56,11 @@ namespace Evvavo.DesktopEditor
             ProjectData.ObjectSpawned += OnSpawnFinish;
         }
 
+        private void OnDestroy()
+        {
+            ProjectData.ObjectSpawned -= OnSpawnFinish;
+        }
+
         void OnSpawnFinish(ObjectSpawnedEventArgs spawnArgs)
         {
             // Internal spawns, such as the preview here, and hierarchy children are not selected.

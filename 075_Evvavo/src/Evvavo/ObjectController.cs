@@ -171,15 +171,14 @@ namespace Evvavo
         /// <summary>
         /// The spawn parameters of this object, then of its descendants, parents before children.
         /// </summary>
-        public IEnumerable<SpawnInitParams> GetDescendedSpawnInitParams()
-        {
-            var result = new List<SpawnInitParams> { GetSpawnInitParams() };
-            foreach (ObjectController child in Children.OrderBy(x => x.Index))
-            {
-                result.AddRange(child.GetDescendedSpawnInitParams());
-            }
+        public IEnumerable<SpawnInitParams> GetDescendedSpawnInitParams() => GetDescendants().Select(x => x.GetSpawnInitParams()).ToList();
 
-            return result;
+        /// <summary>
+        /// This object, then its descendants in sibling order, parents before children.
+        /// </summary>
+        public IEnumerable<ObjectController> GetDescendants()
+        {
+            return new[] { this }.Concat(Children.OrderBy(x => x.Index).SelectMany(x => x.GetDescendants()));
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Evvavo
 {
@@ -21,8 +22,13 @@ namespace Evvavo
         /// </summary>
         public static event Action<List<ObjectController>> ObjectsCantBeDeleted;
 
+        /// <summary>
+        /// Deletes the objects with their descendants, parents first, so that the spawn
+        /// parameters kept for undo hold the whole hierarchy.
+        /// </summary>
         public static void DeleteObjects(List<ObjectController> objects)
         {
+            objects = objects.SelectMany(x => x.GetDescendants()).Distinct().ToList();
             if (ObjectsDeleteRequest == null || !ObjectsDeleteRequest(objects))
             {
                 DeselectEventHandler?.Invoke();

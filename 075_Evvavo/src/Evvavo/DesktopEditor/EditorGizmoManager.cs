@@ -21,7 +21,6 @@ namespace Evvavo.DesktopEditor
         public bool IsCenterPivot { get; private set; }
         public bool IsWorldSpace { get; private set; }
         public Vector3 PivotPoint { get; private set; }
-        public IReadOnlyList<ObjectController> Targets => _targets;
 
         private void Awake()
         {

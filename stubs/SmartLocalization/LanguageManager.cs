@@ -1,40 +1,36 @@
-// Stand-in of the SmartLocalization plug-in's LanguageManager: no language files ship, so a key's text is the key itself.
-using System;
+// Stand-in of the SmartLocalization plug-in's LanguageManager: the loaded language and its texts (none are shipped here).
+using System.Collections.Generic;
+using UnityEngine;
 
 namespace SmartLocalization
 {
-    public class LanguageManager : UnityEngine.MonoBehaviour
+    public class LanguageManager : MonoBehaviour
     {
-        private static LanguageManager s_instance;
+        private static LanguageManager s_Instance;
+        private readonly Dictionary<string, string> m_Texts = new Dictionary<string, string>();
 
+        public static bool HasInstance => s_Instance;
+
+        /// <summary>Made on first use, with the default language (English) loaded.</summary>
         public static LanguageManager Instance
         {
             get
             {
-                if (!s_instance)
+                if (!s_Instance)
                 {
-                    var gameObject = new UnityEngine.GameObject(nameof(LanguageManager));
-                    DontDestroyOnLoad(gameObject);
-                    s_instance = gameObject.AddComponent<LanguageManager>();
+                    s_Instance = new GameObject("LanguageManager").AddComponent<LanguageManager>();
+                    s_Instance.CurrentlyLoadedCulture = new SmartCultureInfo("en", "English", "English", false);
                 }
 
-                return s_instance;
+                return s_Instance;
             }
         }
 
-        public static bool HasInstance => s_instance;
+        public SmartCultureInfo CurrentlyLoadedCulture { get; private set; }
 
-        public event Action<LanguageManager> OnChangeLanguage;
+        public ChangeLanguageEventHandler OnChangeLanguage;
 
-        /// <summary>The code of the language in use.</summary>
-        public string CurrentLanguage { get; private set; } = "en";
-
-        public void ChangeLanguage(string languageCode)
-        {
-            CurrentLanguage = languageCode;
-            OnChangeLanguage?.Invoke(this);
-        }
-
-        public string GetTextValue(string key) => key;
+        /// <summary>The text of the key in the loaded language; null when it has none.</summary>
+        public string GetTextValue(string key) => key != null && m_Texts.TryGetValue(key, out string value) ? value : null;
     }
 }

@@ -3,13 +3,22 @@ using UnityEngine;
 namespace Evvavo
 {
     /// <summary>
-    /// The cameras of the platform's modes; the current one follows the platform mode.
+    /// The camera the player looks through: the one the player's rig set, else the scene's main camera.
     /// </summary>
     public static class CameraManager
     {
+        private static Camera _currentCamera;
+
         public static Camera DesktopEditorCamera { get; set; }
         public static Camera VrCamera { get; set; }
 
-        public static Camera CurrentCamera => ProjectData.PlatformMode == PlatformMode.VR && VrCamera ? VrCamera : DesktopEditorCamera ? DesktopEditorCamera : Camera.main;
+        /// <summary>
+        /// In the desktop editor, its camera.
+        /// </summary>
+        public static Camera CurrentCamera
+        {
+            get => ProjectData.IsDesktopEditor && DesktopEditorCamera ? DesktopEditorCamera : _currentCamera ? _currentCamera : Camera.main;
+            set => _currentCamera = value;
+        }
     }
 }

@@ -4,21 +4,18 @@ using UnityEngine;
 namespace Evvavo
 {
     /// <summary>
-    /// The label that shows an element's full text while the pointer is over it.
+    /// A label showing a full text (a tooltip) while the pointer is over what it names.
     /// </summary>
     public class FullNameLabel : MonoBehaviour
     {
-        [SerializeField] private TMP_Text _label;
+        public TMP_Text Text;
 
         public void Show(string text)
         {
-            _label.text = text;
+            Text.text = text;
             gameObject.SetActive(true);
         }
 
-        public void Hide()
-        {
-            gameObject.SetActive(false);
-        }
+        public void Hide() => gameObject.SetActive(false);
     }
 }

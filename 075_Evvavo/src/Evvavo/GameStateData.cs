@@ -1,8 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using Evvavo.Core;
-using Evvavo.Data;
 using UnityEngine;
+using Evvavo.Data;
+using Evvavo.Data.ServerData;
 
 namespace Evvavo
 {
@@ -24,6 +25,16 @@ namespace Evvavo
         public static readonly List<string> MissingResourcesGuids = new List<string>();
 
         public static bool IsSceneContainsMissingResourcesOrObjects => MissingInRmsSpawnedObjects.Count > 0 || MissingResourcesGuids.Count > 0;
+
+        private static readonly Dictionary<string, ResourceObject> ResourcesByGuid = new Dictionary<string, ResourceObject>();
+
+        public static void AddResource(ResourceObject resource) => ResourcesByGuid[resource.Data.Guid] = resource;
+
+        public static ResourceObject GetResource(string guid) => guid != null && ResourcesByGuid.TryGetValue(guid, out ResourceObject resource) ? resource : null;
+
+        public static ResourceDto GetResourceData(string guid) => GetResource(guid)?.Data;
+
+        public static ResourceDto GetResourceDtoById(int id) => ResourcesByGuid.Values.FirstOrDefault(x => x.Data.Id == id)?.Data;
 
         public static void RegisterObject(ObjectController controller)
         {

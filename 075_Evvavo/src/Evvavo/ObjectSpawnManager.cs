@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using Evvavo.Data;
 using Evvavo.Models.Data;
+using Unity.Netcode;
 using UnityEngine;
 using Varwin;
 using Varwin.Public;
@@ -41,6 +42,12 @@ namespace Evvavo
             SetEditorState(controller, spawnInitParams);
             GameStateData.RegisterObject(controller);
             ProjectData.OnObjectSpawned(controller, spawnInitParams.InternalSpawn);
+            var networkObject = gameObject.GetComponent<NetworkObject>();
+            if (networkObject && NetworkManager.Singleton && NetworkManager.Singleton.IsListening)
+            {
+                networkObject.Spawn();
+            }
+
             return controller;
         }
 
@@ -90,7 +97,12 @@ namespace Evvavo
             foreach ((string memberName, Type componentType) in members.Where(x => !typeof(VarwinObject).IsAssignableFrom(x.Type)))
             {
                 Component component = gameObject.GetComponent(componentType) ?? gameObject.AddComponent(componentType);
+                // Wrappers look a component up by the field it fills or by its type's first index.
                 descriptor.Components.Add(new ComponentReference { Name = memberName, Component = component });
+                if (memberName != componentType.Name + "_0")
+                {
+                    descriptor.Components.Add(new ComponentReference { Name = componentType.Name + "_0", Component = component });
+                }
             }
         }
 

@@ -1,20 +1,22 @@
 using System;
 using UnityEngine;
+using Varwin.Public;
 
 namespace Evvavo
 {
     /// <summary>
-    /// Where the player appears in the scene; SpawnPointInitialized tells when it is known.
+    /// Finds where the player appears in the scene: its spawn point, else the scene's origin.
     /// </summary>
-    public static class PlayerAnchorManager
+    public class PlayerAnchorManager : MonoBehaviour
     {
-        public static event Action SpawnPointInitialized;
-
         public static Transform SpawnPoint { get; private set; }
 
-        public static void SetSpawnPoint(Transform spawnPoint)
+        public static event Action SpawnPointInitialized;
+
+        private void Start()
         {
-            SpawnPoint = spawnPoint;
+            var spawnPoint = FindObjectOfType<SpawnPoint>();
+            SpawnPoint = spawnPoint ? spawnPoint.transform : transform;
             SpawnPointInitialized?.Invoke();
         }
     }

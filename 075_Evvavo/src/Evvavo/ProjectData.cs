@@ -15,10 +15,31 @@ namespace Evvavo
         public static event Action<GameMode> GameModeChanged;
         public static event Action<PlatformMode> PlatformModeChanged;
         public static event Action<ObjectSpawnedEventArgs> ObjectSpawned;
+        public static event Action<PlatformMode> PlatformModeChanging;
+        public static event Action<bool> UIOverlapStatusChanged;
+        public static event Action SceneCleared;
+        public static event Action SceneLoaded;
+
+        // Raised by the server's and the launcher's notices about the open project, which no
+        // backend sends here.
+        public static event Action ProjectReloaded;
+        public static event Action ProjectRemoved;
+        public static event Action CurrentSceneRemoved;
+        public static event Action CurrentSceneTemplateChanged;
+        public static event Action CurrentSceneObjectsChanged;
+        public static event Action MobileReadyChanged;
+        public static event Action SceneIsBackedUp;
+
+        /// <summary>
+        /// Asked before another project is launched over the open one; any false answer keeps it.
+        /// </summary>
+        public static event Func<bool> ProjectLaunchConfirmed;
 
         public static int ProjectId { get; set; }
         public static int SceneId { get; set; }
         public static ProjectStructure ProjectStructure { get; set; }
+        public static int ProjectConfigurationId { get; set; }
+        public static bool IsDesktopEditor => PlatformMode == PlatformMode.Desktop && GameMode == GameMode.Edit;
         public static Scene CurrentScene => ProjectStructure?.Scenes.GetProjectScene(SceneId);
 
         /// <summary>
@@ -55,6 +76,7 @@ namespace Evvavo
                     return;
                 }
 
+                PlatformModeChanging?.Invoke(value);
                 _platformMode = value;
                 PlatformModeChanged?.Invoke(value);
             }
@@ -65,27 +87,8 @@ namespace Evvavo
             ObjectSpawned?.Invoke(new ObjectSpawnedEventArgs { ObjectController = controller, InternalSpawn = internalSpawn });
         }
 
-        // The events that the client's popups show.
-
-        public static event Action ProjectRemoved;
-        public static event Action CurrentSceneRemoved;
-        public static event Action CurrentSceneTemplateChanged;
-        public static event Action CurrentSceneObjectsChanged;
-        public static event Action MobileReadyChanged;
-        public static event Action ProjectReloaded;
-        public static event Action SceneIsBackedUp;
-        public static event Func<bool> ProjectLaunchConfirmed;
-        public static event Action<bool> UIOverlapStatusChanged;
-
-        /// <summary>
-        /// A popup now covers the scene, or no longer does.
-        /// </summary>
-        public static void OnUIOverlapStatusChanged(bool isOverlapped) => UIOverlapStatusChanged?.Invoke(isOverlapped);
-
         // The editor's members.
 
-        public static event Action SceneCleared;
-        public static event Action SceneLoaded;
         public static event Action SceneObjectsChanged;
         public static event Action SceneChanged;
         public static event Action ObjectInitialSpawnProcessCompleted;
@@ -138,6 +141,16 @@ namespace Evvavo
             DeletingObject?.Invoke(new DeleteObjectEventArgs { ObjectController = controller });
         }
 
+        public static bool IsLinux() => OperatingSystem.IsLinux();
+
+        public static void OnUIOverlapStatusChanged(bool isOverlapped) => UIOverlapStatusChanged?.Invoke(isOverlapped);
+
+        public static void OnSceneCleared()
+        {
+            ObjectsAreLoaded = false;
+            SceneCleared?.Invoke();
+        }
+
         /// <summary>
         /// The scene's objects are spawned: the scene counts as loaded.
         /// </summary>
@@ -146,12 +159,6 @@ namespace Evvavo
             ObjectsAreLoaded = true;
             SceneLoaded?.Invoke();
             ObjectInitialSpawnProcessCompleted?.Invoke();
-        }
-
-        public static void OnSceneCleared()
-        {
-            ObjectsAreLoaded = false;
-            SceneCleared?.Invoke();
         }
     }
 }

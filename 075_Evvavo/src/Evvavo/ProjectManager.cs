@@ -18,6 +18,7 @@ namespace Evvavo
             ProjectData.OnSceneCleared();
             Client.Program.SpawnScene(ProjectData.CurrentScene);
             ProjectData.ObjectsAreChanged = false;
+            ProjectData.OnSceneLoaded();
         }
     }
 }

@@ -1,7 +1,9 @@
-// Stand-in of the SmartLocalization plug-in's LocalizedTextMeshPro: the localization key its text shows.
+// Stand-in of the SmartLocalization plug-in's LocalizedTextMeshPro: the key of the text it shows.
+using UnityEngine;
+
 namespace SmartLocalization.Editor
 {
-    public class LocalizedTextMeshPro : UnityEngine.MonoBehaviour
+    public class LocalizedTextMeshPro : MonoBehaviour
     {
         public string localizedKey;
     }

@@ -1,70 +1,65 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
+using System.Threading.Tasks;
 using UnityEngine;
+using Object = UnityEngine.Object;
+using Evvavo.WWW;
 
 namespace Evvavo.Core
 {
     /// <summary>
-    /// Runs the platform's asynchronous work as coroutines on a host object that lives across
-    /// scenes. A routine yields null to wait a frame; its result is the last other value it yields.
+    /// Runs coroutines and waits for requests on a hidden object, calling back on the main thread.
+    /// A failed request is logged and its callback is not called.
     /// </summary>
-    public class AsyncRunner : MonoBehaviour
+    public static class AsyncRunner
     {
-        private static AsyncRunner _host;
+        private static Runner _runner;
 
-        private static AsyncRunner Host
+        private static Runner Instance
         {
             get
             {
-                if (!_host)
+                if (!_runner)
                 {
-                    var gameObject = new GameObject(nameof(AsyncRunner));
-                    DontDestroyOnLoad(gameObject);
-                    _host = gameObject.AddComponent<AsyncRunner>();
+                    _runner = new GameObject(nameof(AsyncRunner)).AddComponent<Runner>();
+                    Object.DontDestroyOnLoad(_runner.gameObject);
                 }
 
-                return _host;
+                return _runner;
             }
         }
 
-        public static Coroutine Execute(IEnumerator routine) => Host.StartCoroutine(routine);
+        public static Coroutine Execute(IEnumerator routine) => Instance.StartCoroutine(routine);
 
-        public static Coroutine Execute<T>(IEnumerator<T> routine, Action<T> callback) => Host.StartCoroutine(Run(routine, callback));
+        public static Coroutine Execute<T>(Task<T> request, Action<T> callback) => Execute(Wait(request, callback));
+
+        public static Coroutine Execute(RequestTexture request, Action<Texture2D> callback) =>
+            Execute(request.Send(), bytes => callback(RequestTexture.ToTexture(bytes)));
 
         /// <summary>
-        /// A routine that throws is reported to CoreErrorManager and its callback is not called.
+        /// Lets the task run on (its awaits resume on the frame loop) and logs its failure.
         /// </summary>
-        private static IEnumerator Run<T>(IEnumerator<T> routine, Action<T> callback)
+        public static void Execute(Task task)
         {
-            T result = default;
-            while (true)
-            {
-                try
-                {
-                    if (!routine.MoveNext())
-                    {
-                        break;
-                    }
-                }
-                catch (Exception exception)
-                {
-                    Debug.LogException(exception);
-                    CoreErrorManager.Error(exception);
-                    yield break;
-                }
+            task.ContinueWith(x => Debug.LogException(x.Exception.InnerException), TaskContinuationOptions.OnlyOnFaulted);
+        }
 
-                if (routine.Current == null)
-                {
-                    yield return null;
-                }
-                else
-                {
-                    result = routine.Current;
-                }
+        private static IEnumerator Wait<T>(Task<T> request, Action<T> callback)
+        {
+            RequestManager.Instance.Begin();
+            yield return new WaitUntil(() => request.IsCompleted);
+            RequestManager.Instance.End();
+            if (request.IsFaulted)
+            {
+                Debug.LogError(request.Exception.GetBaseException().Message);
+                yield break;
             }
 
-            callback?.Invoke(result);
+            callback?.Invoke(request.Result);
+        }
+
+        private class Runner : MonoBehaviour
+        {
         }
     }
 }

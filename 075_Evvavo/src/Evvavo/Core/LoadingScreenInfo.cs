@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Evvavo.Core
 {
     /// <summary>
-    /// How a project's loading screen looks: its own logo, and whether the status line shows.
+    /// What the loading screens show for the project being loaded.
     /// </summary>
     public class LoadingScreenInfo
     {

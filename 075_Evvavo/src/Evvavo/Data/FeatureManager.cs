@@ -3,12 +3,15 @@ using System;
 namespace Evvavo.Data
 {
     /// <summary>
-    /// Which licensed features are available: none in the starter (demo) edition.
+    /// Which features the licence gives: the starter edition plays on the desktop only.
     /// </summary>
     public static class FeatureManager
     {
+        /// <summary>
+        /// A feature became available or unavailable; the licence stand-in's answer never changes.
+        /// </summary>
         public static event Action<Feature, bool> FeatureActiveChanged;
 
-        public static bool IsAvailable(Feature feature) => !LicenseInfo.IsDemo;
+        public static bool IsAvailable(Feature feature) => feature == Feature.DesktopGamePlay || !LicenseInfo.IsDemo;
     }
 }

@@ -1,11 +1,12 @@
+using Evvavo.Licensing;
+
 namespace Evvavo.Data
 {
     /// <summary>
-    /// The licence answer. The stand-in of the licence server refuses every licence, so the
-    /// platform runs as the starter (demo) edition.
+    /// The licence the platform runs under: without one it is the starter (demo) edition.
     /// </summary>
     public static class LicenseInfo
     {
-        public static bool IsDemo { get; private set; } = true;
+        public static bool IsDemo => !LicenseServer.IsLicensed();
     }
 }

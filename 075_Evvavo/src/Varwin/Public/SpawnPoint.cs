@@ -1,4 +1,3 @@
-using Evvavo;
 using UnityEngine;
 
 namespace Varwin.Public
@@ -8,9 +7,5 @@ namespace Varwin.Public
     /// </summary>
     public class SpawnPoint : MonoBehaviour
     {
-        private void Start()
-        {
-            PlayerAnchorManager.SetSpawnPoint(transform);
-        }
     }
 }

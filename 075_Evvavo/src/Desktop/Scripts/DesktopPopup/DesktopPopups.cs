@@ -1,63 +1,77 @@
 using System;
 using System.Collections.Generic;
-using Evvavo;
+using System.Linq;
 using UnityEngine;
+using Evvavo;
 
 namespace Desktop.Scripts.DesktopPopup
 {
     /// <summary>
-    /// The platform's popups, each one of DesktopPopupManager's queue; texts are localization keys.
+    /// The platform's notices and questions, each a popup of DesktopPopupManager's queue.
     /// </summary>
     public static class DesktopPopups
     {
-        private static bool _quitConfirmed;
-
-        public static bool IsLaunchConfirmed { get; private set; }
-
-        private static void Show(string message) => DesktopPopupManager.ShowSingleButtonPopup(message, "OK", null);
-
-        public static void ShowObjectUsedInLogicPopup(List<ObjectController> objects) => Show("OBJECT_USED_IN_LOGIC_POPUP_MESSAGE");
-
-        public static void ShowProjectRemovedPopup() => Show("PROJECT_REMOVED_POPUP_MESSAGE");
-
-        public static void ShowSceneRemovedPopup() => Show("SCENE_REMOVED_POPUP_MESSAGE");
-
-        public static void ShowSceneTemplateChangedPopup() => Show("SCENE_TEMPLATE_CHANGED_POPUP_MESSAGE");
-
-        public static void ShowSceneObjectsChangedPopup() => Show("SCENE_OBJECTS_CHANGED_POPUP_MESSAGE");
-
-        public static void ShowMobileReadyChangedPopup() => Show("MOBILE_READY_CHANGED_POPUP_MESSAGE");
-
-        public static void ShowProjectReloadPopup() => Show("PROJECT_RELOAD_POPUP_MESSAGE");
-
-        public static void ShowSceneBackedUpPopup() => Show("SCENE_BACKED_UP_POPUP_MESSAGE");
-
-        public static void ShowClientHasObjectWithWrongBehavioursPopup(List<int> objectIds) => Show("SCENE_OBJECTS_HAVE_NOT_SAVED_BEHAVIOURS_POPUP_MESSAGE");
+        private static bool _isTerminatePopupShown;
+        private static bool _isQuitConfirmed;
 
         /// <summary>
-        /// Offers to save the scene, whose objects' behaviours were updated.
+        /// Another project may be launched unless the user is being asked whether to quit.
         /// </summary>
-        public static void ShowSceneObjectsSavedPopup(Action saveAction)
+        public static bool IsLaunchConfirmed => !_isTerminatePopupShown;
+
+        public static void ShowObjectUsedInLogicPopup(List<ObjectController> objects)
         {
-            DesktopPopupManager.ShowDoubleButtonPopup("SCENE_OBJECTS_BEHAVIOURS_UPDATED_POPUP_MESSAGE", "SAVE", saveAction, "CANCEL", null);
+            string names = string.Join(", ", objects.Select(x => x.GetLocalizedName()));
+            DesktopPopupManager.ShowSingleButtonPopup($"{"OBJECTS_USED_IN_LOGIC_CANT_BE_DELETED".Localize()}\n{names}", "OK", null);
         }
 
+        public static void ShowProjectRemovedPopup() => DesktopPopupManager.ShowSingleButtonPopup("PROJECT_REMOVED".Localize(), "EXIT".Localize(), Terminate);
+
+        public static void ShowSceneRemovedPopup() => DesktopPopupManager.ShowSingleButtonPopup("SCENE_REMOVED".Localize(), "EXIT".Localize(), Terminate);
+
+        public static void ShowSceneTemplateChangedPopup() => DesktopPopupManager.ShowSingleButtonPopup("SCENE_TEMPLATE_CHANGED".Localize(), "OK", null);
+
+        public static void ShowSceneObjectsChangedPopup() => DesktopPopupManager.ShowSingleButtonPopup("SCENE_OBJECTS_CHANGED".Localize(), "OK", null);
+
+        public static void ShowMobileReadyChangedPopup() => DesktopPopupManager.ShowSingleButtonPopup("MOBILE_READY_CHANGED".Localize(), "OK", null);
+
+        public static void ShowProjectReloadPopup() => DesktopPopupManager.ShowSingleButtonPopup("PROJECT_RELOADED".Localize(), "OK", null);
+
+        public static void ShowSceneBackedUpPopup() => DesktopPopupManager.ShowSingleButtonPopup("SCENE_BACKED_UP".Localize(), "OK", null);
+
+        public static void ShowClientHasObjectWithWrongBehavioursPopup(List<int> objectIds)
+        {
+            string names = string.Join(", ", GameStateData.GetObjectsInScene().Where(x => objectIds.Contains(x.IdObject)).Select(x => x.GetLocalizedName()));
+            DesktopPopupManager.ShowSingleButtonPopup($"{"SCENE_OBJECTS_HAVE_NOT_SAVED_BEHAVIOURS".Localize()}\n{names}", "OK", null);
+        }
+
+        public static void ShowSceneObjectsSavedPopup(Action saveAction) => DesktopPopupManager.ShowSingleButtonCancelablePopup("SCENE_OBJECTS_BEHAVIOURS_CHANGED".Localize(), "SAVE".Localize(), saveAction);
+
         /// <summary>
-        /// Answers the engine's quit request: quitting waits for the user's confirmation.
+        /// Asked when the application is to quit: the first time it asks the user instead, and
+        /// quits when the user confirms.
         /// </summary>
         public static bool ShowTerminatePopup()
         {
-            if (_quitConfirmed)
+            if (_isQuitConfirmed)
             {
                 return true;
             }
 
-            DesktopPopupManager.ShowDoubleButtonPopup("TERMINATE_POPUP_MESSAGE", "QUIT", () =>
+            if (!_isTerminatePopupShown)
             {
-                _quitConfirmed = true;
-                Application.Quit();
-            }, "CANCEL", null);
+                _isTerminatePopupShown = true;
+                DesktopPopupManager.ShowDoubleButtonPopup("EXIT_CONFIRMATION".Localize(), "EXIT".Localize(), Terminate, "CANCEL".Localize(), () => _isTerminatePopupShown = false);
+            }
+
             return false;
+        }
+
+        private static void Terminate()
+        {
+            _isQuitConfirmed = true;
+            _isTerminatePopupShown = false;
+            Application.Quit();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace PlatformTests
     /// <summary>
     /// The desktop editor's objects as the editor scene sets them up, over a project that the
     /// start opens in edit mode: Floor (id 1) and Table (2) at the root, Cup (3) under Table, above
-    /// a ground of the scene template.
+    /// a ground of the scene template. Cup sits 1 above Table's centre.
     /// </summary>
     public sealed class EditorScene
     {
@@ -44,6 +44,7 @@ namespace PlatformTests
             scene.SceneObjects.Add(new SceneObjectDto { InstanceId = 2, Name = "Table", ObjectId = 1, Index = 1 });
             scene.SceneObjects.Add(new SceneObjectDto { InstanceId = 3, Name = "Cup", ObjectId = 1, ParentId = 2, Index = 0 });
             scene.SceneObjects[1].Transform.PositionDT.x = 3;
+            scene.SceneObjects[2].Transform.PositionDT.y = 1;
             project.Scenes.Add(scene);
 
             var editor = new EditorScene { ProjectFile = Path.Combine(Path.GetTempPath(), $"editor-{Guid.NewGuid():N}.json") };

@@ -217,6 +217,38 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void ClickSelectsUnderThePointerCtrlAddsAndTheRightButtonHoldsTheEyeTool()
+        {
+            EditorScene editor = EditorScene.Open();
+            editor.CameraController.Camera.transform.SetPositionAndRotation(new Vector3(0, 0, -5), Quaternion.identity);
+            Input.SetMousePosition(new Vector3(Screen.width / 2f, Screen.height / 2f));
+            Click(0);
+            Assert.Equal(new[] { 1 }, Ids(editor.Controller));
+
+            // Table at (3, 0, 0) seen from (0, 0, -5): 0.6 / (tan 30° · 16/9) right of the centre.
+            Input.SetMousePosition(new Vector3(Screen.width * (1 + 0.6f / (0.57735f * 16 / 9f)) / 2, Screen.height / 2f));
+            Input.SetKey(KeyCode.LeftControl, true);
+            Click(0);
+            Input.SetKey(KeyCode.LeftControl, false);
+            Assert.Equal(new[] { 1, 2 }, Ids(editor.Controller));
+
+            Input.SetMouseButton(1, true);
+            PlayerLoopRunner.Step();
+            Assert.Equal(EditorTool.Eye, editor.Controller.CurrentTool);
+            Input.SetMouseButton(1, false);
+            PlayerLoopRunner.Step();
+            Assert.Equal(EditorTool.Move, editor.Controller.CurrentTool);
+        }
+
+        private static void Click(int button)
+        {
+            Input.SetMouseButton(button, true);
+            PlayerLoopRunner.Step();
+            Input.SetMouseButton(button, false);
+            PlayerLoopRunner.Step();
+        }
+
+        [Fact]
         public void FocusFramesTheSelection()
         {
             EditorScene editor = EditorScene.Open();
@@ -227,9 +259,9 @@ namespace PlatformTests
             editor.CameraController.FocusOnObjects();
             PlayerLoopRunner.Run(1f);
 
-            // A unit-sized object fills a 60° view from 1 / (2 tan 30°), plus the near plane and
-            // the margin.
-            Assert.Equal(0.866f + 0.3f + 0.1f, Vector3.Distance(new Vector3(3, 0, 0), camera.position), 2);
+            // Table and Cup span 2 high around (3, 0.5, 0), which fills a 60° view from
+            // 2 / (2 tan 30°), plus the near plane and the margin.
+            Assert.Equal(1.732f + 0.3f + 0.1f, Vector3.Distance(new Vector3(3, 0.5f, 0), camera.position), 1);
         }
 
         [Fact]

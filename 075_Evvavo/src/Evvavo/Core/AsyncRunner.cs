@@ -52,6 +52,7 @@ namespace Evvavo.Core
             if (request.IsFaulted)
             {
                 Debug.LogError(request.Exception.GetBaseException().Message);
+                CoreErrorManager.Error(request.Exception.GetBaseException());
                 yield break;
             }
 

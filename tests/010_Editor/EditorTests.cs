@@ -214,6 +214,14 @@ namespace PlatformTests
             Assert.False(ProjectData.ObjectsAreChanged);
             Assert.Contains("Ground plate", File.ReadAllText(editor.ProjectFile));
             Assert.False(editor.Controller.InputManager.enabled);
+
+            // Back in the editor the scene is loaded again as saved, and selection still works.
+            editor.Controller.SetDesktopEditorMode();
+            PlayerLoopRunner.Step();
+            Assert.Equal(GameMode.Edit, ProjectData.GameMode);
+            Assert.Equal("Ground plate", editor[1].Name);
+            editor.Controller.SelectObjects(List(editor[1]));
+            Assert.Equal(new[] { 1 }, Ids(editor.Controller));
         }
 
         [Fact]

@@ -15,7 +15,6 @@ namespace Evvavo
                 controller.Delete();
             }
 
-            ProjectData.OnSceneCleared();
             Client.Program.SpawnScene(ProjectData.CurrentScene);
             ProjectData.ObjectsAreChanged = false;
             ProjectData.OnSceneLoaded();

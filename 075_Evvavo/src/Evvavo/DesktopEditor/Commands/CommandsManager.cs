@@ -22,8 +22,8 @@ namespace Evvavo.DesktopEditor.Commands
 
         static CommandsManager()
         {
-            // The commands name the objects of the scene that was cleared.
-            ProjectData.SceneCleared += Clear;
+            // A scene loaded again starts a new history: the commands name the objects it replaced.
+            ProjectData.SceneLoaded += Clear;
         }
 
         public static void AddCommand(ICommand command)

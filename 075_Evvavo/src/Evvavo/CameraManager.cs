@@ -3,7 +3,8 @@ using UnityEngine;
 namespace Evvavo
 {
     /// <summary>
-    /// The camera the player looks through: the one the player's rig set, else the scene's main camera.
+    /// The camera the player looks through: the one set for it, else the camera of the platform
+    /// mode (the VR rig's, the desktop editor's), else the scene's main camera.
     /// </summary>
     public static class CameraManager
     {
@@ -12,12 +13,9 @@ namespace Evvavo
         public static Camera DesktopEditorCamera { get; set; }
         public static Camera VrCamera { get; set; }
 
-        /// <summary>
-        /// In the desktop editor, its camera.
-        /// </summary>
         public static Camera CurrentCamera
         {
-            get => ProjectData.IsDesktopEditor && DesktopEditorCamera ? DesktopEditorCamera : _currentCamera ? _currentCamera : Camera.main;
+            get => _currentCamera ? _currentCamera : ProjectData.PlatformMode == PlatformMode.VR && VrCamera ? VrCamera : DesktopEditorCamera ? DesktopEditorCamera : Camera.main;
             set => _currentCamera = value;
         }
     }

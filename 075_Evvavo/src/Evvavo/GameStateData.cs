@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Evvavo.Core;
+using Evvavo.Data;
 using UnityEngine;
 using Evvavo.Data;
 using Evvavo.Data.ServerData;
@@ -15,6 +16,15 @@ namespace Evvavo
         private static readonly Dictionary<int, ObjectController> ObjectsById = new Dictionary<int, ObjectController>();
         private static readonly Dictionary<GameObject, ObjectController> ObjectsByGameObject = new Dictionary<GameObject, ObjectController>();
 
+        private static readonly Dictionary<string, ResourceObject> ResourcesByGuid = new Dictionary<string, ResourceObject>();
+
+        public static void AddResource(ResourceObject resource) => ResourcesByGuid[resource.Data.Guid] = resource;
+
+        public static ResourceObject GetResource(string guid) => guid != null && ResourcesByGuid.TryGetValue(guid, out ResourceObject resource) ? resource : null;
+
+        public static ResourceDto GetResourceData(string guid) => GetResource(guid)?.Data;
+
+        public static ResourceDto GetResourceDtoById(int id) => ResourcesByGuid.Values.FirstOrDefault(x => x.Data.Id == id)?.Data;
         public static int SceneObjectsCount => ObjectsById.Count;
 
         /// <summary>
@@ -25,16 +35,6 @@ namespace Evvavo
         public static readonly List<string> MissingResourcesGuids = new List<string>();
 
         public static bool IsSceneContainsMissingResourcesOrObjects => MissingInRmsSpawnedObjects.Count > 0 || MissingResourcesGuids.Count > 0;
-
-        private static readonly Dictionary<string, ResourceObject> ResourcesByGuid = new Dictionary<string, ResourceObject>();
-
-        public static void AddResource(ResourceObject resource) => ResourcesByGuid[resource.Data.Guid] = resource;
-
-        public static ResourceObject GetResource(string guid) => guid != null && ResourcesByGuid.TryGetValue(guid, out ResourceObject resource) ? resource : null;
-
-        public static ResourceDto GetResourceData(string guid) => GetResource(guid)?.Data;
-
-        public static ResourceDto GetResourceDtoById(int id) => ResourcesByGuid.Values.FirstOrDefault(x => x.Data.Id == id)?.Data;
 
         public static void RegisterObject(ObjectController controller)
         {

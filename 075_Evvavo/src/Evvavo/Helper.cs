@@ -13,8 +13,6 @@ namespace Evvavo
         /// Raised with a command for the host application (the launcher that started the client).
         /// </summary>
         public static event Action<object> CommandRequested;
-
-        /// <summary>
         /// A save that failed, with the reason.
         /// </summary>
         public static event Action<string> OnWrongResponce;

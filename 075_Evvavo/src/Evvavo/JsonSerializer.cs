@@ -5,7 +5,6 @@ namespace Evvavo
     public static class JsonSerializer
     {
         public static string ToJson(object value) => JsonConvert.SerializeObject(value);
-
         public static T JsonDeserialize<T>(string json) => JsonConvert.DeserializeObject<T>(json);
     }
 }

@@ -16,7 +16,12 @@ namespace Evvavo
         private void Start()
         {
             var spawnPoint = FindObjectOfType<SpawnPoint>();
-            SpawnPoint = spawnPoint ? spawnPoint.transform : transform;
+            SetSpawnPoint(spawnPoint ? spawnPoint.transform : transform);
+        }
+
+        public static void SetSpawnPoint(Transform spawnPoint)
+        {
+            SpawnPoint = spawnPoint;
             SpawnPointInitialized?.Invoke();
         }
     }

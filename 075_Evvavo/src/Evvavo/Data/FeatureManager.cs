@@ -7,9 +7,6 @@ namespace Evvavo.Data
     /// </summary>
     public static class FeatureManager
     {
-        /// <summary>
-        /// A feature became available or unavailable; the licence stand-in's answer never changes.
-        /// </summary>
         public static event Action<Feature, bool> FeatureActiveChanged;
 
         public static bool IsAvailable(Feature feature) => feature == Feature.DesktopGamePlay || !LicenseInfo.IsDemo;

@@ -1,3 +1,4 @@
+using Evvavo;
 using UnityEngine;
 
 namespace Varwin.Public
@@ -7,5 +8,9 @@ namespace Varwin.Public
     /// </summary>
     public class SpawnPoint : MonoBehaviour
     {
+        private void Start()
+        {
+            PlayerAnchorManager.SetSpawnPoint(transform);
+        }
     }
 }

@@ -18,7 +18,7 @@ namespace Evvavo.Public
         /// </summary>
         public string GetCurrentLocale()
         {
-            string language = LanguageManager.Instance.CurrentlyLoadedCulture.languageCode;
+            string language = LanguageManager.Instance.CurrentLanguage;
             return Values.TryGetValue(language, out string text) || Values.TryGetValue("en", out text) ? text : Values.Values.FirstOrDefault();
         }
     }

@@ -145,7 +145,6 @@ namespace Evvavo.Client
                 controller.ExecuteSwitchGameModeOnObject(ProjectData.GameMode, ProjectData.GameMode);
             }
 
-            ProjectData.OnSceneLoaded();
             return spawned;
         }
     }

@@ -10,9 +10,10 @@ namespace Evvavo
         /// </summary>
         public static void ReloadScene()
         {
-            ClearScene();
+            DeleteSceneObjects();
             Client.Program.SpawnScene(ProjectData.CurrentScene);
             ProjectData.ObjectsAreChanged = false;
+            ProjectData.OnSceneLoaded();
         }
 
         /// <summary>
@@ -20,19 +21,17 @@ namespace Evvavo
         /// </summary>
         public static void RestartProject()
         {
-            ClearScene();
+            DeleteSceneObjects();
             Client.Program.LoadProject(ProjectData.ProjectFile, ProjectData.SceneId, ProjectData.GameMode);
             ProjectData.ObjectsAreChanged = false;
         }
 
-        private static void ClearScene()
+        private static void DeleteSceneObjects()
         {
             foreach (ObjectController controller in GameStateData.GetObjectsInScene().Where(x => x.Parent == null))
             {
                 controller.Delete();
             }
-
-            ProjectData.OnSceneCleared();
         }
     }
 }

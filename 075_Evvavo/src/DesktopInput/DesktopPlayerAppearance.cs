@@ -1,5 +1,4 @@
 using Evvavo.PlatformAdapter;
-using Evvavo.XR;
 
 namespace Evvavo.DesktopInput
 {

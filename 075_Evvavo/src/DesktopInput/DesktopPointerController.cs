@@ -1,7 +1,5 @@
 using Evvavo.PlatformAdapter;
 using Evvavo.UI;
-using Evvavo.VR.Settings;
-using Evvavo.XR;
 
 namespace Evvavo.DesktopInput
 {

@@ -5,8 +5,18 @@ namespace Evvavo.PlatformAdapter
     {
         public static InputAdapter Instance { get; } = new InputAdapter();
 
-        public readonly ObjectInteractionAdapter ObjectInteraction = new ObjectInteractionAdapter();
+        public ObjectInteractionAdapter ObjectInteraction { get; set; } = new ObjectInteractionAdapter();
 
         public PlayerController PlayerController { get; set; }
+
+        public PointerController PointerController { get; set; }
+
+        /// <summary>Takes in the pieces of the input in use.</summary>
+        public void Init(SDKAdapter adapter)
+        {
+            ObjectInteraction = adapter.ObjectInteraction;
+            PlayerController = adapter.PlayerController;
+            PointerController = adapter.PointerController;
+        }
     }
 }

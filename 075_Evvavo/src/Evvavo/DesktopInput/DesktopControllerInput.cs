@@ -1,0 +1,8 @@
+using Evvavo.PlatformAdapter;
+
+namespace Evvavo.DesktopInput
+{
+    public class DesktopControllerInput : ControllerInput
+    {
+    }
+}

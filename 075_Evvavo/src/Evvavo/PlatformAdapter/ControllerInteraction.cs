@@ -1,0 +1,6 @@
+namespace Evvavo.PlatformAdapter
+{
+    public abstract class ControllerInteraction
+    {
+    }
+}

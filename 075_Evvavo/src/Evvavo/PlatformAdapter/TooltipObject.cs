@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Evvavo.PlatformAdapter
+{
+    /// <summary>
+    /// The tooltip's component on an object.
+    /// </summary>
+    public class TooltipObject : MonoBehaviour
+    {
+    }
+}

@@ -3,6 +3,7 @@ using Evvavo;
 using Evvavo.Client;
 using Evvavo.Data;
 using Evvavo.Data.ServerData;
+using Evvavo.DesktopEditor;
 using UnityEngine;
 using Varwin;
 
@@ -34,6 +35,7 @@ namespace PlatformTests
         {
             PlayerLoopRunner.Reset();
             GameStateData.ClearObjects();
+            CursorChanger.CurrentCursor = null;
             ProjectData.GameMode = gameMode;
             ProjectData.ProjectStructure = new ProjectStructure();
         }

@@ -23,7 +23,7 @@ using Xunit;
 
 namespace PlatformTests
 {
-    public class ClientTests
+    public partial class ClientTests
     {
         private const string Table = "Varwin.Types.CoffeeTable_309780a1ff564d96b6f4ff51f7cfe670.CoffeeTable";
 

@@ -10,6 +10,7 @@ using Varwin.Types.CoffeeTable_309780a1ff564d96b6f4ff51f7cfe670;
 using Varwin.Types.ParkBench_555c7bb82aea48a8a28853510dcf8c18;
 using Varwin.Types.SMEnvPathTile01_9dc5ac5a13264bbc85adbdbf74535d2f;
 using Varwin.Types.TeleportAreaCustom_fbd3513bc58943f39f3cec54aba7821d;
+using Varwin.Types.VEmptyObject_c4fb24282d184af6b794d36116457969;
 using Xunit;
 
 namespace PlatformTests
@@ -71,6 +72,20 @@ namespace PlatformTests
             Assert.False(renderer.enabled);
             ProjectData.GameMode = GameMode.Edit;
             Assert.True(renderer.enabled);
+        }
+
+        [Fact]
+        public void EmptyObjectShowsItsMarkerOnlyInEditMode()
+        {
+            Scenes.Reset(GameMode.Edit);
+            var empty = Scenes.Spawn<VEmptyObjectWrapper>("Varwin.Types.VEmptyObject_c4fb24282d184af6b794d36116457969.VEmptyObject");
+            VEmptyObject marker = empty.VEmptyObject_3122f1a3;
+            Assert.True(marker.Model.activeSelf && marker.Collider.enabled);
+
+            ProjectData.GameMode = GameMode.Play;
+            Assert.False(marker.Model.activeSelf || marker.Collider.enabled);
+            ProjectData.GameMode = GameMode.Edit;
+            Assert.True(marker.Model.activeSelf && marker.Collider.enabled);
         }
 
         [Fact]

@@ -62,6 +62,12 @@ namespace UnityEngine
             set => rotation = Quaternion.Euler(value);
         }
 
+        public Vector3 localEulerAngles
+        {
+            get => m_localRotation.eulerAngles;
+            set => m_localRotation = Quaternion.Euler(value);
+        }
+
         /// <summary>The world scale read from the diagonal of the world matrix with the world rotation taken out.</summary>
         public Vector3 lossyScale
         {
@@ -107,6 +113,8 @@ namespace UnityEngine
             Vector3 v = m_localRotation * Vector3.Scale(m_localScale, vector);
             return m_parent == null ? v : m_parent.TransformVector(v);
         }
+
+        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 
         public void SetPositionAndRotation(Vector3 position, Quaternion rotation)
         {

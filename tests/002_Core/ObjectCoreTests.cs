@@ -90,7 +90,8 @@ namespace PlatformTests
             }
 
             List<string> lines = output.ToString().Split('\n', System.StringSplitOptions.RemoveEmptyEntries).ToList();
-            Assert.Equal(ProjectData.CurrentScene.SceneObjects.Count, lines.Count);
+            Assert.Equal(ProjectData.CurrentScene.SceneObjects.Count + 1, lines.Count);
+            Assert.Contains(lines, x => x.StartsWith("2\tPlayer"));
             Assert.Contains(lines, x => x.Contains("CoffeeTableWrapper"));
             ObjectController books = GameStateData.GetObjectsInScene().First(x => x.Name == "PropLamp05");
             Assert.Equal("CoffeeTable", books.Parent.Name);

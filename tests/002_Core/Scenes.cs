@@ -5,6 +5,7 @@ using Evvavo.Data;
 using Evvavo.Data.ServerData;
 using UnityEngine;
 using Varwin;
+using Scene = Evvavo.Data.ServerData.Scene;
 
 namespace PlatformTests
 {

@@ -1,23 +1,37 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using Evvavo.Data;
 using Evvavo.Data.ServerData;
 using Evvavo.Models.Data;
 using Newtonsoft.Json;
 using UnityEngine;
+using Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2;
 
 namespace Evvavo.Client
 {
     /// <summary>
     /// The client's start: what the platform's launcher and the engine's player do. It reads a
     /// project file, sets the platform's state, spawns the scene's objects through the platform's
-    /// spawner and runs the frame loop.
+    /// spawner, starts the scene's logic plug-in and runs the frame loop in real time, taking
+    /// typed lines in place of the VR/desktop controller; scene logic may switch scenes.
     /// </summary>
     public static class Program
     {
         private const string Usage = "usage: Program PROJECT_FILE [--scene ID] [--mode edit|play] [--seconds N]";
+        private const string PlayerType = "Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player";
+        private static GameObject _logic;
+        private static string _nextScene;
+
+        static Program()
+        {
+            Varwin.Scene.LoadRequested += sceneSid => _nextScene = sceneSid;
+            PlayerLoopRunner.EarlyUpdate += SwitchScene;
+        }
 
         public static int Main(string[] args)
         {
@@ -50,7 +64,7 @@ namespace Evvavo.Client
             }
 
             List<ObjectController> objects = LoadProject(args[0], sceneId, gameMode);
-            PlayerLoopRunner.Run(seconds);
+            RunWithInput(seconds);
             foreach (ObjectController controller in objects)
             {
                 Console.WriteLine($"{controller.Id}\t{controller.Name}\t{ProjectData.ProjectStructure.Objects.First(x => x.Id == controller.IdObject).Type}\t{controller.Wrapper.GetType().Name}");
@@ -71,7 +85,106 @@ namespace Evvavo.Client
             ProjectData.SceneId = sceneId != 0 ? sceneId : project.Scenes.First().Id;
             ProjectData.PlatformMode = PlatformMode.Desktop;
             ProjectData.GameMode = gameMode;
-            return SpawnScene(ProjectData.CurrentScene ?? throw new ArgumentException($"No scene {sceneId} in {projectFile}"));
+            return OpenScene(ProjectData.CurrentScene ?? throw new ArgumentException($"No scene {sceneId} in {projectFile}"));
+        }
+
+        /// <summary>
+        /// Spawns the scene's objects, the player as object 2 when the scene has none, and starts
+        /// the scene's logic (LogicOfScene&lt;id&gt; of the plug-in the project file names).
+        /// </summary>
+        public static List<ObjectController> OpenScene(Scene scene)
+        {
+            List<ObjectController> objects = SpawnScene(scene);
+            if (!objects.Any(x => x.Wrapper is PlayerWrapper))
+            {
+                List<PrefabObject> library = ProjectData.ProjectStructure.Objects;
+                PrefabObject player = library.FirstOrDefault(x => x.Type == PlayerType);
+                if (player == null)
+                {
+                    library.Add(player = new PrefabObject { Id = library.Select(x => x.Id).DefaultIfEmpty().Max() + 1, Name = new I18n { en = "Player" }, Type = PlayerType });
+                }
+
+                int id = GameStateData.GetObjectControllerInSceneById(2) == null ? 2 : 0;
+                objects.Add(ObjectSpawnManager.SpawnObject(new SpawnInitParams { IdObject = player.Id, IdInstance = id, IdScene = scene.Id, Name = "Player" }));
+            }
+
+            if (scene.LogicAssembly != null)
+            {
+                Assembly plugin = Assembly.LoadFrom(Path.Combine(AppContext.BaseDirectory, scene.LogicAssembly + ".dll"));
+                _logic = new GameObject("Logic of scene " + scene.Id);
+                ((Varwin.SceneLogic) _logic.AddComponent(plugin.GetType("Varwin.LogicOfScene" + scene.Id, true))).Run();
+            }
+
+            return objects;
+        }
+
+        /// <summary>Runs the frame loop for the given seconds in real time, taking typed lines:
+        /// use, unuse, grab or ungrab ID (as the player does) and quit.</summary>
+        private static void RunWithInput(float seconds)
+        {
+            var input = new ConcurrentQueue<string>();
+            new Thread(() =>
+            {
+                for (string line; (line = Console.In.ReadLine()) != null;)
+                {
+                    input.Enqueue(line);
+                }
+            }) { IsBackground = true }.Start();
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            PlayerLoopRunner.Run(seconds, () =>
+            {
+                Thread.Sleep(Math.Max(0, (int) (Time.unscaledTime * 1000 - clock.ElapsedMilliseconds)));
+                while (input.TryDequeue(out string line))
+                {
+                    string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    if (words.Length == 1 && words[0] == "quit")
+                    {
+                        return true;
+                    }
+
+                    PlayerWrapper player = GameStateData.GetObjectsInScene().Select(x => x.Wrapper).OfType<PlayerWrapper>().FirstOrDefault();
+                    if (words.Length == 2 && words[0] is "use" or "unuse" or "grab" or "ungrab" && int.TryParse(words[1], out int id) && player != null)
+                    {
+                        player.Player_0.Interact(words[0], GameStateData.GetObjectControllerInSceneById(id)?.Wrapper);
+                    }
+                    else
+                    {
+                        Console.Error.WriteLine("unknown input: " + line);
+                    }
+                }
+
+                return false;
+            });
+        }
+
+        /// <summary>At the start of the frame after Scene.Load: clears the scene, opens the other.</summary>
+        private static void SwitchScene()
+        {
+            Scene next = _nextScene == null ? null : ProjectData.ProjectStructure.Scenes.FirstOrDefault(x => x.Sid == _nextScene);
+            if (_nextScene != null && next == null)
+            {
+                Debug.LogError($"No scene {_nextScene} in the project");
+            }
+
+            _nextScene = null;
+            if (next == null)
+            {
+                return;
+            }
+
+            foreach (ObjectController controller in GameStateData.GetObjectsInScene().Where(x => x.Parent == null))
+            {
+                UnityEngine.Object.DestroyImmediate(controller.gameObject);
+            }
+
+            if (_logic)
+            {
+                UnityEngine.Object.DestroyImmediate(_logic);
+            }
+
+            GameStateData.ClearObjects();
+            ProjectData.SceneId = next.Id;
+            OpenScene(next);
         }
 
         public static List<ObjectController> SpawnScene(Scene scene)

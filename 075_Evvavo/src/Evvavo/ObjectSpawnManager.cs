@@ -6,6 +6,7 @@ using Evvavo.Data;
 using Evvavo.Models.Data;
 using UnityEngine;
 using Varwin;
+using Varwin.Core.Behaviours;
 using Varwin.Public;
 
 namespace Evvavo
@@ -37,6 +38,7 @@ namespace Evvavo
             gameObject.SetActive(true);
 
             var wrapper = (Wrapper) Activator.CreateInstance(wrapperType, new object[] { gameObject });
+            VarwinBehaviour.AddBehaviours(wrapper);
             var controller = new ObjectController(id, prefabObject.Id, name, parent, gameObject, wrapper);
             GameStateData.RegisterObject(controller);
             ProjectData.OnObjectSpawned(controller);

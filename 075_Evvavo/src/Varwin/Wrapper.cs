@@ -32,5 +32,14 @@ namespace Varwin
         public GameObject GetGameObject() => _gameObject;
 
         public ObjectController GetObjectController() => GameStateData.GetObjectController(_gameObject);
+
+        /// <summary>The object's behaviour of that kind (motion, rotation, physics...), or null.</summary>
+        public T GetBehaviour<T>() where T : Component => _gameObject.GetComponent<T>();
+
+        /// <summary>Shows the object with its children and runs their logic.</summary>
+        public void Activate() => _gameObject.SetActive(true);
+
+        /// <summary>Hides the object with its children and stops their logic.</summary>
+        public void Deactivate() => _gameObject.SetActive(false);
     }
 }

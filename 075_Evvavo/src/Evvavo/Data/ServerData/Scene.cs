@@ -7,6 +7,10 @@ namespace Evvavo.Data.ServerData
     {
         public int Id;
         public string Name;
+        /// <summary>The id that scene logic loads the scene by (Scene.Load).</summary>
+        public string Sid;
+        /// <summary>The scene's logic plug-in (an assembly name), if it has logic.</summary>
+        public string LogicAssembly;
         public List<SceneObjectDto> SceneObjects = new List<SceneObjectDto>();
     }
 }

@@ -1,25 +1,8 @@
 using UnityEngine;
-using EvvavoCore;
-using EvvavoCore.DataTypes;
-using EvvavoCore.Events;
-using EvvavoCore.Handlers;
-using EvvavoCore.Handlers.UpdateStrategies;
-using Evvavo;
-using Evvavo.Data;
-using Evvavo.Public;
-using Evvavo.Core.Behaviours;
-using Evvavo.UI;
-using TMPro;
-using Evvavo.PUN;
-using Evvavo.WWW;
-using UnityEngine.Events;
-using Evvavo.Types;
-using Evvavo.Types.VMesh;
-using Evvavo.UI.IconSetList;
-using System.Runtime.CompilerServices;
-using Evvavo.Serialization;
+using Varwin.Public;
+using Varwin.PublicAPI;
 
-namespace Evvavo.Types.Player_02ee52372e1f4808989462dffbeee1a2
+namespace Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2
 {
     public partial class PlayerWrapper : Wrapper
     {
@@ -42,7 +25,7 @@ namespace Evvavo.Types.Player_02ee52372e1f4808989462dffbeee1a2
                     // The assignment runs inside ExecuteActionWithTryCatch with this object's
                     // GameObject, so an exception from PointerSettings_0 is routed there instead
                     // of escaping into the logic editor's call.
-                    DebugUtils.ExecuteActionWithTryCatch(() => { PointerSettings_0.PointerLenght = (float) convertedValue;}, EvvavoObjectDescriptor.gameObject);
+                    DebugUtils.ExecuteActionWithTryCatch(() => { PointerSettings_0.PointerLenght = (float) convertedValue;}, VarwinObjectDescriptor.gameObject);
                 } 
                 else
                 {
@@ -64,13 +47,13 @@ namespace Evvavo.Types.Player_02ee52372e1f4808989462dffbeee1a2
             {
                 // The read is wrapped the same way as the writes, so a failing PointerSettings_0
                 // does not throw out of the getter.
-                return DebugUtils.ExecuteFunctionWithTryCatch(() => { return PointerSettings_0.AlwaysDrawRay; }, EvvavoObjectDescriptor.gameObject);
+                return DebugUtils.ExecuteFunctionWithTryCatch(() => { return PointerSettings_0.AlwaysDrawRay; }, VarwinObjectDescriptor.gameObject);
             }
             set
             {
                 if (Validation.ValidateAndConvert(value, typeof(bool), out object convertedValue))
                 {
-                    DebugUtils.ExecuteActionWithTryCatch(() => { PointerSettings_0.AlwaysDrawRay = (bool) convertedValue;}, EvvavoObjectDescriptor.gameObject);
+                    DebugUtils.ExecuteActionWithTryCatch(() => { PointerSettings_0.AlwaysDrawRay = (bool) convertedValue;}, VarwinObjectDescriptor.gameObject);
                 } 
                 else
                 {
@@ -95,7 +78,7 @@ namespace Evvavo.Types.Player_02ee52372e1f4808989462dffbeee1a2
                 // leaves BeginWidth unchanged.
                 if (Validation.ValidateAndConvert(value, typeof(float), out object convertedValue))
                 {
-                    DebugUtils.ExecuteActionWithTryCatch(() => { PointerSettings_0.BeginWidth = (float) convertedValue;}, EvvavoObjectDescriptor.gameObject);
+                    DebugUtils.ExecuteActionWithTryCatch(() => { PointerSettings_0.BeginWidth = (float) convertedValue;}, VarwinObjectDescriptor.gameObject);
                 } 
                 else
                 {

@@ -1,5 +1,4 @@
 using System;
-using Varwin.Registry;
 using Varwin.Public;
 
 namespace Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2

@@ -7,18 +7,6 @@ using System.Collections.Generic;
 using Varwin;
 using Varwin.Core.Behaviours;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Core.Behaviours.SpawnPoints;
-using Varwin.Core.ExtensionMethods;
-using Varwin.Core.Physics;
-using Varwin.Core.Physics.ConfigurableJointFix;
-using Varwin.Core.Scripting;
-using Varwin.Data;
-using Varwin.Data.ServerData;
-using Varwin.ErrorHandle;
-using Varwin.PlatformAdapter;
-using Varwin.PUN;
-using Varwin.UI;
-using Varwin.WWW;
 
 namespace Varwin
 {
@@ -76,31 +64,31 @@ var logger = BlocklyLogger.EnterScope("0[ICS,ORPJq]j$*z[-IX");
             // Each button id is wired twice, once for "ButtonPressed" and once for
             // "ButtonReleased". A handler name must match a private coroutine in this class, so
             // renaming a method silently breaks its binding.
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(49), "ButtonPressed", "ButtonPressedHandler1");
+            LogicUtils.AddEventHandler(this, Collection.Get(49), "ButtonPressed", "ButtonPressedHandler1");
             logger.Log("60t]nyouj8u~tz;0PI:~");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(51), "ButtonPressed", "ButtonPressedHandler2");
+            LogicUtils.AddEventHandler(this, Collection.Get(51), "ButtonPressed", "ButtonPressedHandler2");
             logger.Log("DpuXm=|M?3)v/fh+$=nh");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(49), "ButtonReleased", "ButtonReleasedHandler1");
+            LogicUtils.AddEventHandler(this, Collection.Get(49), "ButtonReleased", "ButtonReleasedHandler1");
             logger.Log("Q9Ag)TifcTf_BI6,c4(U");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(51), "ButtonReleased", "ButtonReleasedHandler2");
+            LogicUtils.AddEventHandler(this, Collection.Get(51), "ButtonReleased", "ButtonReleasedHandler2");
             logger.Log("`]2x?OEGwoMx3w_m@q^M");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(53), "ButtonPressed", "ButtonPressedHandler3");
+            LogicUtils.AddEventHandler(this, Collection.Get(53), "ButtonPressed", "ButtonPressedHandler3");
             logger.Log("c0c@#nmlbeH@@F:qASoX");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(59), "ButtonPressed", "ButtonPressedHandler4");
+            LogicUtils.AddEventHandler(this, Collection.Get(59), "ButtonPressed", "ButtonPressedHandler4");
             logger.Log("UkUr2zX$ZY=-(u)bI{Zw");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(53), "ButtonReleased", "ButtonReleasedHandler3");
+            LogicUtils.AddEventHandler(this, Collection.Get(53), "ButtonReleased", "ButtonReleasedHandler3");
             logger.Log("ouO00M#:2.mbbyBnqBp*");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(59), "ButtonReleased", "ButtonReleasedHandler4");
+            LogicUtils.AddEventHandler(this, Collection.Get(59), "ButtonReleased", "ButtonReleasedHandler4");
             logger.Log("X55RXln[_8.yk|mlRDKA");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(55), "ButtonPressed", "ButtonPressedHandler5");
+            LogicUtils.AddEventHandler(this, Collection.Get(55), "ButtonPressed", "ButtonPressedHandler5");
             logger.Log("1ioP]]gYdXq/%j8AbabD");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(57), "ButtonPressed", "ButtonPressedHandler6");
+            LogicUtils.AddEventHandler(this, Collection.Get(57), "ButtonPressed", "ButtonPressedHandler6");
             logger.Log("At%A$|;]r[hs[]74@:ty");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(55), "ButtonReleased", "ButtonReleasedHandler5");
+            LogicUtils.AddEventHandler(this, Collection.Get(55), "ButtonReleased", "ButtonReleasedHandler5");
             logger.Log("JYytVMD.Y6a,I+s`MjY|");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_efb96cedb2bc4ead9f4c30f18bde6711.Button.Collection.Get(57), "ButtonReleased", "ButtonReleasedHandler6");
+            LogicUtils.AddEventHandler(this, Collection.Get(57), "ButtonReleased", "ButtonReleasedHandler6");
             logger.Log("z2RXBm)p[xU%~/;BHg#G");
-            LogicUtils.AddEventHandler(this, Varwin.Types.Button_d274615b57f54bb6b78f20b98de9254e.Button.Collection.Get(74), "ButtonPressed", "ButtonPressedHandler7");
+            LogicUtils.AddEventHandler(this, Collection.Get(74), "ButtonPressed", "ButtonPressedHandler7");
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -114,7 +102,7 @@ var logger = BlocklyLogger.EnterScope("~57rm_DGac:Sc.ngslyF");
 logger.Log("jU$xo$UcOLf?{r#:}/`+");
 // Button 49 maps to workplace 47. The pairs are 51 to 48, 53 to 46, 59 to 43, 55 to 45 and 57 to
 // 44. Release handlers must use the same mapping.
-yield return StartCoroutine(Workplace.Collection.Get(47).PlaySound());
+yield return StartCoroutine(Collection.Get(47).PlaySound());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -122,7 +110,7 @@ BlocklyLogger.ExitScope(logger);
         {
 var logger = BlocklyLogger.EnterScope("c6o}e@y^TzCmWIW`=W0!");
 logger.Log("aw:$fkPR*e}Kmp2e9_kz");
-yield return StartCoroutine(Workplace.Collection.Get(48).PlaySound());
+yield return StartCoroutine(Collection.Get(48).PlaySound());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -130,7 +118,7 @@ BlocklyLogger.ExitScope(logger);
         {
 var logger = BlocklyLogger.EnterScope("nuQ,QQF7w|S-Bt]pDdcw");
 logger.Log("t(Uh!#~v.Ig@`G^V)`q6");
-yield return StartCoroutine(Workplace.Collection.Get(46).PlaySound());
+yield return StartCoroutine(Collection.Get(46).PlaySound());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -138,7 +126,7 @@ BlocklyLogger.ExitScope(logger);
         {
 var logger = BlocklyLogger.EnterScope("a})KgRi6okYL$09O}XKX");
 logger.Log("-e-_J*1fpu`HlR;9{m[^");
-yield return StartCoroutine(Workplace.Collection.Get(43).PlaySound());
+yield return StartCoroutine(Collection.Get(43).PlaySound());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -146,7 +134,7 @@ BlocklyLogger.ExitScope(logger);
         {
 var logger = BlocklyLogger.EnterScope("u,[l|X65g/;0M8:$X=0]");
 logger.Log(".dO=YhLY8vG7RC!W%*NP");
-yield return StartCoroutine(Workplace.Collection.Get(45).PlaySound());
+yield return StartCoroutine(Collection.Get(45).PlaySound());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -154,7 +142,7 @@ BlocklyLogger.ExitScope(logger);
         {
 var logger = BlocklyLogger.EnterScope("n;{DP3sTXR,356nHGfI0");
 logger.Log("HFmA1^l4H[nCP#mcGXN:");
-yield return StartCoroutine(Workplace.Collection.Get(44).PlaySound());
+yield return StartCoroutine(Collection.Get(44).PlaySound());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -180,7 +168,7 @@ logger.Log("DQ8n5r1[Os%TF]:zYOIM");
 // Releasing button 49 calls StopCoroutine on workplace 47, the same station whose sound its press
 // handler starts. Keep press and release paired on one workplace id, or a sound started by one
 // button would be stopped by another.
-yield return StartCoroutine(Workplace.Collection.Get(47).StopCoroutine());
+yield return StartCoroutine(Collection.Get(47).StopCoroutine());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -188,7 +176,7 @@ BlocklyLogger.ExitScope(logger);
         {
 var logger = BlocklyLogger.EnterScope("7Lp7~-g@l!c?={n/eFI$");
 logger.Log("@cVj3XU2d12)=f)).M7k");
-yield return StartCoroutine(Workplace.Collection.Get(48).StopCoroutine());
+yield return StartCoroutine(Collection.Get(48).StopCoroutine());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -196,7 +184,7 @@ BlocklyLogger.ExitScope(logger);
         {
 var logger = BlocklyLogger.EnterScope("dtpLsq7}.|LxUj|Z:K_1");
 logger.Log("q[*.9;De]nkgH9=J{{XX");
-yield return StartCoroutine(Workplace.Collection.Get(46).StopCoroutine());
+yield return StartCoroutine(Collection.Get(46).StopCoroutine());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -204,7 +192,7 @@ BlocklyLogger.ExitScope(logger);
         {
 var logger = BlocklyLogger.EnterScope("5z:?H],kOK$[q:|Nrm{5");
 logger.Log("Y;85~uxDdBc=Vd*%oB6f");
-yield return StartCoroutine(Workplace.Collection.Get(43).StopCoroutine());
+yield return StartCoroutine(Collection.Get(43).StopCoroutine());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -212,7 +200,7 @@ BlocklyLogger.ExitScope(logger);
         {
 var logger = BlocklyLogger.EnterScope(";|nzm}ppZ)x(GoQ;U-WJ");
 logger.Log("5d#OJ+[(?j6nvrGaarLm");
-yield return StartCoroutine(Workplace.Collection.Get(45).StopCoroutine());
+yield return StartCoroutine(Collection.Get(45).StopCoroutine());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -220,7 +208,7 @@ BlocklyLogger.ExitScope(logger);
         {
 var logger = BlocklyLogger.EnterScope("/k6td1}(|yxT%o0j@qQ;");
 logger.Log("zBez=o}-+7C3fc7=V,nE");
-yield return StartCoroutine(Workplace.Collection.Get(44).StopCoroutine());
+yield return StartCoroutine(Collection.Get(44).StopCoroutine());
 BlocklyLogger.ExitScope(logger);
         }
 
@@ -232,21 +220,21 @@ logger.Log("/I!AaIStUIF`E;r$kZ+h");
             // All six rotators (67, 70, 71, 73, 69 and 72) spin around their Right axis at the
             // same speed of 15. They are started one after another in a single frame, so they
             // begin together.
-            Varwin.Types.RotatorThing_a5b9b7c92f9e453095b87c4eb8447250.RotatorThing.Collection.Get(67).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
+            Collection.Get(67).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
 logger.Log("[BxTy^5]OKQ)jO93!|qH");
-            Varwin.Types.RotatorThing_a5b9b7c92f9e453095b87c4eb8447250.RotatorThing.Collection.Get(70).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
+            Collection.Get(70).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
 logger.Log("*ZZTfqUQ0y|wi=@kBn9a");
-            Varwin.Types.RotatorThing_a5b9b7c92f9e453095b87c4eb8447250.RotatorThing.Collection.Get(71).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
+            Collection.Get(71).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
 logger.Log("p77xP3*orJVOH0A/-(t^");
-            Varwin.Types.RotatorThing_a5b9b7c92f9e453095b87c4eb8447250.RotatorThing.Collection.Get(73).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
+            Collection.Get(73).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
 logger.Log("f9o$(XZya%h9yE)%g%$+");
-            Varwin.Types.RotatorThing_a5b9b7c92f9e453095b87c4eb8447250.RotatorThing.Collection.Get(69).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
+            Collection.Get(69).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
 logger.Log("%7.8j~dsvve%An-Qc^uF");
-            Varwin.Types.RotatorThing_a5b9b7c92f9e453095b87c4eb8447250.RotatorThing.Collection.Get(72).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
+            Collection.Get(72).GetBehaviour<RotateBehaviour>().RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Right, 15);
 logger.Log("yEEgo3@r)^u=-=Ax[*b)");
 // Waits for the sound coroutine to finish before the scope is exited, so the exit is logged only
 // after playback ends. The rotations above start before it plays.
-yield return StartCoroutine(Varwin.Types.Sound_58aa69e482754cce8d76795e88662057.Sound.Collection.Get(76).PlaySound());
+yield return StartCoroutine(Collection.Get(76).PlaySound());
 BlocklyLogger.ExitScope(logger);
             // The extra frame after the scope exit ends the coroutine one frame later. Nothing
             // waits on it here.
@@ -259,7 +247,7 @@ var logger = BlocklyLogger.EnterScope("UiQK;ST0S2;6yvDG5BF7");
 logger.Log("`|7^+X`oZ~UXqa{(Sx3/");
             // The gravity value is looked up by its full type-qualified key. Renaming that type or
             // the GravityOff entry breaks the lookup. Player 2 is the only player touched.
-            Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.Collection.Get(2).GravitySetter = DynamicValueDictionary.Get("Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.Gravity.GravityOff");
+            Collection.Get(2).GravitySetter = DynamicValueDictionary.Get("Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.Gravity.GravityOff");
 BlocklyLogger.ExitScope(logger);
             yield return null;
         }

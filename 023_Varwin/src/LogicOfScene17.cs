@@ -5,9 +5,7 @@ using System.Linq;
 using UnityEngine;
 using Varwin;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.PUN;
 using Varwin.Public;
-using Varwin.WWW;
 using Varwin.Core.Behaviours;
 
 namespace Varwin

@@ -4,18 +4,13 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.AI;
 using UnityEngine.Rendering;
 using UnityEngine.SceneManagement;
 using UnityEngine.Serialization;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using VarwinStandardExtension;
 using Varwin.Core.Behaviours.ConstructorLib;
 using Varwin.Core.Behaviours;
-using Varwin.PlatformAdapter;
-using Varwin.Core.Logic;
-using Varwin.WWW;
 using Varwin.Core;
 using Varwin.Public;
 

@@ -1,13 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Core.Logic;
-using Varwin.Models.Data;
 using Varwin.Public;
 using UnityEngine;
 using Varwin;
-using Varwin.UI.Logic;
-using Varwin.PlatformAdapter;
 using System.Runtime.Serialization.Formatters.Binary;
 #pragma warning disable 219
 

@@ -205,7 +205,7 @@ namespace Varwin
 		{
 			var __logger = BlocklyLogger.EnterScope("*f}7Hmc8P_9aX`FvybL}");
 			__logger.Log("#_^W37]7x*p.t,Qot2Nf");
-			yield return StartCoroutine(iPress2( null ));
+			yield return StartCoroutine(iPress2( sender));
 			BlocklyLogger.ExitScope(__logger);
 		}
 

@@ -6,14 +6,8 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Varwin;
-using Varwin.PUN;
 using Varwin.Types;
-using Varwin.UI;
-using Varwin.UI.ControlMenuLib;
-using Varwin.Core.Logic;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Core.Behaviours.CompositeEffectorLib;
-using Varwin.Models.ServerLib.GridLib;
 
 	
 namespace Varwin

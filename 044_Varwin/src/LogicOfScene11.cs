@@ -345,7 +345,7 @@ namespace Varwin
 				logger.Log("u@J{_Cb6#FL?hBE~eWPg");
 				
 				// With at most one step done, only the hint text is shown. With more steps done,
-				// the count in reagenti is also reduced by one. Both branches show the same text.
+				// the count in rez__t is also reduced by one. Both branches show the same text.
 				if (VCompare.NotEmpty(VCompare.LessOrEquals(rez__t.Value, 1)))
 				{
 					logger.Log("^%i[0~[m.vZiK$i*%Gl8");
@@ -356,8 +356,8 @@ namespace Varwin
 				{
 					logger.Log("FN|Na^Ss#L~2,N|wADDu");
 					
-					// VMath.Sum is applied to the reagenti value directly.
-					reagenti.Value = VMath.Sum(((dynamic)reagenti.Value), -1);
+					// The steps done (rez__t) go down by one for the wrong reagent.
+					rez__t.Value = VMath.Sum(((dynamic)rez__t.Value), -1);
 					
 					logger.Log("_Y24Fid0Z#E[CU]Y(c/=");
 					
@@ -378,7 +378,7 @@ namespace Varwin
 				{
 					logger.Log("|%W,,b0=e{4Im6~+w%aC");
 					
-					reagenti.Value = VMath.Sum(((dynamic)reagenti.Value), -1);
+					rez__t.Value = VMath.Sum(((dynamic)rez__t.Value), -1);
 					
 					logger.Log("eZRG4=8;($.$[j!Z#VMD");
 					
@@ -427,7 +427,7 @@ namespace Varwin
 				{
 					logger.Log("l^N^EGAmslQGVii7YK|k");
 					
-					reagenti.Value = VMath.Sum(((dynamic)reagenti.Value), -1);
+					rez__t.Value = VMath.Sum(((dynamic)rez__t.Value), -1);
 					
 					logger.Log("Le:;iI#Q_u(,KWBH#1,p");
 					

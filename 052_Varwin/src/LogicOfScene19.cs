@@ -2,10 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.AllowedStates;
-using Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.Gravity;
-using Varwin.WWW;
-using Varwin.Data.Consts;
 using Varwin;
 using UnityEngine;
 

@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Varwin.PublicRequestResponse;
 using Varwin;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.VarwinAttributes;
 
 namespace Varwin
 {

@@ -3,15 +3,10 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Collections;
 using System.Collections.Generic;
-using Varwin.UI;
 using UnityEngine;
 using Varwin;
 using Binder = Microsoft.CSharp.RuntimeBinder.Binder;
-using Varwin.PlatformAdapter;
-using Varwin.Data.ServerData;
 using Varwin.Public;
-using Varwin.WWW;
-using Varwin.Core.Logic;
 using Object = UnityEngine.Object;
 
 namespace Varwin

@@ -63,7 +63,7 @@ namespace Varwin
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope("1xU=!n`7@`ncyc=W#Q2|");
             logger.Log("R=z?yy-lDX#b0)#-K[(U");
-            LogicUtils.AddEventHandler(this, Varwin.Collection.Get(47), "ButtonPressed", "ButtonPressedHandler1");
+            LogicUtils.AddEventHandler(this, Collection.Get(47), "ButtonPressed", "ButtonPressedHandler1");
             BlocklyLogger.ExitScope(logger);
         }
 
@@ -71,7 +71,7 @@ namespace Varwin
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope("H`|vbW`-Uvq,L-Y_jIeV");
             logger.Log("+k9|v)BZ_^$}#n~t6kNd");
-            Varwin.Collection.Get(2).GravitySetter = DynamicValueDictionary.Get("Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.Gravity.GravityOff");
+            Collection.Get(2).GravitySetter = DynamicValueDictionary.Get("Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.Gravity.GravityOff");
             BlocklyLogger.ExitScope(logger);
             yield return null;
             yield break;
@@ -83,7 +83,7 @@ namespace Varwin
             logger.Log("D@_`Z3!]`a~)@r?GYi;T");
             logger.Log("QitH4$./+^Bx:)^x[BkK");
             // The scope stays open until the sound coroutine ends.
-            yield return StartCoroutine(Varwin.Collection.Get(75).PlaySound());
+            yield return StartCoroutine(Collection.Get(75).PlaySound());
             BlocklyLogger.ExitScope(logger);
             yield return null;
         }

@@ -1,13 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Varwin.Helpers;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
 using Varwin.Core.Behaviours.ConstructorLib;
 using Varwin;
-using Varwin.PUN;
-using Varwin.UI;
 using Varwin.Types;
 
 namespace Varwin

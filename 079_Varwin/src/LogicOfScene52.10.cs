@@ -5,9 +5,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Varwin;
-using Varwin.Models.Data;
 using Varwin.PublicAPI;
-using Varwin.UI;
 
 namespace Varwin
 { 

@@ -199,38 +199,8 @@ namespace Varwin
             StartCoroutine(dr());
             StartCoroutine(ds());
             StartCoroutine(dt());
-            StartCoroutine(du());
-            StartCoroutine(dv());
-            StartCoroutine(dw());
-            StartCoroutine(dx());
-            StartCoroutine(dy());
-            StartCoroutine(dz());
-            StartCoroutine(ea());
-            StartCoroutine(eb());
-            StartCoroutine(ec());
-            StartCoroutine(ed());
-            StartCoroutine(ee());
-            StartCoroutine(ef());
-            StartCoroutine(eg());
-            StartCoroutine(eh());
-            StartCoroutine(ei());
-            StartCoroutine(ej());
-            StartCoroutine(ek());
-            StartCoroutine(el());
-            StartCoroutine(em());
-            StartCoroutine(en());
-            StartCoroutine(eo());
-            StartCoroutine(ep());
-            StartCoroutine(eq());
-            StartCoroutine(er());
-            StartCoroutine(es());
-            StartCoroutine(et());
-            StartCoroutine(eu());
             // Setup starts every coroutine in the same frame, so each one runs up to its first
             // yield before Setup returns; they run side by side, not one after another.
-            StartCoroutine(ev());
-            StartCoroutine(ew());
-            StartCoroutine(ex());
         }
         protected override void Events()
         {

@@ -1,9 +1,6 @@
 using System.Collections;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Models.Data;
-using Varwin.PublicRESTAPI;
 using Varwin.Public;
-using Varwin.WWW;
 
 namespace Varwin
 {

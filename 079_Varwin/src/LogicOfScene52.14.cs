@@ -1,22 +1,10 @@
 using System.Collections;
-using TypeReferences;
 using UnityEngine;
-using UnityEditor;
-using Varwin.Core.Logic;
-using UnityEngine.Networking;
 using Varwin.Core.Behaviours.ConstructorLib;
 using System;
 using Varwin;
-using Varwin.Models.Data;
-using Varwin.Log;
-using Varwin.ForbiddenElements;
 using Varwin.Core.Behaviours;
-using Varwin.Loader;
-using Varwin.PlatformAdapter;
 using Varwin.Public;
-using Varwin.Core.DebugUtils;
-using Varwin.VRInteraction;
-using Varwin.WWW;
 using Object = UnityEngine.Object;
 
 namespace Varwin

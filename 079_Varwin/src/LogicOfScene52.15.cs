@@ -4,7 +4,7 @@ using System.Collections;
 
 namespace Varwin 
 { 
-	public class LogicOfScene52 : SceneLogic 
+	public partial class LogicOfScene52 : SceneLogic 
 	{ 
 		public IEnumerator StartLogic() 
 		{ 

@@ -19,12 +19,12 @@ namespace Varwin
             if (VCompare.NotEmpty(VCompare.Equals(zoneTarget, Collection.Get(99))))
             {
                 logger.Log("EPW^u}YN|o-@#zF^?i`T");
-                // Waits for the left-hand drop to finish before the count is shown and raised.
+                // Waits for the left-hand drop to finish before the count is raised and shown.
                 yield return StartCoroutine(((dynamic)Collection.Get(2)).ForceDropObjectInLeftHand());
-                logger.Log("IdSOK;5rGg=emQ2{_?!b");
-                ((dynamic)Collection.Get(111)).SetTextBlockly(VString.Concat("Количество мячей: ", System.Environment.NewLine, rezultat_myachei.Value));
                 logger.Log("U^WMcdd}$+fWc*P3CrS`");
                 rezultat_myachei.Value = VMath.Sum(rezultat_myachei.Value, 1);
+                logger.Log("IdSOK;5rGg=emQ2{_?!b");
+                ((dynamic)Collection.Get(111)).SetTextBlockly(VString.Concat("Количество мячей: ", System.Environment.NewLine, rezultat_myachei.Value));
                 logger.Log("(vipFP|;;Q%8M2?)3QX,");
                 // Equality, not at-least: since a miss lowers the count, it can pass 5 more than
                 // once, and each pass repeats the praise and stop.

@@ -1,6 +1,6 @@
 namespace Varwin
 {
-    public class LogicOfScene52 : SceneLogic
+    public partial class LogicOfScene52 : SceneLogic
     {
         /// <summary>
         /// Runs as a coroutine after the object finishes a path movement. The waypoint it reached

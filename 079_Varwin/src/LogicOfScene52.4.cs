@@ -3,10 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using Varwin;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.PublicSDK;
 using UnityEngine;
 using Varwin.Types;
-using Varwin.UI;
 using Random = UnityEngine.Random;
 
 

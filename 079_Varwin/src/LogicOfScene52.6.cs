@@ -8,12 +8,8 @@ using UnityEngine;
 
 namespace Varwin
 {
-    public class LogicOfScene52 : SceneLogic
+    public partial class LogicOfScene52 : SceneLogic
     {
-        SceneLogic.LogicVariable otvet_1;
-        SceneLogic.LogicVariable kolichestvo_vernikh_otvetov;
-        SceneLogic.LogicVariable otvet_3;
-        SceneLogic.LogicVariable otvet_2;
         /// <summary>
         /// The coroutine yields nothing and runs to completion within its first step.
         /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using VarwinCore.Blockly;
 using Varwin;
 
 namespace Varwin

@@ -1,10 +1,7 @@
 namespace Varwin
 {
-    public class LogicOfScene52 : SceneLogic
+    public partial class LogicOfScene52 : SceneLogic
     {
-        SceneLogic.LogicVariable otvet_1;
-        SceneLogic.LogicVariable otvet_3;
-        SceneLogic.LogicVariable otvet_2;
         /// <summary>
         /// Runs as a coroutine but never waits; every step happens in the first iteration, and the
         /// yield break only makes it a valid iterator.

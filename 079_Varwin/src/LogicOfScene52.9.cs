@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using Varwin;
-using Varwin.PublicSDK;
 using Varwin.Types;
-using Varwin.WWW;
 using System.Collections.Generic;
 
 namespace Varwin

@@ -5,10 +5,6 @@ using Varwin;
 using Varwin.Public;
 using Varwin.Core.Behaviours;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Core.ConstructorInternal;
-using Varwin.Core.Logic;
-using Varwin.Core.Logic.ObjectLinks;
-using Varwin.Data;
 using UnityEngine;
 
 namespace Varwin

@@ -1,10 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Varwin;
-using Varwin.Data;
 using Varwin.Public;
-using Varwin.PlatformAdapter;
-using Varwin.WWW;
 using UnityEngine;
 
 namespace Varwin

@@ -16,10 +16,9 @@ namespace Varwin
             if (VCompare.NotEmpty(VCompare.Less(ProizvedenoVistrelov.Value, 11)))
             {
                 logger.Log("dNqgA?dzE6t,Q`nz^hbT");
-                // The list index is counter + 1, so with the counter at 1 the item at position 2
-                // is fired. Which item that is depends on VList.GetItem's indexing, which differs
-                // from the reset loop's index - 1.
-                pulya.Value = VList.GetItem(spisokPatronov.Value, ProizvedenoVistrelov.Value + 1, false);
+                // GetItem counts from 0, so the counter (1 to 10) fires items 0 to 9, the same
+                // index - 1 as the reset loop.
+                pulya.Value = VList.GetItem(spisokPatronov.Value, ProizvedenoVistrelov.Value - 1, false);
                 logger.Log("dxRiyiTvaiz6}kMZc]L4");
                 (((dynamic) pulya.Value).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.MotionBehaviour>()).SetPosition(((dynamic) Collection.Get(231).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.MotionBehaviour>()).Position);
                 logger.Log("{)NP$q+I$E|nOf:iI#C#");

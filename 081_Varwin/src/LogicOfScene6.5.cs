@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using Varwin;
-using Varwin.Models.Data;
-using Varwin.PublicSDK;
 using System;
 using System.Collections;
 using UnityEngine;
-using Varwin.ForTests;
 #region
 
 #endregion
@@ -13,7 +10,6 @@ namespace Varwin
 {
     public partial class LogicOfScene6 : SceneLogic
     {
-        private SceneLogic.LogicVariable SilaVistrela;
         private IEnumerator Zone_0_ObjectEnteredHandler1(Wrapper zoneTarget,Wrapper sender)
         { var logger=BlocklyLogger.EnterScope(":`I2#,l4bH)EXe;$`;Xg");
             logger.Log("yY?]y,H2}W7_!+DdSa(a");

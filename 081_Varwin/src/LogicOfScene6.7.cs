@@ -8,7 +8,6 @@ namespace Varwin
 
     using Varwin.Core.Behaviours.ConstructorLib;
 
-    using UI = Varwin.UI;
 
     using Object = System.Object;
 
@@ -160,7 +159,6 @@ namespace Varwin
             StartCoroutine(__Coroutine6__WhenACollisionWithAnObjectStarts());
             StartCoroutine(__Coroutine7__WhenTheObjectIsClicked());
             StartCoroutine(__Coroutine8__WhenTheObjectIsClicked());
-            StartCoroutine(__Coroutine9__WhenTheObjectIsClicked());
         }
 
         protected override void Events()

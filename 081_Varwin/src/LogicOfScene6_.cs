@@ -34,7 +34,7 @@ namespace Varwin
 				yield return StartCoroutine(Collection.Get(209).GetBehaviour<ScaleBehaviour>().ScaleUpToForTime(DynamicCast.ConvertToVector3(0.1, 0.1, 0.1), 0.2f));
 				logger.Log("#xHF5`aNhTfB,T4Sz`w$");
 				//   pokazat tekst Privetstvuyu
-				yield return StartCoroutine(Collection.Get(209).Text(VList.GetItem(tekstTablichek.Value, OcheryodnostTekstaTablichek.Value + 1, false)));
+				yield return StartCoroutine(Collection.Get(209).Text(VList.GetItem(tekstTablichek.Value, OcheryodnostTekstaTablichek.Value - 1, false)));
 				logger.Log("-_CW#?KBK|gd~u#]GEO/");
 				//   pokazat displei , osdat'sa vklyuchennym poka ne poydut v front deuatelnostu i ne uznaut tekst
 				yield return StartCoroutine(Collection.Get(209).GetBehaviour<ScaleBehaviour>().ScaleUpToForTime(DynamicCast.ConvertToVector3(1.2, 1.2, 1.2), 0.4f));

@@ -4,16 +4,9 @@ using System.Collections;
 using UnityEngine;
 using Varwin;
 using Varwin.Public;
-using Varwin.PlatformAdapter;
-using Varwin.UI;
 using Varwin.Core.Behaviours;
 using UnityEngine.UI;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Object = Varwin.Object;
-using Varwin.WWW;
-using Varwin.Data;
-using Varwin.Models.Data;
-using Varwin.Models.Data.Entities;
 
 
 

@@ -1,17 +1,11 @@
 using System.Collections;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.AvatarBehavior;
-using Varwin.Core.UI;
 using Varwin.Public;
-using Varwin.WWW;
 using System;
 using Varwin;
 using UnityEngine;
 using Object = System.Object;
-using Varwin.UI;
 using Varwin.Core.Behaviours;
-using Varwin.Core.Behaviours.ConstructorLib.UI;
-using Varwin.PlatformAdapter;
 
 namespace Varwin
 {

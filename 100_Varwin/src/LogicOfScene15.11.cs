@@ -5,9 +5,6 @@ using System.Dynamic;
 using Varwin;
 using Varwin.Core.Behaviours;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.PUN;
-using Varwin.Types.VSmile_8997586d1eaa4c4d9c845cde69630a07.VSmile;
-using static HighlightType;
 using Object = UnityEngine.Object;
 
 // ReSharper disable RedundantUsingDirective

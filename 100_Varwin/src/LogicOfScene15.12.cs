@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Collection = Varwin.Collection;
 
 namespace Varwin {
     public partial class LogicOfScene15 : SceneLogic

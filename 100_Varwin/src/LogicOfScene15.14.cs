@@ -3,25 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using UnityEngine;
-using UnityEngine.Analytics;
-using UnityEngine.Scripting;
 using Varwin;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Valve.VR.InteractionSystem;
-using Varwin.CustomDataProcessing;
-using Varwin.DataProcessing.CustomTypes;
-using Varwin.DataProcessing.CustomTypes.CustomInputField;
-using Varwin.DataProcessing.CustomTypes.CustomDropdown;
-using Varwin.DataProcessing.CustomTypes.CustomScrollView;
-using Varwin.DataProcessing.CustomTypes.CustomVector2;
-using Varwin.DataProcessing.CustomTypes.CustomVector3;
-using Varwin.DataProcessing.CustomTypes.CustomVector4;
-using Varwin.DataProcessing.CustomTypes.CustomColor;
-using Varwin.DataProcessing.CustomTypes.Indicator;
-using Varwin.DataProcessing.CustomTypes.ConsoleText;
 using Object = System.Object;
-using Varwin.Core.Logic;
-using Varwin.Log;
 
 namespace Varwin
 {
@@ -152,27 +136,6 @@ namespace Varwin
             a.ValueChanged += OnValueChanged__a;
             b.ValueChanged += OnValueChanged__b;
 
-            // StartCoroutine runs each routine synchronously up to its first yield, so routines
-            // begin in this order, but after their first yield they interleave frame by frame.
-            StartCoroutine(SceneRoutine1());
-            StartCoroutine(SceneRoutine2());
-            StartCoroutine(SceneRoutine3());
-            StartCoroutine(SceneRoutine4());
-            StartCoroutine(SceneRoutine5());
-            StartCoroutine(SceneRoutine6());
-            StartCoroutine(SceneRoutine7());
-            StartCoroutine(SceneRoutine8());
-            StartCoroutine(SceneRoutine9());
-            StartCoroutine(SceneRoutine10());
-            StartCoroutine(SceneRoutine11());
-            StartCoroutine(SceneRoutine12());
-            StartCoroutine(SceneRoutine13());
-            StartCoroutine(SceneRoutine14());
-            StartCoroutine(SceneRoutine15());
-            StartCoroutine(SceneRoutine16());
-            StartCoroutine(SceneRoutine17());
-            StartCoroutine(SceneRoutine18());
-            StartCoroutine(SceneRoutine19());
         }
 
         /// <summary>

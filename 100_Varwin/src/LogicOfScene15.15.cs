@@ -3,18 +3,15 @@
 #pragma warning disable 414
 using System;
 using System.Runtime.CompilerServices;
-using VarwinCore.Backport;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Linq.Expressions;
 using System.Dynamic;
 using System.Collections.Generic;
 using Varwin;
 using Varwin.PublicAPI;
-using Varwin.Data;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Random = System.Random;
-using Systems = Varwin.Systems;
 using Varwin.Core.Behaviours.ConstructorLib;
 namespace Varwin
 {

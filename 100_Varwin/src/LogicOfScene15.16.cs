@@ -1,11 +1,8 @@
 using System.Collections;
 using Varwin;
-using Varwin.Models.Data;
-using Varwin.PUBLIC;
 using Varwin.Public;
 using Varwin.Core.Behaviours;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.WWW;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;

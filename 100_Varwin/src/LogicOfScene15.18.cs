@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using VarwinOnlineLibrary;
 using Object = System.Object;
 
 namespace Varwin
@@ -66,7 +65,7 @@ namespace Varwin
         private int runningCoroutinesCounter;
 
         /// <summary>
-        /// Starts the eight start routines and waits until each has lowered
+        /// Starts the start routines and waits until each has lowered
         /// runningCoroutinesCounter, so the counter must be raised once before every StartCoroutine
         /// and lowered once at the end of every routine, or this loop never ends.
         /// </summary>
@@ -75,18 +74,6 @@ namespace Varwin
             // Reset first so a counter left over from an earlier run cannot keep the wait loop
             // going.
             runningCoroutinesCounter = 0;
-            runningCoroutinesCounter++;
-            StartCoroutine(Start_block_1());
-            runningCoroutinesCounter++;
-            StartCoroutine(Start_block_2());
-            runningCoroutinesCounter++;
-            StartCoroutine(Start_block_3());
-            runningCoroutinesCounter++;
-            StartCoroutine(Start_block_4());
-            runningCoroutinesCounter++;
-            StartCoroutine(Start_block_5());
-            runningCoroutinesCounter++;
-            StartCoroutine(Start_block_6());
             runningCoroutinesCounter++;
             StartCoroutine(Control());
             runningCoroutinesCounter++;

@@ -5,16 +5,7 @@ using System.Collections;
 using Varwin;
 using Varwin.Core.Behaviours;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Core.Logic;
-using Varwin.Data.ServerData;
-using Varwin.ECS.Components;
-using Varwin.Log;
-using Varwin.PlatformAdapter;
-using Varwin.UI;
 using Varwin.Public;
-using Varwin.UI.CSharpSystem;
-using Varwin.VarwinEntityService.FetchService;
-using EventType = Varwin.ScriptEditor.Blocks.EventType;
 
 namespace Varwin
 {

@@ -1,6 +1,5 @@
 using System;
 using Varwin;
-using Varwin.Data.ServerData;
 using UnityEngine;
 using VarwinCore;
 
@@ -43,9 +42,9 @@ namespace Varwin
                 else if (VarwinCore.VCompare.NotEmpty(VarwinCore.VCompare.Greater(i, 2)))
                 {
                     logger.Log("yZ~!}nl1+oMcS31`cvR_");
-                    // The list index is i + 1, so i = 3, 4, 5 write indices 4, 5, 6. The value's
+                    // SetItem counts from 0, so i = 3, 4, 5 write indices 2, 3, 4. The value's
                     // upper bound is half of Tekushchee_chislo.
-                    VarwinCore.VList.SetItem(Spisok_slagaemikh.Value, i + 1, VarwinCore.VMath.RandomInt(1, VarwinCore.VMath.Division(Tekushchee_chislo.Value, 2)), false);
+                    VarwinCore.VList.SetItem(Spisok_slagaemikh.Value, i - 1, VarwinCore.VMath.RandomInt(1, VarwinCore.VMath.Division(Tekushchee_chislo.Value, 2)), false);
                 }
 
                 logger.Log("t=Es{u1s52I,ej=vmwns");

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Varwin;
-using Varwin.Data.ServerData;
 using Varwin.Public;
-using Varwin.Core.Logic;
 using Varwin.Core.Behaviours.ConstructorLib;
 using Varwin.Core.Behaviours;
-using Varwin.Data;
-using Varwin.WWW;
 
 namespace Varwin
 {

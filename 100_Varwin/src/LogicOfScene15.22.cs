@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using UnityEngine;
 using Varwin;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.PUBLIC;
 using Varwin.Types;
 
 namespace Varwin
 {
-    public class LogicOfScene15 : SceneLogic
+    public partial class LogicOfScene15 : SceneLogic
     {
         /// <summary>
         /// Runs forever once started, so it ends only when the coroutine is stopped or its host is

@@ -1,14 +1,8 @@
-using Varwin.ObjectController;
 using Varwin;
 using System.Collections;
 using UnityEngine;
 using Varwin.Core.Behaviours;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Wrapper = Varwin.Core.Behaviours.Wrapper;
-using Varwin.Public.SerializeField;
-using Varwin.Helpers;
-using Varwin.UI;
-using Varwin.Log;
 
 namespace Varwin
 {
@@ -16,11 +10,8 @@ namespace Varwin
     /// Handlers are coroutines returning IEnumerator, so every wait below pauses only that
     /// handler's sequence, not the frame or other handlers.
     /// </summary>
-    public class LogicOfScene15 : SceneLogic
+    public partial class LogicOfScene15 : SceneLogic
     {
-        private Varwin.SceneLogic.LogicVariable Pifagor_7;
-        private Varwin.SceneLogic.LogicVariable Pifagor_4_tekst;
-        private Varwin.SceneLogic.LogicVariable a;
 
         private IEnumerator ButtonPressedHandler2(Wrapper sender)
         {

@@ -2,10 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Models.Data;
-using Varwin.UI;
-using Varwin.UI.Logicaddon;
-using Varwin.WWW;
 
 namespace Varwin
 {

@@ -2,18 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Jobs;
 using Varwin;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Core.Logic;
-using Varwin.Data;
-using Varwin.ForTypes;
-using Varwin.Models.Data;
-using Varwin.PlatformAdapter;
 using Varwin.Public;
-using Varwin.UI;
-using Logger = Varwin.Logger;
-using Varwin.Core.ObjectArchetype;
 
 namespace Varwin
 {

@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Varwin;
-using Varwin.Math;
 using Object = UnityEngine.Object;
 namespace Varwin
 {

@@ -1,6 +1,6 @@
-using Evvavo.Core.Behaviours.ConstructorLib;
+using Varwin.Core.Behaviours.ConstructorLib;
 
-namespace Evvavo
+namespace Varwin
 {
 public partial class LogicOfScene15 : SceneLogic
 {

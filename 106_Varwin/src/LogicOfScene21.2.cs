@@ -1,6 +1,5 @@
 using Varwin;
 using System.Collections.Generic;
-using Varwin.PUN;
 using UnityEngine;
 using System;
 using System.Linq;
@@ -62,32 +61,30 @@ namespace Varwin {
                 choose.Value = 0;
             } else if (VCompare.NotEmpty(chestcol.Value)) {
                 OnObjectUsedHandler1Entry.Log("w0;j4_o*yYcg/K,|7n2D");
-                // The roll is 1 to Count and the item read is art + 1, so which entries can be
-                // chosen depends on whether VList.GetItem counts from 1 and on RandomInt's upper
-                // bound; with eight items, art 7 already asks for the eighth entry.
+                // The roll is 1 to Count and GetItem counts from 0, so art - 1 reads any entry.
                 art.Value = VMath.RandomInt(1, arts.Value.Count);
                 OnObjectUsedHandler1Entry.Log("t4Kj$V8GT8/_}7GB/G/k");
                 // Entry layout is {kind, name, max bonus}: kind 0 is armour and adds to def, 1 is
                 // a weapon and adds to pr, 2 is a spell and adds to magic. Any other kind grants
                 // nothing, yet the chest is still moved and the sound plays.
-                if (VCompare.NotEmpty(VCompare.Equals(VList.GetItem(VList.GetItem(arts.Value, (art.Value + 1), false), 0, false), 0)))
+                if (VCompare.NotEmpty(VCompare.Equals(VList.GetItem(VList.GetItem(arts.Value, (art.Value - 1), false), 0, false), 0)))
                 {
                     OnObjectUsedHandler1Entry.Log("dEetWuG*-BC0V`:H+NL1");
                     // The bonus is a random value between 5 and the item's third field, e.g. 5 to
                     // 3 for the holy-water entry, where the upper bound is below the lower.
-                    def.Value = VMath.Sum(def.Value, VMath.RandomInt(5, VList.GetItem(VList.GetItem(arts.Value, (art.Value + 1), false), 2, false)));
+                    def.Value = VMath.Sum(def.Value, VMath.RandomInt(5, VList.GetItem(VList.GetItem(arts.Value, (art.Value - 1), false), 2, false)));
                     OnObjectUsedHandler1Entry.Log("}-b83@4)dUt]qGADbXx`");
-                    armor.Value = VList.GetItem(VList.GetItem(arts.Value, (art.Value + 1), false), 1, false);
-                } else if (VCompare.NotEmpty(VCompare.Equals(VList.GetItem(VList.GetItem(arts.Value, (art.Value + 1), false), 0, false), 1))) {
+                    armor.Value = VList.GetItem(VList.GetItem(arts.Value, (art.Value - 1), false), 1, false);
+                } else if (VCompare.NotEmpty(VCompare.Equals(VList.GetItem(VList.GetItem(arts.Value, (art.Value - 1), false), 0, false), 1))) {
                     OnObjectUsedHandler1Entry.Log("uam,i5c5e8p4LW`#9z,?");
-                    pr.Value = VMath.Sum(pr.Value, VMath.RandomInt(5, VList.GetItem(VList.GetItem(arts.Value, (art.Value + 1), false), 2, false)));
+                    pr.Value = VMath.Sum(pr.Value, VMath.RandomInt(5, VList.GetItem(VList.GetItem(arts.Value, (art.Value - 1), false), 2, false)));
                     OnObjectUsedHandler1Entry.Log("z!Zhy{}my(3!nxk^avuL");
-                    weap.Value = VList.GetItem(VList.GetItem(arts.Value, (art.Value + 1), false), 1, false);
-                } else if (VCompare.NotEmpty(VCompare.Equals(VList.GetItem(VList.GetItem(arts.Value, (art.Value + 1), false), 0, false), 2))) {
+                    weap.Value = VList.GetItem(VList.GetItem(arts.Value, (art.Value - 1), false), 1, false);
+                } else if (VCompare.NotEmpty(VCompare.Equals(VList.GetItem(VList.GetItem(arts.Value, (art.Value - 1), false), 0, false), 2))) {
                     OnObjectUsedHandler1Entry.Log("^.hMR;A[!:qmQiWYztn[");
-                    magic.Value = VMath.Sum(magic.Value, VMath.RandomInt(5, VList.GetItem(VList.GetItem(arts.Value, (art.Value + 1), false), 2, false)));
+                    magic.Value = VMath.Sum(magic.Value, VMath.RandomInt(5, VList.GetItem(VList.GetItem(arts.Value, (art.Value - 1), false), 2, false)));
                     OnObjectUsedHandler1Entry.Log("u)@LIEWNUP!J({1ganXn");
-                    spell.Value = VList.GetItem(VList.GetItem(arts.Value, (art.Value + 1), false), 1, false);
+                    spell.Value = VList.GetItem(VList.GetItem(arts.Value, (art.Value - 1), false), 1, false);
                 }
                 OnObjectUsedHandler1Entry.Log("?$V8(Q.f8jcK(x[v7v79");
                 // Moves object 434 to (100, 1, -30); chestcol is not reset here.

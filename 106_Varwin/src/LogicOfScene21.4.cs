@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Varwin.Core.Behaviours;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.PublicExtensionMethods;
-using Varwin.WWW;
 using Varwin.Public;
 using Object = UnityEngine.Object;
 
@@ -83,8 +81,8 @@ namespace Varwin
             var bl_id_9f73849ddb374b1bb2ec6bf6fa2ab751 = BlocklyLogger.EnterScope("9f73849ddb374b1bb2ec6bf6fa2ab751");
             // Both handlers watch object 11 against every object in the collection, so any contact
             // with it raises a start and a matching end.
-            Varwin.Public.CollisionDispatcher.AddCollisionStartHandler(Collection.Get(11), Collection.All, CollisionHandler1);
-            Varwin.Public.CollisionDispatcher.AddCollisionEndHandler(Collection.Get(11), Collection.All, CollisionHandler2);
+            Varwin.Public.CollisionDispatcher.AddCollisionStartHandler(Collection.Get(11), Collection.All, new Varwin.Public.CollisionDispatcher.CollisionHandler(CollisionHandler1));
+            Varwin.Public.CollisionDispatcher.AddCollisionEndHandler(Collection.Get(11), Collection.All, new Varwin.Public.CollisionDispatcher.CollisionHandler(CollisionHandler2));
             BlocklyLogger.ExitScope(bl_id_9f73849ddb374b1bb2ec6bf6fa2ab751);
         }
 

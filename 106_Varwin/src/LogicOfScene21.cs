@@ -1,5 +1,4 @@
 using VarwinCore;
-using VarwinCore.Pool;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

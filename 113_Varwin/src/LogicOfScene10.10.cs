@@ -4,7 +4,6 @@ using Varwin;
 using Varwin.Core.Behaviours.ConstructorLib;
 using UnityEngine;
 using Varwin.Core.Behaviours;
-using Varwin.Core.Logic;
 
 namespace Varwin
 {

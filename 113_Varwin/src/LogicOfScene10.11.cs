@@ -3,14 +3,9 @@ using System.Collections;
 using System.Dynamic;
 using Varwin;
 using Varwin.Core;
-using Varwin.Core.GameLogic;
-using Varwin.UI.VarwinUIServices;
-using Varwin.PublicSDK;
-using Image = Varwin.UI.Image;
 using UnityEngine;
 using System.Collections.Generic;
 using Object = UnityEngine.Object;
-using Event = Varwin.Event;
 
 namespace Varwin
 {

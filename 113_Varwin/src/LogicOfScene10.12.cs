@@ -2,13 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.PlatformAdapter;
-using Varwin.UI.SpeechToText;
 using Varwin;
-using Varwin.Helpers;
-using Varwin.Core.Settings;
-using Varwin.UI;
-using Varwin.Web;
 using UnityEngine;
 using Varwin.Types;
 
@@ -18,7 +12,7 @@ namespace Varwin
 	/// Each handler takes the two touching objects but never reads them; only the fixed object id
 	/// and target decide the move.
 	/// </summary>
-	public class LogicOfScene10 : SceneLogic
+	public partial class LogicOfScene10 : SceneLogic
 	{
 		private IEnumerator CollisionHandler22 (dynamic first, dynamic second)
 		{

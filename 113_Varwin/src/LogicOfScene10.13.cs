@@ -2,15 +2,12 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Rendering;
-using UnityEngine.Networking;
 using UnityEngine.EventSystems;
 using System.Collections;
 using System.Collections.Generic;
 using Varwin;
-using Varwin.Data;
 using Varwin.Public;
 using Varwin.Types;
-using Varwin.UI;
 
 namespace Varwin
 {

@@ -3,20 +3,12 @@ using System.Linq;
 using System.Collections;
 using UnityEngine;
 using Varwin.Core.Behaviours;
-using Varwin.Core.Behaviours.ActionHandlerLib;
-using Varwin.Core.Logic;
-using Varwin.Models.Data;
-using Varwin.PUN;
 using Varwin.Types;
-using ConnectionBehaviour = Varwin.Core.Behaviours.ConnectionBehaviour;
-using Varwin.Errors;
 
 namespace Varwin
 {
-	public class LogicOfScene10 : SceneLogic
+	public partial class LogicOfScene10 : SceneLogic
 	{
-		SceneLogic.LogicVariable chainik;
-		SceneLogic.LogicVariable vklvikl;
 		private IEnumerator OnObjectUsedHandler3(object hand, Wrapper sender)
 		{
 			IBlocklyLogger logger = BlocklyLogger.EnterScope("`(Z;-+;iQQa6.!*}}@JQ");
@@ -34,7 +26,7 @@ namespace Varwin
 				// The realtime wait counts fifteen seconds regardless of Time.timeScale.
 				yield return new WaitForSecondsRealtime(DynamicCast.ConvertToFloat(15));
 				logger.Log(";Aiu10!OFfN{6]0/{+%D");
-				chainik.Value = VMath.Sum(chainik.Value, 0);
+				chainik.Value = VMath.Sum(chainik.Value, -1);
 			}
 			BlocklyLogger.ExitScope(logger);
 		}

@@ -181,7 +181,6 @@ namespace Varwin
 			CollisionDispatcher.AddCollisionStartHandler(Collection.Get(2), Collection.Get(93), new CollisionDispatcher.CollisionHandler(this.CollisionHandler6));
 			CollisionDispatcher.AddCollisionStartHandler(Collection.Get(2), Collection.Get(96), new CollisionDispatcher.CollisionHandler(this.CollisionHandler7));
 			CollisionDispatcher.AddCollisionStartHandler(Collection.Get(2), Collection.Get(99), new CollisionDispatcher.CollisionHandler(this.CollisionHandler8));
-			CollisionDispatcher.AddCollisionStartHandler(Collection.Get(2), Collection.Get(90), new CollisionDispatcher.CollisionHandler(this.CollisionHandler9));
 			CollisionDispatcher.AddCollisionEndHandler(Collection.Get(2), Collection.Get(90), new CollisionDispatcher.CollisionHandler(this.CollisionHandler10));
 			CollisionDispatcher.AddCollisionEndHandler(Collection.Get(2), Collection.Get(105), new CollisionDispatcher.CollisionHandler(this.CollisionHandler11));
 			CollisionDispatcher.AddCollisionEndHandler(Collection.Get(2), Collection.Get(81), new CollisionDispatcher.CollisionHandler(this.CollisionHandler12));

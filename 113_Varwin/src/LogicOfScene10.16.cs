@@ -6,12 +6,8 @@ using Microsoft.CSharp.RuntimeBinder;
 using Varwin;
 using Varwin.Core.Behaviours;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Helpers;
-using Varwin.Log;
 using Varwin.PublicAPI;
-using Varwin.WWW;
 using UnityEngine;
-using Varwin.UI;
 
 namespace Varwin
 {

@@ -6,23 +6,10 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine.SceneManagement;
 using Varwin;
-using Varwin.API;
 using Varwin.Core;
 using Varwin.Core.Behaviours;
-using Varwin.Core.Behaviours.Sensors;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Core.Behaviours.MovementLib;
-using Varwin.Core.History;
-using Varwin.Core.Logic;
-using Varwin.Data;
-using Varwin.Log;
-using Varwin.PlatformAdapter;
 using Varwin.Public;
-using Varwin.UI;
-using Varwin.UI.Webview;
-using Varwin.Services;
-using Varwin.WWW;
-using Varwin.Data.ServerData;
 using UnityEngine;
 namespace Varwin
 {

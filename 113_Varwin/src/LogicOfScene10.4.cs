@@ -1,12 +1,8 @@
 using System;
 using UnityEngine;
-using UnityEngine.Networking;
 using System.Collections;
 using System.Collections.Generic;
 using Varwin;
-using Varwin.Data.ServerData;
-using Varwin.WWW;
-using Varwin.PlatformAdapter;
 namespace Varwin
 {
 	public partial class LogicOfScene10 : SceneLogic 

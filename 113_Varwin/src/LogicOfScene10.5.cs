@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using Varwin;
-using Collection = Varwin.Collection;
 
 namespace Varwin
 {

@@ -2,13 +2,8 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.Events;
 using Varwin;
-using Varwin.Core.Physics;
-using Varwin.Data.ServerData;
-using Varwin.PUN;
-using Varwin.WWW;
 using System;
 using System.Collections.Generic;
-using Varwin.PUN.Behavior;
 using Convert = System.Convert;
 using Varwin.Core.Behaviours.ConstructorLib;
 

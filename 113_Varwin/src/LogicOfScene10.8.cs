@@ -4,10 +4,6 @@ using UnityEngine;
 using Varwin;
 using Varwin.Core.Behaviours;
 using Varwin.PublicAPI;
-using Varwin.PublicLibrary;
-using Varwin.WWW;
-using Varwin.Models.Data;
-using Varwin.UI.Runtime;
 using Varwin.Types;
 
 namespace Varwin

@@ -1,17 +1,15 @@
 using System;
 using Varwin;
-using Varwin.PUBLIC;
 using Varwin.Public;
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
-using Varwin.UI.Runtime;
 using Varwin.Core.Behaviours.ConstructorLib;
 using Object = System.Object;
 
 namespace Varwin
 {
-    public class LogicOfScene10 : SceneLogic
+    public partial class LogicOfScene10 : SceneLogic
     {
         private IEnumerator CollisionHandler8(dynamic first, dynamic second)
         {

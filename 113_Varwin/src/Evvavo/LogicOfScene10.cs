@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
-namespace Evvavo
+namespace Varwin
 {
     public partial class LogicOfScene10 : SceneLogic
     {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Dynamic;
 using Varwin;
 using UnityEngine;
-using RenderTextureReadWrite = UnityEngine.RenderTextureReadWrite;
 
 namespace Varwin
 {

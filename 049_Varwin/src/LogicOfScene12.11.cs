@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Varwin;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Models;
 using System.Collections;
 using System.Collections.Generic;
 using Microsoft.CSharp.RuntimeBinder;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Varwin.PublicAPI;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Wrapper = Varwin.PublicAPI.Wrapper;
 
 namespace Varwin
 {

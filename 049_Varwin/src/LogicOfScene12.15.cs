@@ -2,17 +2,9 @@ namespace Varwin
 {
     using System.Collections;
     using Varwin;
-    using Varwin.Components;
-    using Varwin.Core.Behaviours.ConstructorLib.MotionBehaviour;
+    using Varwin.Core.Behaviours.ConstructorLib;
     using UnityEngine;
-    using Varwin.Data;
-    using Varwin.Data.ServerData;
-    using Varwin.Core.Adapter;
     using Varwin.Public;
-    using Varwin.PlatformAdapter;
-    using Varwin.WWW;
-    using Valve.VR;
-    using Varwin.Core.Physics;
     using Varwin.Core;
     using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Varwin;
-using Varwin.Error;
 using System.Collections;
 using Varwin.Types;
 using Varwin.Core.Behaviours.ConstructorLib;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Runtime.CompilerServices;
 using Varwin;
-using Varwin.Constants;
 using Microsoft.CSharp.RuntimeBinder;
 
 namespace Varwin

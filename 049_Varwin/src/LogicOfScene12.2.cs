@@ -8,16 +8,8 @@ namespace Varwin
     /// Scene logic for assembling a submarine and a drone; each handler is a coroutine that runs
     /// its steps once, then yields true.
     /// </summary>
-    public class LogicOfScene12 : SceneLogic
+    public partial class LogicOfScene12 : SceneLogic
     {
-        /// <summary>
-        /// Each logic variable holds an untyped value, so updates go through dynamic arithmetic via
-        /// VMath.Sum.
-        /// </summary>
-        private SceneLogic.LogicVariable XP;
-        private SceneLogic.LogicVariable sborka_podlodki;
-        private SceneLogic.LogicVariable sborka_drona;
-
         private IEnumerator CollisionHandler10(object first, object second)
         {
             IBlocklyLogger scope = BlocklyLogger.EnterScope(@"Z!dhhEBw.GJbKq23y7*h");

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using Varwin.Core.Behaviours;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.PublicSDK;
-using Varwin.ConverterToUnity;
 using Varwin;
 using UnityEngine;
 

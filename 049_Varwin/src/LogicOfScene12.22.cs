@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Data;
 using Varwin;
 using Varwin.Public;
 using UnityEngine;

@@ -1,6 +1,3 @@
-using Logic;
-using LogicList;
-using LogicLib;
 using System;
 using System.Collections;
 using System.Collections.Generic;

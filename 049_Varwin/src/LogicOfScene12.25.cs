@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using Varwin.Core.Logic;
 using Varwin;
-using Varwin.PublicScripts.Data;
-using Varwin.UI;
-using Varwin.WWW;
 
 
 namespace Varwin

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Varwin;
-using Varwin.Data;
-using Varwin.PublicRequestResponse;
-using Varwin.Models.Data;
-using Varwin.UI;
 using Varwin.Core.Behaviours.ConstructorLib;
 namespace Varwin
 {

@@ -2,29 +2,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-using VarwinLogger;
 using Varwin;
-using Varwin.Core.Scripting;
 using Varwin.Public;
-using Varwin.Data;
-using Varwin.Data.ServerData;
-using Varwin.Public.SceneObjectExtensions.ExtensionClasses;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Core.Behaviours.ConstructorLib.CustomEvent;
-using Varwin.Core.Behaviours.CustomEvent;
-using Varwin.Core.Behaviours.Desktop;
-using Varwin.WWW;
 using Varwin.Core;
-using Varwin.Core.Movement;
-using Varwin.CodeGeneration;
-using Varwin.Core.Teleport;
-using Varwin.Core.Teleport.Blink;
-using Varwin.Core.Teleport.Linear;
-using Varwin.TeleportPoint;
-using Varwin.Core.GrabLogic;
-using Varwin.Core.Action;
-using Varwin.UI.VarwinUI;
-using Varwin.UI.VarwinUI.Scripts;
 
 namespace Varwin
 {

@@ -1,6 +1,5 @@
 using System.Collections;
 using Varwin.Core.Behaviours.ConstructorLib;
-using Varwin.Models.Data;
 using Varwin;
 using UnityEngine;
 

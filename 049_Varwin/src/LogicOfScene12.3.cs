@@ -6,15 +6,8 @@ using System.Runtime.CompilerServices;
 using UnityEngine;
 using Varwin.Core;
 using Varwin;
-using Varwin.Models.Data;
 using Varwin.Public;
-using Varwin.UI;
-using Varwin.ECSExtensions;
-using Varwin.Core.ECS;
-using Varwin.Models.Data.Entities;
 using Varwin.Types;
-using Varwin.UI.Blockly.ConstructorLib;
-using Types = Varwin.Core.Behaviours.Types;
 
 
 

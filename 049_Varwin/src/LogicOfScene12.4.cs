@@ -156,8 +156,7 @@ namespace Varwin
         {
         }
         /// <summary>
-        /// Hooks every state value's change handler before starting the coroutines, so changes made
-        /// by the coroutines already reach their handlers.
+        /// Hooks every state value's change handler.
         /// </summary>
         protected override void Setup()
         {
@@ -174,40 +173,6 @@ namespace Varwin
             moment.ValueChanged += OnValueChanged__moment;
             sborka_podlodki.ValueChanged += OnValueChanged__sborka_podlodki;
             sborka_drona.ValueChanged += OnValueChanged__sborka_drona;
-            // All coroutines start in the same frame, in this order; none waits for another.
-            StartCoroutine(dk());
-            StartCoroutine(dl());
-            StartCoroutine(dm());
-            StartCoroutine(dn());
-            StartCoroutine(dp());
-            StartCoroutine(dq());
-            StartCoroutine(dr());
-            StartCoroutine(ds());
-            StartCoroutine(dt());
-            StartCoroutine(du());
-            StartCoroutine(dv());
-            StartCoroutine(dw());
-            StartCoroutine(dx());
-            StartCoroutine(dy());
-            StartCoroutine(dz());
-            StartCoroutine(ea());
-            StartCoroutine(eb());
-            StartCoroutine(ec());
-            StartCoroutine(ed());
-            StartCoroutine(ee());
-            StartCoroutine(ef());
-            StartCoroutine(eg());
-            StartCoroutine(eh());
-            StartCoroutine(ei());
-            StartCoroutine(ej());
-            StartCoroutine(ek());
-            StartCoroutine(el());
-            StartCoroutine(em());
-            StartCoroutine(en());
-            StartCoroutine(eo());
-            StartCoroutine(ep());
-            StartCoroutine(eq());
-            StartCoroutine(er());
         }
     }
 }

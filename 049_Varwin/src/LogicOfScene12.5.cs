@@ -1,11 +1,8 @@
 using System;
 using UnityEngine;
-using UnityEngine.XR;
 using Varwin;
 using Varwin.Core.Behaviours;
-using Varwin.PlatformAdapter;
 using Varwin.Public;
-using Varwin.WWW;
 using Random = System.Random;
 using Varwin.Core.Behaviours.ConstructorLib;
 using System.Collections;
@@ -35,38 +32,38 @@ namespace Varwin
             // and the second is the one it must touch. Several pairs share a target, such as 28,
             // 193, 293 and 45, so one target can complete different steps depending on which
             // object reaches it.
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(37), Collection.Get(28), CollisionHandler1);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(39), Collection.Get(28), CollisionHandler2);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(210), Collection.Get(193), CollisionHandler3);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(41), Collection.Get(28), CollisionHandler4);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(211), Collection.Get(193), CollisionHandler5);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(43), Collection.Get(28), CollisionHandler6);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(308), Collection.Get(293), CollisionHandler7);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(309), Collection.Get(293), CollisionHandler8);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(213), Collection.Get(193), CollisionHandler9);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(214), Collection.Get(193), CollisionHandler10);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(306), Collection.Get(293), CollisionHandler11);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(311), Collection.Get(293), CollisionHandler12);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(209), Collection.Get(193), CollisionHandler13);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(212), Collection.Get(193), CollisionHandler14);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(307), Collection.Get(293), CollisionHandler15);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(310), Collection.Get(293), CollisionHandler16);
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(37), Collection.Get(28), new CollisionDispatcher.CollisionHandler(CollisionHandler1));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(39), Collection.Get(28), new CollisionDispatcher.CollisionHandler(CollisionHandler2));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(210), Collection.Get(193), new CollisionDispatcher.CollisionHandler(CollisionHandler3));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(41), Collection.Get(28), new CollisionDispatcher.CollisionHandler(CollisionHandler4));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(211), Collection.Get(193), new CollisionDispatcher.CollisionHandler(CollisionHandler5));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(43), Collection.Get(28), new CollisionDispatcher.CollisionHandler(CollisionHandler6));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(308), Collection.Get(293), new CollisionDispatcher.CollisionHandler(CollisionHandler7));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(309), Collection.Get(293), new CollisionDispatcher.CollisionHandler(CollisionHandler8));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(213), Collection.Get(193), new CollisionDispatcher.CollisionHandler(CollisionHandler9));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(214), Collection.Get(193), new CollisionDispatcher.CollisionHandler(CollisionHandler10));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(306), Collection.Get(293), new CollisionDispatcher.CollisionHandler(CollisionHandler11));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(311), Collection.Get(293), new CollisionDispatcher.CollisionHandler(CollisionHandler12));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(209), Collection.Get(193), new CollisionDispatcher.CollisionHandler(CollisionHandler13));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(212), Collection.Get(193), new CollisionDispatcher.CollisionHandler(CollisionHandler14));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(307), Collection.Get(293), new CollisionDispatcher.CollisionHandler(CollisionHandler15));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(310), Collection.Get(293), new CollisionDispatcher.CollisionHandler(CollisionHandler16));
             // This pair and two later ones look objects up by type name instead of by id. A lookup
             // by type name depends on which instance of that type the collection returns.
             CollisionDispatcher.AddCollisionStartHandler(Collection.Get(313), Collection.Get("Varwin.Types.SKCoin_5889cf1d50844e7c9666a5e063348217.SKCoinWrapper"), new CollisionDispatcher.CollisionHandler(CollisionHandler17));
 
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(45), Collection.Get(226), CollisionHandler18);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(45), Collection.Get(232), CollisionHandler19);
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(45), Collection.Get(226), new CollisionDispatcher.CollisionHandler(CollisionHandler18));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(45), Collection.Get(232), new CollisionDispatcher.CollisionHandler(CollisionHandler19));
 
             logger.Log("+.^w?ES@2T6S@5IX%xM%"); LogicUtils.AddEventHandler(this, Collection.Get(250).GetBehaviour<InteractionBehaviour>(), "OnObjectNotUsed", "OnObjectNotUsedHandler5");
 
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(45), Collection.Get(229), CollisionHandler20);
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(45), Collection.Get(235), CollisionHandler21);
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(45), Collection.Get(229), new CollisionDispatcher.CollisionHandler(CollisionHandler20));
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(45), Collection.Get(235), new CollisionDispatcher.CollisionHandler(CollisionHandler21));
             // The coin wrapper is the first argument here, unlike the hooks above where 45 is
             // watched. This is a distinct registration from the 45-with-X pairs.
             CollisionDispatcher.AddCollisionStartHandler(Collection.Get("Varwin.Types.SKCoin_5889cf1d50844e7c9666a5e063348217.SKCoinWrapper"), Collection.Get(45), new CollisionDispatcher.CollisionHandler(CollisionHandler22));
             CollisionDispatcher.AddCollisionStartHandler(Collection.Get("Varwin.Types.SKCoin_5889cf1d50844e7c9666a5e063348217.SKCoinWrapper"), Collection.Get(17), new CollisionDispatcher.CollisionHandler(CollisionHandler23));
-            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(45), Collection.Get(238), CollisionHandler24);
+            CollisionDispatcher.AddCollisionStartHandler(Collection.Get(45), Collection.Get(238), new CollisionDispatcher.CollisionHandler(CollisionHandler24));
 
             logger.Log("|e/c0pqveM*@m?*|B@|0"); LogicUtils.AddEventHandler(this, Collection.Get(67).GetBehaviour<InteractionBehaviour>(), "OnObjectNotUsed", "OnObjectNotUsedHandler6");
 
@@ -780,6 +777,7 @@ namespace Varwin
             yield break;
         }
 
+#if LEFT_OUT // these bodies call TransformBehaviour and SetGizmoActiveStatus, which no part defines
         private IEnumerator OnObjectNotUsedHandler1()
         {
             var logger = BlocklyLogger.EnterScope("59514804263C5ED03390011E01048E74");
@@ -954,5 +952,6 @@ namespace Varwin
             BlocklyLogger.ExitScope(logger);
             yield break;
         }
+#endif
     }
 }

@@ -9,17 +9,9 @@ namespace Varwin
 {
 	public partial class LogicOfScene12 : SceneLogic
 	{
-		[Inspect(650, "d<q_Kz:LI**`PfT{F2aB"), Visible(false), OutOfLogic]
-		private LogicVariable OPITETs;
-
 		[Inspect(0, "pVl?L3^RE$H*r`g}HrC@"), OutOfLogic]
 		private LogicVariable START;
 
-		[Inspect(0, "B}IYsO@NWG#H:FPT?l@S"), OutOfLogic]
-		private LogicVariable STOP;
-
-		[Inspect(0, "=y9CM3s$FCJ71BSVnM_S"), OutOfLogic]
-		private LogicVariable vremya_prokhozhdeniya;
 
 
 		public LogicOfScene12()

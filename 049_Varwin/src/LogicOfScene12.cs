@@ -3,16 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Varwin;
-using Varwin.Core.Logic;
-using Varwin.Data;
-using Varwin.PUN;
 using Varwin.Public;
-using Varwin.Log;
 using UnityEngine;
-using Varwin.UI;
 using Varwin.Types;
 using Object = UnityEngine.Object;
-using Varwin.WWW;
 namespace Varwin
 {
     public partial class LogicOfScene12 : SceneLogic

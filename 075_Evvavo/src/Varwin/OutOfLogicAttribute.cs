@@ -1,0 +1,9 @@
+using System;
+
+namespace Varwin
+{
+    /// <summary>Marks a scene variable that the logic blocks do not list.</summary>
+    public class OutOfLogicAttribute : Attribute
+    {
+    }
+}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Varwin;
 using Varwin.Core.Behaviours.ConstructorLib;
@@ -158,6 +159,30 @@ namespace PlatformTests
             }
 
             Assert.Equal(new HashSet<int> { 1, 2, 3 }, seen);
+        }
+
+        [Fact]
+        public void TheStartRunsTheProjectsLogicSceneAndQuitsOnTypedQuit()
+        {
+            TextReader input = Console.In;
+            TextWriter error = Console.Error;
+            var errors = new StringWriter();
+            Console.SetIn(new StringReader("jump 9\nquit\n"));
+            Console.SetError(errors);
+            try
+            {
+                Scenes.Reset();
+                Assert.Equal(0, Evvavo.Client.Program.Main(new[] { Scenes.ExampleProject, "--scene", "51", "--seconds", "30" }));
+            }
+            finally
+            {
+                Console.SetIn(input);
+                Console.SetError(error);
+            }
+
+            Assert.Contains("unknown input: jump 9", errors.ToString());
+            Assert.True(Time.unscaledTime < 30);
+            Assert.Equal("LogicOfScene51", SceneLogic.Current.GetType().Name);
         }
     }
 }

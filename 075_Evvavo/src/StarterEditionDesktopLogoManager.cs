@@ -1,4 +1,5 @@
 using Evvavo.Data;
+using Evvavo.DesktopEditor;
 using UnityEngine;
 
 namespace Evvavo

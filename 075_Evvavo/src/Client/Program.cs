@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using Evvavo.Core;
 using Evvavo.Data;
 using Evvavo.Data.ServerData;
 using Evvavo.Models.Data;
@@ -22,7 +23,7 @@ namespace Evvavo.Client
     /// </summary>
     public static class Program
     {
-        private const string Usage = "usage: Program PROJECT_FILE [--scene ID] [--mode edit|play] [--seconds N]";
+        private const string Usage = "usage: Program PROJECT_FILE [--scene ID] [--mode edit|play] [--seconds N] [--pipe NAME]";
         private const string PlayerType = "Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player";
         private static GameObject _logic;
         private static string _nextScene;
@@ -54,6 +55,9 @@ namespace Evvavo.Client
                     case "--mode":
                         gameMode = args[i + 1] == "edit" ? GameMode.Edit : GameMode.Play;
                         break;
+                    case "--pipe":
+                        CommandPipe.PipeName = args[i + 1];
+                        break;
                     case "--seconds":
                         seconds = float.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
                         break;
@@ -80,21 +84,53 @@ namespace Evvavo.Client
         public static List<ObjectController> LoadProject(string projectFile, int sceneId, GameMode gameMode)
         {
             var project = JsonConvert.DeserializeObject<ProjectStructure>(File.ReadAllText(projectFile));
+            ProjectData.OnSceneCleared();
             ProjectData.ProjectStructure = project;
+            ProjectData.ProjectFile = projectFile;
+            ProjectData.ExecutionMode = gameMode == GameMode.Edit ? ExecutionMode.Edit : ExecutionMode.Play;
             ProjectData.ProjectId = project.ProjectId;
             ProjectData.SceneId = sceneId != 0 ? sceneId : project.Scenes.First().Id;
             ProjectData.PlatformMode = PlatformMode.Desktop;
             ProjectData.GameMode = gameMode;
-            return OpenScene(ProjectData.CurrentScene ?? throw new ArgumentException($"No scene {sceneId} in {projectFile}"));
+            ProjectConfiguration configuration = project.ProjectConfigurations.FirstOrDefault();
+            ProjectData.ProjectConfigurationId = configuration?.Id ?? 0;
+            Scene scene = ProjectData.CurrentScene ?? throw new ArgumentException($"No scene {sceneId} in {projectFile}");
+            string folder = Path.GetDirectoryName(Path.GetFullPath(projectFile));
+            var loadingScreenInfo = new LoadingScreenInfo { IsStatusVisible = configuration?.LoadingScreenStatusVisible ?? true };
+            if (!string.IsNullOrEmpty(configuration?.LoadingScreenLogo))
+            {
+                loadingScreenInfo.CustomLogo = new Texture2D(1, 1);
+                loadingScreenInfo.CustomLogo.LoadImage(File.ReadAllBytes(Path.Combine(folder, configuration.LoadingScreenLogo)));
+            }
+
+            ProjectLoadSystem.StartLoading(loadingScreenInfo);
+            List<ObjectController> objects = OpenScene(scene);
+            ProjectSaveSystem.CheckTypeNames(objects.Select(x => x.Wrapper.GetType()));
+            if (!string.IsNullOrEmpty(scene.PythonLogic))
+            {
+                var logic = new GameObject(nameof(PythonSceneLogic)).AddComponent<PythonSceneLogic>();
+                logic.ModuleName = Path.GetFileNameWithoutExtension(scene.PythonLogic);
+                logic.Code = File.ReadAllText(Path.Combine(folder, scene.PythonLogic));
+            }
+
+            ProjectLoadSystem.CompleteLoading();
+            ProjectData.OnSceneLoaded();
+            return objects;
         }
 
         /// <summary>
-        /// Spawns the scene's objects, the player as object 2 when the scene has none, and starts
-        /// the scene's logic (LogicOfScene&lt;id&gt; of the plug-in the project file names).
+        /// Spawns the scene's objects; in play mode also the player as object 2 when the scene has
+        /// none, and starts the scene's logic (LogicOfScene&lt;id&gt; of the plug-in the project
+        /// file names).
         /// </summary>
         public static List<ObjectController> OpenScene(Scene scene)
         {
             List<ObjectController> objects = SpawnScene(scene);
+            if (ProjectData.GameMode == GameMode.Edit)
+            {
+                return objects;
+            }
+
             if (!objects.Any(x => x.Wrapper is PlayerWrapper))
             {
                 List<PrefabObject> library = ProjectData.ProjectStructure.Objects;
@@ -183,14 +219,22 @@ namespace Evvavo.Client
             }
 
             GameStateData.ClearObjects();
+            ProjectData.OnSceneCleared();
             ProjectData.SceneId = next.Id;
             OpenScene(next);
+            ProjectData.OnSceneLoaded();
         }
 
         public static List<ObjectController> SpawnScene(Scene scene)
         {
             var spawned = new List<ObjectController>();
             var pending = new List<SceneObjectDto>(scene.SceneObjects);
+            foreach (object bundle in ProjectData.ProjectStructure.SceneTemplates.Where(x => x.Id == scene.SceneTemplateId)
+                         .Concat<object>(ProjectData.ProjectStructure.Objects.Where(x => pending.Any(y => y.ObjectId == x.Id))))
+            {
+                ProjectLoadSystem.OnBundleLoaded(bundle);
+            }
+
             while (pending.Count > 0)
             {
                 List<SceneObjectDto> ready = pending.Where(x => x.ParentId == null || spawned.Any(y => y.Id == x.ParentId)).ToList();
@@ -208,9 +252,12 @@ namespace Evvavo.Client
                         IdScene = scene.Id,
                         ParentId = sceneObject.ParentId,
                         Name = sceneObject.Name,
+                        VariableName = sceneObject.VariableName,
+                        Index = sceneObject.Index,
                         Transforms = new Dictionary<int, TransformDT> { { sceneObject.ObjectId, sceneObject.Transform } }
                     }));
                     pending.Remove(sceneObject);
+                    ProjectLoadSystem.OnProgressChanged((float) spawned.Count / scene.SceneObjects.Count, $"{spawned.Count}/{scene.SceneObjects.Count} {sceneObject.Name}");
                 }
             }
 

@@ -53,10 +53,7 @@ namespace Evvavo.Commands
 
         protected override void Undo()
         {
-            int controllerId;
-            string property;
-
-            foreach ((controllerId, property) in _properties)
+            foreach ((int controllerId, string property) in _properties)
             {
                 // Reinserts at the original index, so on every object the later items shift back
                 // to where they were before Execute.

@@ -7,6 +7,10 @@ namespace Varwin
     /// <summary>Conversions of the logic blocks' untyped values.</summary>
     public static class DynamicCast
     {
+        public static bool TypeIsNumeric(Type type) => type == typeof(decimal) || type.IsPrimitive && type != typeof(bool) && type != typeof(char) && type != typeof(IntPtr) && type != typeof(UIntPtr);
+
+        public static bool TypeIsFloatingPointNumeric(Type type) => type == typeof(float) || type == typeof(double) || type == typeof(decimal);
+
         public static float ConvertToFloat(object value) => Convert.ToSingle(value, CultureInfo.InvariantCulture);
 
         public static bool ConvertToBoolean(object value) => VCompare.NotEmpty(value);

@@ -9,8 +9,10 @@ namespace Evvavo.Data.ServerData
     {
         public int InstanceId;
         public string Name;
+        public string VariableName;
         public int ObjectId;
         public int? ParentId;
+        public int Index = -1;
         public TransformDT Transform = new TransformDT();
     }
 }

@@ -6,6 +6,7 @@ using Evvavo.Data.ServerData;
 using Evvavo.DesktopEditor;
 using UnityEngine;
 using Varwin;
+using Scene = Evvavo.Data.ServerData.Scene;
 
 namespace PlatformTests
 {

@@ -7,6 +7,7 @@ using Evvavo.Models.Data;
 using Unity.Netcode;
 using UnityEngine;
 using Varwin;
+using Varwin.Core.Behaviours;
 using Varwin.Public;
 
 namespace Evvavo
@@ -38,6 +39,7 @@ namespace Evvavo
             gameObject.SetActive(spawnInitParams.IsActive);
 
             var wrapper = (Wrapper) Activator.CreateInstance(wrapperType, new object[] { gameObject });
+            VarwinBehaviour.AddBehaviours(wrapper);
             var controller = new ObjectController(id, prefabObject.Id, name, parent, gameObject, wrapper);
             SetEditorState(controller, spawnInitParams);
             GameStateData.RegisterObject(controller);

@@ -14,6 +14,10 @@ namespace Evvavo.Data.ServerData
         /// </summary>
         public string PythonLogic;
         public SceneData Data;
+        /// <summary>The id that scene logic loads the scene by (Scene.Load).</summary>
+        public string Sid;
+        /// <summary>The scene's logic plug-in (an assembly name), if it has logic.</summary>
+        public string LogicAssembly;
         public List<SceneObjectDto> SceneObjects = new List<SceneObjectDto>();
     }
 }

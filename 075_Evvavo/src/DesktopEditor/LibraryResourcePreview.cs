@@ -163,7 +163,7 @@ namespace Evvavo.DesktopEditor
                 yield return null;
             }
 
-            var evvavoObject = spawner.ObjectController.gameObject.GetComponentInChildren<Public.EvvavoObject>();
+            var evvavoObject = spawner.ObjectController.gameObject.GetComponentInChildren<Varwin.Public.VarwinObject>();
             // The non-public IsLoading flag is set by reflection; skipped when the type has no
             // such property.
             var isLoadingProperty = evvavoObject.GetType().GetProperty("IsLoading", BindingFlags.NonPublic | BindingFlags.Instance);

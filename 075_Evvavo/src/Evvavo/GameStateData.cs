@@ -49,6 +49,11 @@ namespace Evvavo
         public static readonly List<int> MissingInRmsSpawnedObjects = new List<int>();
         public static readonly List<string> MissingResourcesGuids = new List<string>();
 
+        /// <summary>
+        /// Scene objects whose resource properties show resources the library removed.
+        /// </summary>
+        public static int CountOfObjectsUsesMissingResources;
+
         public static bool IsSceneContainsMissingResourcesOrObjects => MissingInRmsSpawnedObjects.Count > 0 || MissingResourcesGuids.Count > 0;
 
         public static void RegisterObject(ObjectController controller)

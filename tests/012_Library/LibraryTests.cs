@@ -1,10 +1,15 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using Evvavo;
+using Evvavo.Cef;
+using Evvavo.Core;
 using Evvavo.Data;
+using Evvavo.Data.ServerData;
 using Evvavo.DesktopEditor;
 using Evvavo.DesktopEditor.Handlers;
 using Evvavo.DesktopEditor.UI;
+using Evvavo.Types.EvvavoImage_a04929dca29d4babbbd1fb979d93af47;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,7 +17,7 @@ using Xunit;
 
 namespace PlatformTests
 {
-    public class LibraryTests
+    public class LibraryTests : IDisposable
     {
         private const string ViewKey = "OBJECTS_LIBRARY_VIEW_OPTION";
 
@@ -22,6 +27,11 @@ namespace PlatformTests
             Scenes.Reset(GameMode.Edit);
             new GameObject("Listener").AddComponent<ProjectDataListener>();
         }
+
+        /// <summary>
+        /// Placing leaves its cursor as the shown one; the next editor is built without cursors.
+        /// </summary>
+        public void Dispose() => CursorChanger.CurrentCursor = null;
 
         private static void Open() => Evvavo.Client.Program.LoadProject(Scenes.ExampleProject, 0, GameMode.Edit);
 
@@ -66,6 +76,125 @@ namespace PlatformTests
             }
 
             return preview;
+        }
+
+        private static LibraryResourcePreview ResourcePreview()
+        {
+            LibraryResourcePreview preview = Ui<LibraryResourcePreview>("Resource");
+            preview.Text = Ui<TextMeshProUGUI>("Text", preview.transform);
+            preview.Image = Ui<Image>("Image", preview.transform);
+            Set(preview, "TypeImage", Ui<Image>("Type", preview.transform));
+            return preview;
+        }
+
+        /// <summary>
+        /// Places the object being spawned where the pointer is, as a click on the ground does.
+        /// </summary>
+        private static ObjectController Place(EditorScene editor)
+        {
+            editor.CameraController.Camera.transform.SetPositionAndRotation(new Vector3(3, 6, 2), Quaternion.Euler(45, 0, 0));
+            Input.SetMousePosition(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f));
+            Input.SetMouseButton(0, true);
+            PlayerLoopRunner.Step();
+            Input.SetMouseButton(0, false);
+            PlayerLoopRunner.Step();
+            PlayerLoopRunner.Step();
+            return editor.Controller.SelectedObjects.Single();
+        }
+
+        [Fact]
+        public void ResourceKindsWithATemplateAreOfferedAndADraggedImageSpawnsItsTemplateWithIt()
+        {
+            PlayerPrefs.SetInt("RESOURCE_LIBRARY_VIEW_OPTION", (int) ContentViewMode.Tiles);
+            EditorScene editor = EditorScene.Open();
+            var panelObject = new GameObject("ResourceLibrary");
+            panelObject.SetActive(false);
+            var panel = panelObject.AddComponent<EditorResourceLibraryManager>();
+            panel.EditorController = editor.Controller;
+            panel.Scroll = Ui<ScrollRect>("Scroll");
+            panel.Filter = Ui<TMP_InputField>("Filter");
+            panel.ResourcesMissing = Ui<EditorUIResourcesMissing>("Missing", panelObject.transform);
+            TextMeshProUGUI message = panel.ResourcesMissing.ResourcesMissingMessage = Ui<TextMeshProUGUI>("Message");
+            panel.ResourcesMissing.ScrollViewRect = (RectTransform) panel.Scroll.transform;
+            Set(panel, "_toggleViewButton", Ui<Button>("Toggle"));
+            Set(panel, "_listViewToggleIcon", new GameObject("ListIcon"));
+            Set(panel, "_tilesViewToggleIcon", new GameObject("TilesIcon"));
+            RectTransform tiles = Set(panel, "_tilesContent", Ui<RectTransform>("Tiles"));
+            Set(panel, "_listContent", Ui<RectTransform>("List"));
+            Set(panel, "_resourceIconPrefabTile", ResourcePreview());
+            Set(panel, "_resourceIconPrefabList", ResourcePreview());
+            panelObject.SetActive(true);
+
+            // Images, models and audio have their template types; video has none and shows as missing.
+            Backend.Pump(() => tiles.childCount == 4 && message.enabled);
+            LibraryResourcePreview[] previews = tiles.GetComponentsInChildren<LibraryResourcePreview>();
+            Assert.Equal(new[] { "Birds", "Brick wall", "Chair", "Sky photo" }, previews.Select(x => x.Text.text).OrderBy(x => x));
+            LibraryResourcePreview brick = previews.Single(x => x.Text.text == "Brick wall");
+            Backend.Pump(() => brick.Texture);
+
+            brick.OnDrag(null);
+            Backend.Pump(() => editor.Controller.SpawnManager.ObjectPlacer.SpawnPoint is ObjectSpawnPointOverride point && point
+                && point.ObjectController?.Resources.Count == 1);
+            ObjectController placed = Place(editor);
+            Assert.IsType<EvvavoImageWrapper>(placed.Wrapper);
+            Assert.Equal("2f0c7d1e6a5b4c3d8e9f0a1b2c3d4e5f", placed.Resources.Values.Single());
+            Assert.Equal("Brick wall", placed.GetUsingResourcesData().Single().GetLocalizedName());
+        }
+
+        [Fact]
+        public void LibraryObjectDraggedInIsSpawnedAndPlaced()
+        {
+            EditorScene editor = EditorScene.Open();
+            var fence = new PrefabObject
+            {
+                Id = 105, Guid = "0a7f3e5d2c914b6e8d1f4a2b3c5e6f70", RootGuid = "f993023784d14c85b9cd6df4820710bd", Name = new I18n { en = "Fence" },
+                Type = "Varwin.Types.Fence_f993023784d14c85b9cd6df4820710bd.Fence"
+            };
+            LibraryObjectPreview preview = Preview(editor.Controller, fence);
+
+            preview.OnPointerDown(null);
+            preview.OnDrag(null);
+            Backend.Pump(() => editor.Controller.SpawnManager.ObjectPlacer.SpawnPoint is ObjectSpawnPointOverride point && point && point.ObjectController != null);
+            ObjectController placed = Place(editor);
+
+            Assert.Equal(105, placed.IdObject);
+            Assert.Contains(fence, ProjectData.ProjectStructure.Objects);
+            Assert.False(EditorSpawnManager.IsSpawnBlocked);
+        }
+
+        [Fact]
+        public void VersionsWindowOpensItsPageBuiltFromTheSettingsInTheWebPanel()
+        {
+            Open();
+            (string webHost, string refresh, string access, int workspace) = (Settings.Instance.WebHost, GraphQLApi.RefreshToken, GraphQLApi.AccessToken, GraphQLApi.WorkspaceId);
+            Settings.Instance.WebHost = "https://web.example";
+            GraphQLApi.RefreshToken = "refresh";
+            GraphQLApi.WorkspaceId = 7;
+            GraphQLApi.AccessToken = "access";
+            try
+            {
+                var windowObject = new GameObject("Versions", typeof(RectTransform));
+                windowObject.SetActive(false);
+                var window = windowObject.AddComponent<ObjectVersionWindow>();
+                var page = new GameObject("Page", typeof(RectTransform), typeof(RawImage));
+                page.transform.SetParent(windowObject.transform, false);
+                CefRawImage image = Set(window, "_cefRawImage", page.AddComponent<CefRawImage>());
+                windowObject.SetActive(true);
+                Assert.False(windowObject.activeSelf);
+
+                typeof(ObjectVersionWindow).GetMethod("ShowWindow", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null);
+                PlayerLoopRunner.Step();
+
+                Assert.True(windowObject.activeSelf && ModalWindow.IsModalWindowActive);
+                Assert.Equal($"https://web.example/objects-versions-modal?refresh_token=refresh&workspace_id=7&project_id=1&scene_id={ProjectData.SceneId}&lang=en&access_token=access", image.GetUrl());
+                Assert.Equal(768, page.GetComponent<RawImage>().texture.width);
+                window.HideWindow();
+                Assert.False(ModalWindow.IsModalWindowActive);
+            }
+            finally
+            {
+                (Settings.Instance.WebHost, GraphQLApi.RefreshToken, GraphQLApi.AccessToken, GraphQLApi.WorkspaceId) = (webHost, refresh, access, workspace);
+            }
         }
 
         [Fact]

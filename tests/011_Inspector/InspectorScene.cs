@@ -29,6 +29,9 @@ namespace PlatformTests
             Scenes.Reset(GameMode.Edit);
             // The windows of an earlier scene went with its engine state.
             BaseWindow.AllWindows.Clear();
+            // An earlier editor's cursors too: this one is built without any.
+            CursorChanger.ClearAndUpdateCursor();
+            CursorChanger.CurrentCursor = null;
             for (int i = 1; i <= lamps; i++)
             {
                 ProjectData.ProjectStructure.Objects.Add(new Evvavo.Data.PrefabObject { Id = i, Type = "PlatformTests.Inspected.Lamp" });

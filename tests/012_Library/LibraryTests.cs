@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Reflection;
 using Evvavo;
@@ -17,7 +16,7 @@ using Xunit;
 
 namespace PlatformTests
 {
-    public class LibraryTests : IDisposable
+    public class LibraryTests
     {
         private const string ViewKey = "OBJECTS_LIBRARY_VIEW_OPTION";
 
@@ -27,11 +26,6 @@ namespace PlatformTests
             Scenes.Reset(GameMode.Edit);
             new GameObject("Listener").AddComponent<ProjectDataListener>();
         }
-
-        /// <summary>
-        /// Placing leaves its cursor as the shown one; the next editor is built without cursors.
-        /// </summary>
-        public void Dispose() => CursorChanger.CurrentCursor = null;
 
         private static void Open() => Evvavo.Client.Program.LoadProject(Scenes.ExampleProject, 0, GameMode.Edit);
 
@@ -150,6 +144,7 @@ namespace PlatformTests
                 Id = 105, Guid = "0a7f3e5d2c914b6e8d1f4a2b3c5e6f70", RootGuid = "f993023784d14c85b9cd6df4820710bd", Name = new I18n { en = "Fence" },
                 Type = "Varwin.Types.Fence_f993023784d14c85b9cd6df4820710bd.Fence"
             };
+            LibraryObjectPreview.ResetCache();
             LibraryObjectPreview preview = Preview(editor.Controller, fence);
 
             preview.OnPointerDown(null);

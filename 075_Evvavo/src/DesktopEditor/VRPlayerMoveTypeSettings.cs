@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using Evvavo.PlatformAdapter;
 using Evvavo.XR;
-using EvvavoOpenXRCore;
 
 namespace Evvavo.DesktopEditor
 {

@@ -13,6 +13,7 @@ namespace Evvavo.PlatformAdapter
         {
             public ControllerNode LeftHand { get; set; }
             public ControllerNode RightHand { get; set; }
+            public RigNode Rig { get; set; }
 
             /// <summary>
             /// A hand: the node's object and the tracked controller under it.
@@ -21,6 +22,14 @@ namespace Evvavo.PlatformAdapter
             {
                 public GameObject GameObject { get; set; }
                 public ControllerReference Controller { get; set; }
+            }
+
+            /// <summary>
+            /// The rig's object, which carries the XR rig's components.
+            /// </summary>
+            public class RigNode
+            {
+                public GameObject GameObject { get; set; }
             }
 
             public class ControllerReference

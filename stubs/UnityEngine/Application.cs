@@ -41,5 +41,12 @@ namespace UnityEngine
 
             PlayerLoopRunner.Quit();
         }
+
+        /// <summary>The quit handlers and the opened URL belonged to the objects a reset destroyed.</summary>
+        internal static void Reset()
+        {
+            wantsToQuit = null;
+            LastOpenedUrl = null;
+        }
     }
 }

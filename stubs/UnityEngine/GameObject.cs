@@ -244,7 +244,8 @@ namespace UnityEngine
                 c.DestroyNow();
             }
 
-            m_destroyed = true;
+            // Its Transform goes with it (compares equal to null), as in the engine.
+            m_destroyed = transform.m_destroyed = true;
             transform.m_parent?.m_children.Remove(transform);
             transform.m_parent = null;
             s_all.Remove(this);

@@ -76,7 +76,7 @@ namespace UnityEngine
             return stop != null && stop();
         }
 
-        /// <summary>Destroys every object and resets the clocks, input and quit state.</summary>
+        /// <summary>Destroys every object and resets the clocks, input and quit state (with its handlers and the opened URL).</summary>
         public static void Reset()
         {
             foreach (GameObject go in GameObject.s_all.ToArray())
@@ -91,6 +91,7 @@ namespace UnityEngine
             Coroutine.s_running.Clear();
             Time.Reset();
             Input.Reset();
+            Application.Reset();
             QuitRequested = false;
         }
 

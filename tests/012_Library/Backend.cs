@@ -20,10 +20,16 @@ namespace PlatformTests
 
         public static void Start()
         {
-            _server?.Dispose();
+            Stop();
             _server = new LibraryServer(Path.Combine(Scenes.RepoRoot, "stubs", "server", "data"));
             _server.Start();
             Settings.Instance.ApiHost = _server.Url;
+        }
+
+        public static void Stop()
+        {
+            _server?.Dispose();
+            _server = null;
         }
 
         /// <summary>

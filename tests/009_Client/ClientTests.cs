@@ -272,7 +272,7 @@ namespace PlatformTests
 
             Assert.Equal('\0', field.onValidateInput("", 0, 'x'));
             Assert.Equal(':', field.onValidateInput("", 0, ':'));
-            field.text = "10.0.0.9:7001";
+            field.text = "127.0.0.1:7001";
             Assert.True(gameObject.GetComponent<Button>().interactable);
             connect.OnPointerClick(null);
             Assert.True(manager.IsClient);

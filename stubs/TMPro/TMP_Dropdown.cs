@@ -124,6 +124,7 @@ namespace TMPro
             for (var i = 0; i < options.Count; i++)
             {
                 var item = Instantiate(itemTemplate, itemTemplate.transform.parent);
+                item.name = $"Item {i}: {options[i].text}";
                 item.gameObject.SetActive(true);
                 if (item.text)
                 {

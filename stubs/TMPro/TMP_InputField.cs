@@ -1,4 +1,4 @@
-// Stand-in of TextMeshPro's TMPro.TMP_InputField: text with change events; selecting it focuses it, deselecting ends the edit.
+// Stand-in of TextMeshPro's TMPro.TMP_InputField: text with change events; selecting it focuses it, deselecting ends the edit; while focused it takes the typed characters of Input.inputString.
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -87,6 +87,31 @@ namespace TMPro
             isFocused = false;
             onEndEdit.Invoke(m_Text);
         }
+
+        /// <summary>Typed characters go in at the end through onValidateInput ('\0' drops one); Backspace deletes the last, Return ends the edit.</summary>
+        protected virtual void Update()
+        {
+            foreach (char c in isFocused ? Input.inputString : "")
+            {
+                if (c == '\n' || c == '\r')
+                {
+                    DeactivateInputField();
+                    return;
+                }
+
+                char added = c == '\b' || onValidateInput == null ? c : onValidateInput(m_Text, m_Text.Length, c);
+                if (added == '\b')
+                {
+                    text = m_Text.Length > 0 ? m_Text.Substring(0, m_Text.Length - 1) : m_Text;
+                }
+                else if (added != '\0' && Accepts(added))
+                {
+                    text = m_Text + added;
+                }
+            }
+        }
+
+        private bool Accepts(char c) => contentType == ContentType.Standard || char.IsDigit(c) || c == '-' || (contentType == ContentType.DecimalNumber && (c == '.' || c == ','));
 
         public override void OnSelect(BaseEventData eventData)
         {

@@ -35,21 +35,20 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>A key press carries its printable character (ASCII key codes), upper case with Shift.</summary>
-        internal static void Key(KeyCode key, bool pressed)
+        /// <summary>A key press carries its printable character (ASCII key codes), upper case with Shift; returns that character.</summary>
+        internal static char Key(KeyCode key, bool pressed)
         {
             var modifiers = (Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift) ? EventModifiers.Shift : 0)
                 | (Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl) ? EventModifiers.Control : 0)
                 | (Input.GetKey(KeyCode.LeftAlt) || Input.GetKey(KeyCode.RightAlt) ? EventModifiers.Alt : 0);
             char c = pressed && key >= KeyCode.Space && key < KeyCode.Delete ? (char)key : '\0';
-            s_queue.Enqueue(new Event
-            {
-                type = pressed ? EventType.KeyDown : EventType.KeyUp,
-                keyCode = key,
-                character = (modifiers & EventModifiers.Shift) != 0 ? char.ToUpperInvariant(c) : c,
-                modifiers = modifiers
-            });
+            c = (modifiers & EventModifiers.Shift) != 0 ? char.ToUpperInvariant(c) : c;
+            s_queue.Enqueue(new Event { type = pressed ? EventType.KeyDown : EventType.KeyUp, keyCode = key, character = c, modifiers = modifiers });
+            return c;
         }
+
+        /// <summary>A typed character with no key of its own (KeyCode.None).</summary>
+        internal static void Character(char c) => s_queue.Enqueue(new Event { type = EventType.KeyDown, character = c });
 
         /// <summary>Events not popped by the end of the frame are dropped.</summary>
         internal static void EndFrame() => s_queue.Clear();

@@ -1,4 +1,4 @@
-// Stand-in of Unity's legacy Input: key, mouse button and pointer state, set by the start or tests through SetKey/SetMouseButton/SetMousePosition.
+// Stand-in of Unity's legacy Input: key, mouse button, pointer and typed-text state, set by the start or tests through SetKey/SetMouseButton/SetMousePosition/TypeText.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,6 +9,9 @@ namespace UnityEngine
         private const int Mouse = 1000;
 
         public static Vector3 mousePosition { get; private set; }
+
+        /// <summary>The characters typed this frame: '\b' for Backspace, '\n' for Return.</summary>
+        public static string inputString { get; private set; } = "";
 
         public static bool GetKey(KeyCode key) => s_held.Contains((int)key);
 
@@ -22,11 +25,26 @@ namespace UnityEngine
 
         public static bool GetMouseButtonUp(int button) => s_up.Contains(Mouse + button);
 
-        /// <summary>Presses or releases a key; GetKeyDown/GetKeyUp report it until the end of the next frame, and it queues an IMGUI Event.</summary>
+        /// <summary>Presses or releases a key; GetKeyDown/GetKeyUp report it until the end of the next frame, and it queues an IMGUI Event. A press without Control adds its character to inputString.</summary>
         public static void SetKey(KeyCode key, bool pressed)
         {
             Set((int)key, pressed);
-            Event.Key(key, pressed);
+            char typed = Event.Key(key, pressed);
+            bool control = GetKey(KeyCode.LeftControl) || GetKey(KeyCode.RightControl);
+            if (pressed && !control && (typed != '\0' || key is KeyCode.Backspace or KeyCode.Return or KeyCode.KeypadEnter))
+            {
+                inputString += key == KeyCode.Backspace ? '\b' : typed == '\0' ? '\n' : typed;
+            }
+        }
+
+        /// <summary>Types the text this frame: inputString gets it, and each character queues a key-down Event carrying it.</summary>
+        public static void TypeText(string text)
+        {
+            inputString += text;
+            foreach (char c in text)
+            {
+                Event.Character(c);
+            }
         }
 
         public static void SetMouseButton(int button, bool pressed) => Set(Mouse + button, pressed);
@@ -45,6 +63,7 @@ namespace UnityEngine
         {
             s_down.Clear();
             s_up.Clear();
+            inputString = "";
             Event.EndFrame();
         }
 

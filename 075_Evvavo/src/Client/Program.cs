@@ -11,6 +11,8 @@ using Evvavo.Data.ServerData;
 using Evvavo.Models.Data;
 using Newtonsoft.Json;
 using UnityEngine;
+using LoadSceneMode = UnityEngine.SceneManagement.LoadSceneMode;
+using SceneManager = UnityEngine.SceneManagement.SceneManager;
 using Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2;
 
 namespace Evvavo.Client
@@ -42,39 +44,63 @@ namespace Evvavo.Client
                 return 1;
             }
 
-            int sceneId = 0;
-            GameMode gameMode = GameMode.Play;
-            float seconds = 1;
-            for (int i = 1; i + 1 < args.Length; i += 2)
+            float seconds;
+            try
             {
-                switch (args[i])
-                {
-                    case "--scene":
-                        sceneId = int.Parse(args[i + 1]);
-                        break;
-                    case "--mode":
-                        gameMode = args[i + 1] == "edit" ? GameMode.Edit : GameMode.Play;
-                        break;
-                    case "--pipe":
-                        CommandPipe.PipeName = args[i + 1];
-                        break;
-                    case "--seconds":
-                        seconds = float.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
-                        break;
-                    default:
-                        Console.Error.WriteLine(Usage);
-                        return 1;
-                }
+                seconds = Start(args);
+            }
+            catch (Exception e) when (e is ArgumentException or IOException or FormatException or JsonException or InvalidOperationException)
+            {
+                Console.Error.WriteLine(e is JsonException ? $"{args[0]}: {e.Message}" : e.Message);
+                return 1;
             }
 
-            List<ObjectController> objects = LoadProject(args[0], sceneId, gameMode);
             RunWithInput(seconds);
-            foreach (ObjectController controller in objects)
+            foreach (ObjectController controller in GameStateData.GetObjectsInScene())
             {
                 Console.WriteLine($"{controller.Id}\t{controller.Name}\t{ProjectData.ProjectStructure.Objects.First(x => x.Id == controller.IdObject).Type}\t{controller.Wrapper.GetType().Name}");
             }
 
             return 0;
+        }
+
+        /// <summary>
+        /// What the launcher and the player do before the first frame: reads the options, opens the
+        /// start's scene (a bundled scene, as the platform's are: build index -1) with what it holds,
+        /// then loads the project into it. Returns the seconds the frame loop is to run.
+        /// </summary>
+        public static float Start(string[] args)
+        {
+            int sceneId = 0;
+            GameMode gameMode = GameMode.Play;
+            float seconds = 1;
+            for (int i = 1; i < args.Length; i += 2)
+            {
+                string value = i + 1 < args.Length ? args[i + 1] : throw new ArgumentException($"{args[i]} needs a value; {Usage}");
+                switch (args[i])
+                {
+                    case "--scene":
+                        sceneId = int.TryParse(value, out int id) ? id : throw new ArgumentException($"--scene takes a scene id, not {value}");
+                        break;
+                    case "--mode":
+                        gameMode = value == "edit" ? GameMode.Edit : value == "play" ? GameMode.Play : throw new ArgumentException($"--mode takes edit or play, not {value}");
+                        break;
+                    case "--pipe":
+                        CommandPipe.PipeName = value;
+                        break;
+                    case "--seconds":
+                        seconds = float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float time) && time >= 0
+                            ? time : throw new ArgumentException($"--seconds takes a number of seconds, not {value}");
+                        break;
+                    default:
+                        throw new ArgumentException($"unknown option {args[i]}; {Usage}");
+                }
+            }
+
+            SceneManager.LoadScene(Path.GetFileNameWithoutExtension(args[0]), LoadSceneMode.Single, -1);
+            SceneBuilder.BuildCommon();
+            LoadProject(args[0], sceneId, gameMode);
+            return seconds;
         }
 
         /// <summary>
@@ -106,13 +132,6 @@ namespace Evvavo.Client
             ProjectLoadSystem.StartLoading(loadingScreenInfo);
             List<ObjectController> objects = OpenScene(scene);
             ProjectSaveSystem.CheckTypeNames(objects.Select(x => x.Wrapper.GetType()));
-            if (!string.IsNullOrEmpty(scene.PythonLogic))
-            {
-                var logic = new GameObject(nameof(PythonSceneLogic)).AddComponent<PythonSceneLogic>();
-                logic.ModuleName = Path.GetFileNameWithoutExtension(scene.PythonLogic);
-                logic.Code = File.ReadAllText(Path.Combine(folder, scene.PythonLogic));
-            }
-
             ProjectLoadSystem.CompleteLoading();
             ProjectData.OnSceneLoaded();
             return objects;
@@ -121,7 +140,7 @@ namespace Evvavo.Client
         /// <summary>
         /// Spawns the scene's objects; in play mode also the player as object 2 when the scene has
         /// none, and starts the scene's logic (LogicOfScene&lt;id&gt; of the plug-in the project
-        /// file names).
+        /// file names) and its Python logic (the file beside the project file).
         /// </summary>
         public static List<ObjectController> OpenScene(Scene scene)
         {
@@ -151,11 +170,19 @@ namespace Evvavo.Client
                 ((Varwin.SceneLogic) _logic.AddComponent(plugin.GetType("Varwin.LogicOfScene" + scene.Id, true))).Run();
             }
 
+            if (!string.IsNullOrEmpty(scene.PythonLogic))
+            {
+                string code = File.ReadAllText(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(ProjectData.ProjectFile)), scene.PythonLogic));
+                var python = new GameObject(nameof(PythonSceneLogic)).AddComponent<PythonSceneLogic>();
+                python.ModuleName = Path.GetFileNameWithoutExtension(scene.PythonLogic);
+                python.Code = code;
+            }
+
             return objects;
         }
 
-        /// <summary>Runs the frame loop for the given seconds in real time, taking typed lines:
-        /// use, unuse, grab or ungrab ID (as the player does) and quit.</summary>
+        /// <summary>Runs the frame loop for the given seconds in real time, carrying out the typed
+        /// lines (see <see cref="TypedLines"/>) as they come.</summary>
         private static void RunWithInput(float seconds)
         {
             var input = new ConcurrentQueue<string>();
@@ -172,20 +199,9 @@ namespace Evvavo.Client
                 Thread.Sleep(Math.Max(0, (int) (Time.unscaledTime * 1000 - clock.ElapsedMilliseconds)));
                 while (input.TryDequeue(out string line))
                 {
-                    string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                    if (words.Length == 1 && words[0] == "quit")
+                    if (!TypedLines.Execute(line, Console.Out))
                     {
                         return true;
-                    }
-
-                    PlayerWrapper player = GameStateData.GetObjectsInScene().Select(x => x.Wrapper).OfType<PlayerWrapper>().FirstOrDefault();
-                    if (words.Length == 2 && words[0] is "use" or "unuse" or "grab" or "ungrab" && int.TryParse(words[1], out int id) && player != null)
-                    {
-                        player.Player_0.Interact(words[0], GameStateData.GetObjectControllerInSceneById(id)?.Wrapper);
-                    }
-                    else
-                    {
-                        Console.Error.WriteLine("unknown input: " + line);
                     }
                 }
 
@@ -216,6 +232,11 @@ namespace Evvavo.Client
             if (_logic)
             {
                 UnityEngine.Object.DestroyImmediate(_logic);
+            }
+
+            if (PythonSceneLogic.Instance)
+            {
+                UnityEngine.Object.DestroyImmediate(PythonSceneLogic.Instance.gameObject);
             }
 
             GameStateData.ClearObjects();

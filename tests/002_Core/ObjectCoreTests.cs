@@ -104,7 +104,7 @@ namespace PlatformTests
                 System.Console.SetOut(original);
             }
 
-            List<string> lines = output.ToString().Split('\n', System.StringSplitOptions.RemoveEmptyEntries).ToList();
+            List<string> lines = output.ToString().Split('\n', System.StringSplitOptions.RemoveEmptyEntries).Where(x => !x.StartsWith("loading ")).ToList();
             Assert.Equal(ProjectData.CurrentScene.SceneObjects.Count + 1, lines.Count);
             Assert.Contains(lines, x => x.StartsWith("2\tPlayer"));
             Assert.Contains(lines, x => x.Contains("CoffeeTableWrapper"));

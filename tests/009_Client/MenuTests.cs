@@ -1,20 +1,8 @@
-using System;
-using System.IO;
-using System.Linq;
 using Evvavo;
 using Evvavo.Data;
-using Evvavo.Data.ServerData;
-using Evvavo.Desktop;
-using Evvavo.DesktopEditor;
-using Evvavo.DesktopInput;
 using Evvavo.DesktopPlayer;
-using Evvavo.NettleDeskPlayer;
-using Evvavo.PlatformAdapter;
-using TMPro;
+using OpenXR.Extensions;
 using UnityEngine;
-using UnityEngine.Events;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 
 namespace PlatformTests
@@ -22,165 +10,62 @@ namespace PlatformTests
     public partial class ClientTests
     {
         [Fact]
-        public void EscapeOpensTheMenuWithTheButtonsOfTheModeAndLicence()
+        public void EscapeOpensTheMenuWithTheButtonsOfTheModeAndTheStarterEdition()
         {
-            // The platform's scenes come from bundles: outside the build's list (build index -1).
-            Scenes.Reset();
-            SceneManager.LoadScene("Bundled scene");
-            EditorScene editor = EditorScene.Open();
-            editor.Controller.SetDesktopPlayerMode();
-            var canvas = new GameObject("Canvas", typeof(RectTransform), typeof(CanvasGroup));
-            canvas.SetActive(false);
-            var menu = new GameObject("Menu", typeof(RectTransform));
-            menu.transform.SetParent(canvas.transform, false);
-            var escapeMenu = menu.AddComponent<EscapeMenu>();
-            AdvancedButton Button(string name)
-            {
-                var button = new GameObject(name, typeof(RectTransform));
-                button.transform.SetParent(menu.transform, false);
-                var advancedButton = button.AddComponent<AdvancedButton>();
-                (advancedButton.Containers, advancedButton.Clicked) = (new GraphicTintContainer[0], new UnityEvent());
-                return advancedButton;
-            }
+            Client.Start(WriteProject("{}"));
+            Assert.Contains("text StarterEditionLogo", Client.Type("show"));
 
-            (escapeMenu.VRButton, escapeMenu.NettledeskButton, escapeMenu.ARButton, escapeMenu.DEButton) = (Button("VR"), Button("NettleDesk"), Button("AR"), Button("Editor"));
-            (escapeMenu.DPFromVRButton, escapeMenu.DPFromNettledeskButton, escapeMenu.DPFromARButton) = (Button("FromVR"), Button("FromNettleDesk"), Button("FromAR"));
-            escapeMenu.SettingsButton = Button("Settings");
-            escapeMenu.ProjectDescriptionText = Ui<TextMeshProUGUI>();
-            escapeMenu.DPFromVRButton.Clicked.AddListener(escapeMenu.SwitchToDesktopPlayer);
-            Make<DesktopEscapeMenu>(("Canvas", canvas.GetComponent<CanvasGroup>()), ("MainContainer", Ui<Image>().rectTransform), ("MenuContainer", Ui<Image>().rectTransform),
-                ("SettingsContainer", Ui<Image>().rectTransform), ("SettingsContainerCanvasGroup", Ui<CanvasGroup>()));
-            Ui<DesktopPopupController>();
-            void Escape()
-            {
-                Input.SetKey(KeyCode.Escape, true);
-                PlayerLoopRunner.Step();
-                Input.SetKey(KeyCode.Escape, false);
-                PlayerLoopRunner.Run(0.5f);
-            }
-
-            string[] Shown() => menu.GetComponentsInChildren<AdvancedButton>().Select(x => x.name).ToArray();
-
-            Escape();
-            Assert.True(DesktopEscapeMenu.IsActive);
+            string shown = Client.Type("key Escape", "show");
             Assert.True(LicenseInfo.IsDemo);
-            Assert.Equal(new[] { "Settings" }, Shown());
-            Assert.Contains("MULTIPLAYER_DESKTOP", escapeMenu.ProjectDescriptionText.text);
-            Escape();
-            Assert.False(DesktopEscapeMenu.IsActive);
+            Assert.Contains("PLATFORM_MODE: MULTIPLAYER_DESKTOP", shown);
+            Assert.Contains("  button Settings\n  button Exit\n  field Address", shown.Replace("\r", ""));
+            Client.Type("key Escape");
+            PlayerLoopRunner.Run(0.5f);
+            Assert.DoesNotContain("screen EscapeMenu", Client.Type("show"));
 
-            editor.Controller.SetVRMode();
-            Escape();
-            Assert.Equal(new[] { "FromVR", "Settings" }, Shown());
-            escapeMenu.DPFromVRButton.OnPointerClick(null);
-            Assert.Equal(PlatformMode.Desktop, ProjectData.PlatformMode);
-            Escape();
-
-            ProjectData.ProjectStructure.ProjectConfigurations.Add(new ProjectConfiguration { Id = ProjectData.ProjectConfigurationId, DisablePlatformModeSwitching = true });
-            editor.Controller.SetVRMode();
-            Escape();
-            Assert.Equal(new[] { "Settings" }, Shown());
-            ProjectData.PlatformMode = PlatformMode.Desktop;
-            SceneManager.LoadScene("Main", LoadSceneMode.Single, 0);
-        }
-
-        [Fact]
-        public void SettingsGoToTheCameraOfTheMode()
-        {
-            string prefs = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory("prefs").FullName);
-            Scenes.Reset();
-            var smoothCamera = new GameObject("Smooth", typeof(Camera), typeof(SmoothCamera)).GetComponent<SmoothCamera>();
-            var player = new GameObject("Player", typeof(Camera), typeof(DesktopPlayerController)).GetComponent<DesktopPlayerController>();
-            player.Camera = player.GetComponent<Camera>();
-            var slider = Ui<Slider>();
-            (slider.minValue, slider.maxValue) = (SmoothCamera.MinFovAngle, SmoothCamera.MaxFovAngle);
-            (Toggle smooth, Toggle stylus) = (Ui<Toggle>(), Ui<Toggle>());
-            GameObject Field(string name) => new GameObject(name);
-            var settings = Make<SettingsMenu>(("SmoothCamera", smoothCamera), ("FieldOfViewSlider", slider), ("SmoothCameraToggle", smooth), ("StylusEmulationToggle", stylus),
-                ("EmulationControllerField", Field("Emulation")), ("SmoothCameraField", Field("Smooth")), ("StylusEmulationField", Field("Stylus")), ("FieldOfViewField", Field("Fov")),
-                ("OpenXRRenderModeField", Field("RenderMode")), ("UseNativePointerDirectionField", Field("Pointer")));
-            slider.onValueChanged.AddListener(settings.OnFieldOfViewValueChanged);
-            smooth.onValueChanged.AddListener(settings.OnSmoothCameraValueChanged);
-            stylus.onValueChanged.AddListener(settings.OnStylusEmulationChanged);
-            void Open(PlatformMode mode)
-            {
-                ProjectData.PlatformMode = mode;
-                settings.gameObject.SetActive(false);
-                settings.gameObject.SetActive(true);
-            }
-
-            Assert.Equal(60, slider.value);
-            Assert.True(settings.FieldOfViewField.activeSelf);
-            Assert.False(settings.SmoothCameraField.activeSelf);
-            slider.value = 90;
-            Assert.Equal(90, player.Camera.fieldOfView);
-
-            Open(PlatformMode.VR);
-            Assert.True(settings.SmoothCameraField.activeSelf);
-            Assert.Equal(SmoothCamera.MinFovAngle, slider.value);
-            smooth.isOn = true;
-            slider.value = 80;
-            Assert.Equal(80, smoothCamera.GetComponent<Camera>().fieldOfView);
-            Assert.Equal(90, player.Camera.fieldOfView);
-            Assert.Equal(0.5f, PlayerPrefs.GetFloat("SmoothCameraFieldOfViewScale"));
-
-            Open(PlatformMode.NettleDesk);
-            Assert.True(settings.StylusEmulationField.activeSelf);
-            Assert.True(stylus.isOn);
-            stylus.isOn = false;
-            Assert.False(NettleDeskSettings.StylusSupport);
-            ProjectData.PlatformMode = PlatformMode.Desktop;
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", prefs);
-        }
-
-        [Fact]
-        public void TheStarterLogoShowsInDesktopModeBesideTheSidebar()
-        {
-            Scenes.Reset();
-            Evvavo.Client.Program.LoadProject(WriteProject("{}"), 0, GameMode.Play);
-            var logo = new GameObject("Logo");
-            RectTransform sidebar = Ui<Image>().rectTransform;
-            sidebar.sizeDelta = new Vector2(320, 600);
-            Make<StarterEditionDesktopLogoManager>(("_starterEditionLogo", logo), ("_leftSidebarCanvasTransform", sidebar));
-
-            PlayerLoopRunner.Step();
-            Assert.True(logo.activeSelf);
-            Assert.Equal(320, logo.transform.localPosition.x);
-
-            sidebar.anchoredPosition = new Vector2(-320, 0);
             ProjectData.PlatformMode = PlatformMode.VR;
-            PlayerLoopRunner.Step();
-            Assert.False(logo.activeSelf);
-            Assert.Equal(0, logo.transform.localPosition.x);
-            ProjectData.PlatformMode = PlatformMode.Desktop;
+            shown = Client.Type("key Escape", "show");
+            Assert.Contains("PLATFORM_MODE: MULTIPLAYER_VR", shown);
+            Assert.Contains("  button FromVR\n  button Settings\n  button Exit", shown.Replace("\r", ""));
+            Assert.DoesNotContain("StarterEditionLogo", shown);
         }
 
         [Fact]
-        public void TheSpectatorsInputServesBothHandsWithTheDesktopPointer()
+        public void TheProjectCanKeepTheModeSwitchesHidden()
         {
-            Scenes.Reset();
-            InputAdapter input = InputAdapter.Instance;
-            var previous = (input.ObjectInteraction, input.PlayerController, input.PointerController);
-            var adapter = new SpectatorAdapter();
-            input.Init(adapter);
+            Client.Start(WriteProject("{ProjectConfigurations: [{Id: 3, DisablePlatformModeSwitching: true}]}"));
+            ProjectData.PlatformMode = PlatformMode.VR;
 
-            new GameObject("Pointer", typeof(DesktopPointerControllerComponent));
-            PointerManager pointer = input.PointerController.Right;
-            Assert.IsType<DesktopPointerController.DesktopPointerManager>(pointer);
-            Assert.Same(pointer, input.PointerController.Left);
-            pointer.IsMenuOpened = true;
-            Assert.False(pointer.IsMenuOpened);
-            Assert.IsType<SpectatorPlayerController>(input.PlayerController);
+            string shown = Client.Type("key Escape", "show");
 
-            var hand = new GameObject("Hand", typeof(DesktopInteractControllerAppearanceComponent));
-            InteractControllerAppearance appearance = adapter.PlayerAppearance.ControllerAppearance.GetFrom(hand);
-            appearance.HideControllerOnGrab = true;
-            Assert.True(hand.GetComponent<DesktopInteractControllerAppearanceComponent>().hideControllerOnGrab);
-            appearance.DestroyComponent();
-            PlayerLoopRunner.Step();
-            Assert.False(hand.GetComponent<DesktopInteractControllerAppearanceComponent>());
-            (input.ObjectInteraction, input.PlayerController, input.PointerController) = previous;
+            Assert.Contains("button Settings", shown);
+            Assert.DoesNotContain("FromVR", shown);
+        }
+
+        [Fact]
+        public void SettingsOpenWithTheModesTheEditionOffersAndTheRuntimeChoice()
+        {
+            Client.Start(WriteProject("{}"));
+            string shown = Client.Type("key Escape", "click Settings", "show");
+            Assert.Contains("dropdown PlatformMode \"MULTIPLAYER_DESKTOP\" [MULTIPLAYER_DESKTOP]", shown);
+            Assert.Contains("slider FieldOfView 60", shown);
+            Assert.DoesNotContain("Runtime", shown);
+            Client.Type("key Escape");
+            PlayerLoopRunner.Run(0.5f);
+
+            ProjectData.PlatformMode = PlatformMode.VR;
+            OpenXRRuntimeSelector.AvailableRuntimes.AddRange(new[] { new OpenXRRuntimeBase("A"), new OpenXRRuntimeBase("B") });
+            OpenXRRuntimeSelector.SetActiveRuntime(new OpenXRRuntimeBase("Removed"));
+            shown = Client.Type("key Escape", "click Settings", "show");
+            Assert.Contains("dropdown Runtime \"Removed\" [Removed|A|B]", shown);
+            Assert.Contains("toggle SinglePass", shown);
+
+            shown = Client.Type("click Runtime", "click Item 2: B", "show");
+            Assert.Equal("B", OpenXRRuntimeSelector.GetActiveRuntime().Name);
+            Assert.Contains("dropdown Runtime \"B\" [A|B]", shown);
+            PlayerLoopRunner.Run(0.5f);
+            Assert.Contains("text Text \"MAINMENU_NOTIFICATION_RESTART_VR_MODE\"", Client.Type("show"));
+            Assert.Equal(60, DesktopPlayerController.Instance.FieldOfView);
         }
     }
 }

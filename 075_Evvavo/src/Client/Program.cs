@@ -99,6 +99,7 @@ namespace Evvavo.Client
 
             SceneManager.LoadScene(Path.GetFileNameWithoutExtension(args[0]), LoadSceneMode.Single, -1);
             SceneBuilder.BuildCommon();
+            PlayerScreens.Build();
             LoadProject(args[0], sceneId, gameMode);
             return seconds;
         }

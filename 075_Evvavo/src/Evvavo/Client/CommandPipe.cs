@@ -18,6 +18,15 @@ namespace Evvavo.Client
         private NamedPipeClientStream _pipe;
         private StreamWriter _writer;
 
+        /// <summary>With a pipe named, connects at once: the host application waits for the client.</summary>
+        private void Awake()
+        {
+            if (!string.IsNullOrEmpty(PipeName))
+            {
+                Connect();
+            }
+        }
+
         public void SendPipeCommand(object command, bool log)
         {
             string json = JsonConvert.SerializeObject(command);
@@ -33,12 +42,17 @@ namespace Evvavo.Client
 
             if (_writer == null)
             {
-                _pipe = new NamedPipeClientStream(".", PipeName, PipeDirection.Out);
-                _pipe.Connect(ConnectTimeoutMs);
-                _writer = new StreamWriter(_pipe) { AutoFlush = true };
+                Connect();
             }
 
             _writer.WriteLine(json);
+        }
+
+        private void Connect()
+        {
+            _pipe = new NamedPipeClientStream(".", PipeName, PipeDirection.Out);
+            _pipe.Connect(ConnectTimeoutMs);
+            _writer = new StreamWriter(_pipe) { AutoFlush = true };
         }
 
         private void OnDestroy()

@@ -3,12 +3,14 @@ using System.IO;
 using System.IO.Pipes;
 using System.Linq;
 using System.Threading.Tasks;
+using Desktop.Scripts.DesktopPopup;
 using Evvavo;
 using Evvavo.Core;
 using Evvavo.DesktopInput;
 using Evvavo.PlatformAdapter;
 using Newtonsoft.Json.Linq;
 using Unity.Netcode;
+using Unity.Netcode.Transports.UTP;
 using UnityEngine;
 using Xunit;
 
@@ -49,12 +51,17 @@ namespace PlatformTests
         }
 
         [Fact]
-        public void ExitAsksForConfirmationBeforeQuitting()
+        public void ExitAsksForConfirmationOnceTheEarlierPopupIsClosed()
         {
             Client.Start(WriteProject("{}"));
+            Client.Type("key Escape");
+            DesktopPopups.ShowSceneTemplateChangedPopup();
 
-            string shown = Client.Type("key Escape", "click Exit", "show");
+            string shown = Client.Type("click Exit", "show");
+            Assert.Contains("text Description \"SCENE_TEMPLATE_CHANGED\"", shown);
+            Assert.DoesNotContain("EXIT_CONFIRMATION", shown);
 
+            shown = Client.Type("click Cancel", "show");
             Assert.Contains("text Description \"EXIT_CONFIRMATION\"", shown);
             Assert.Contains("button Second \"EXIT\"", shown);
             Assert.False(PlayerLoopRunner.QuitRequested);
@@ -76,6 +83,7 @@ namespace PlatformTests
             Assert.Contains("text Error \"MULTIPLAYER_CONNECTIONERROR\"", shown);
             Assert.Contains("button Back \"BACK\"", shown);
             Assert.False(NetworkManager.Singleton.IsClient);
+            Assert.Equal(7001, ((UnityTransport) NetworkManager.Singleton.NetworkConfig.NetworkTransport).ConnectionData.Port);
             Assert.DoesNotContain("Connecting", Client.Type("click Back", "show"));
         }
 

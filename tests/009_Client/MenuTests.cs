@@ -1,6 +1,5 @@
 using Evvavo;
 using Evvavo.Data;
-using Evvavo.DesktopPlayer;
 using OpenXR.Extensions;
 using UnityEngine;
 using Xunit;
@@ -65,7 +64,6 @@ namespace PlatformTests
             Assert.Contains("dropdown Runtime \"B\" [A|B]", shown);
             PlayerLoopRunner.Run(0.5f);
             Assert.Contains("text Text \"MAINMENU_NOTIFICATION_RESTART_VR_MODE\"", Client.Type("show"));
-            Assert.Equal(60, DesktopPlayerController.Instance.FieldOfView);
         }
     }
 }

@@ -18,14 +18,21 @@ namespace UnityEngine.EventSystems
         public static EventFunction<ISelectHandler> selectHandler { get; } = (h, d) => h.OnSelect(d);
         public static EventFunction<IDeselectHandler> deselectHandler { get; } = (h, d) => h.OnDeselect(d);
 
-        /// <summary>Calls functor on every active handler of type T on target; true if there was one.</summary>
+        /// <summary>Calls functor on every active handler of type T on target (a handler's exception is logged, as the engine does); true if there was one.</summary>
         public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor)
             where T : IEventSystemHandler
         {
             var handlers = Handlers<T>(target);
             foreach (var handler in handlers)
             {
-                functor(handler, eventData);
+                try
+                {
+                    functor(handler, eventData);
+                }
+                catch (System.Exception e)
+                {
+                    Debug.LogException(e);
+                }
             }
 
             return handlers.Count > 0;

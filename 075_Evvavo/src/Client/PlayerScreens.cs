@@ -201,8 +201,9 @@ namespace Evvavo.Client
         /// <summary>The host's lobby: its players, one row each, and the button that starts the project; inactive.</summary>
         private static void BuildLobby()
         {
-            GameObject lobby = Canvas("Lobby", 30);
-            lobby.SetActive(false);
+            GameObject canvas = Canvas("Lobby", 30);
+            canvas.SetActive(false);
+            GameObject lobby = Child(canvas, "Lobby");
             GameObject row = Child(lobby, "Player");
             Text(row, "Nickname");
             Button(row, "Kick", "KICK");
@@ -210,7 +211,6 @@ namespace Evvavo.Client
             Add<EvvavoNetworkLobbyUI>(lobby, ("_connectedHostPlayerUI", row), ("_connectedPlayerUi", row), ("_lobbyUiRoot", Child(lobby, "Players").transform),
                 ("_startSessionButton", Button(lobby, "Start", "START")), ("_ip", (TextMeshProUGUI) Text(lobby, "Ip")), ("_playersCounter", (TextMeshProUGUI) Text(lobby, "PlayersCount")),
                 ("Selection", Child(lobby, "Selection").transform), ("ServerBlock", Child(lobby, "Server")));
-            lobby.SetActive(false);
         }
 
         /// <summary>Shows the objects of the platform mode in use: the VR mode's in VR, the desktop's in the other modes.</summary>

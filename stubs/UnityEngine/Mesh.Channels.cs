@@ -45,11 +45,12 @@ namespace UnityEngine
 
         public void SetColors(List<Color> inColors) => colors = inColors.ToArray();
 
-        /// <summary>Sets one submesh's indices; triangles then lists every submesh's in order.</summary>
+        /// <summary>Sets one submesh's indices; triangles then lists every submesh's in order, and the bounds are recalculated, as the engine does.</summary>
         public void SetIndices(List<int> indices, MeshTopology topology, int submesh)
         {
             m_subMeshes[submesh] = indices.ToArray();
             triangles = m_subMeshes.SelectMany(s => s).ToArray();
+            RecalculateBounds();
         }
 
         public int[] GetIndices(int submesh) => (int[])m_subMeshes[submesh].Clone();

@@ -41,9 +41,7 @@ namespace PlatformServer
 
                 foreach (JsonObject item in Items(data, "Objects").Where(x => _objects.All(y => Str(y, "Guid") != Str(x, "Guid"))))
                 {
-                    item["RootGuid"] ??= Str(item, "Guid");
-                    item["IconResource"] ??= "/files/icon.png";
-                    _objects.Add(item);
+                    _objects.Add(WithDefaults(item));
                 }
 
                 _resources.AddRange(Items(data, "Resources"));
@@ -91,6 +89,7 @@ namespace PlatformServer
             string path = context.Request.Url.AbsolutePath;
             byte[] answer = null;
             string type = "application/json";
+            bool bad = false;
             lock (_events)
             {
                 if (path.StartsWith("/files/"))
@@ -106,14 +105,23 @@ namespace PlatformServer
                 }
                 else if (context.Request.HttpMethod == "POST")
                 {
-                    JsonObject body = JsonNode.Parse(new StreamReader(context.Request.InputStream).ReadToEnd()).AsObject();
-                    answer = path == "/graphql"
-                        ? Json(new JsonObject { ["data"] = new JsonObject { [Str(body, "operationName")] = Query(Str(body, "operationName"), body["variables"]?.AsObject() ?? new JsonObject()) } })
-                        : path.StartsWith("/admin/") ? Json(Admin(path.Substring(7), body)) : null;
+                    try
+                    {
+                        JsonObject body = JsonNode.Parse(new StreamReader(context.Request.InputStream).ReadToEnd()).AsObject();
+                        answer = path == "/graphql"
+                            ? Json(new JsonObject { ["data"] = new JsonObject { [Str(body, "operationName")] = Query(Str(body, "operationName"), body["variables"]?.AsObject() ?? new JsonObject()) } })
+                            : path.StartsWith("/admin/") ? Json(Admin(path.Substring(7), body)) : null;
+                    }
+                    catch (Exception)
+                    {
+                        // A body that is not a JSON object, a query without operationName, a change naming
+                        // an object that is not there or an id that is not a number.
+                        bad = true;
+                    }
                 }
             }
 
-            context.Response.StatusCode = answer == null ? 404 : 200;
+            context.Response.StatusCode = bad ? 400 : answer == null ? 404 : 200;
             context.Response.ContentType = type;
             context.Response.OutputStream.Write(answer ?? Array.Empty<byte>());
             context.Response.Close();
@@ -182,7 +190,7 @@ namespace PlatformServer
                     change["itemsReplaced"] = true;
                     break;
                 case "add":
-                    _objects.Add((JsonObject) body.DeepClone());
+                    _objects.Add(WithDefaults((JsonObject) body.DeepClone()));
                     _objects.Sort((a, b) => Int(a, "Id").CompareTo(Int(b, "Id")));
                     change["itemCreated"] = true;
                     break;
@@ -192,6 +200,14 @@ namespace PlatformServer
 
             _events.Add(change);
             return change.DeepClone();
+        }
+
+        /// <summary>The loader's defaults: an object without a root guid is its own root; the common icon.</summary>
+        private static JsonObject WithDefaults(JsonObject item)
+        {
+            item["RootGuid"] ??= Str(item, "Guid");
+            item["IconResource"] ??= "/files/icon.png";
+            return item;
         }
 
         private IEnumerable<JsonObject> ProjectObjects(JsonObject variables) =>

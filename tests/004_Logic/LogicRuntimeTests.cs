@@ -144,6 +144,26 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void UngrabDropsOnlyTheObjectOfThatId()
+        {
+            Run();
+            Input("grab", 3);
+            Input("ungrab", 4);
+            Assert.Same(Get(3), Me.RightHandObject);
+            Input("ungrab", 3);
+            Assert.Null(Me.RightHandObject);
+        }
+
+        [Fact]
+        public void ANegativeDistanceMovesBackward()
+        {
+            RuleLogic logic = Run();
+            logic.StartCoroutine(Get(3).GetBehaviour<MotionBehaviour>().MoveByAxisByTime(MotionBehaviour.Axis.X, -2, 0.5f));
+            Frames(1);
+            Assert.Equal(4f, At(3).position.x, 3);
+        }
+
+        [Fact]
         public void ListsCountFromZeroIndexOfFromOneAndRandomIntKeepsBothEnds()
         {
             var list = new List<object> { "a", "b" };

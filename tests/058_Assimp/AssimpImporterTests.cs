@@ -41,6 +41,7 @@ namespace Program.Tests.Part058
             Assert.Equal(6, mesh.triangles.Length);
             Assert.Contains(new Vector3(-1f, 1f, 0f), mesh.vertices);
             Assert.Equal(Vector3.forward, mesh.normals[0]);
+            Assert.Equal(new Bounds(new Vector3(-0.5f, 0.5f, 0f), new Vector3(1f, 1f, 0f)), mesh.bounds);
             var red = box.GetComponent<MeshRenderer>().sharedMaterials.Single();
             Assert.Equal("Red", red.name);
             Assert.Equal(Color.red, red.color);

@@ -44,7 +44,7 @@ namespace Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2
             gameObject.AddComponent<Rigidbody>().isKinematic = true;
         }
 
-        /// <summary>Uses, stops using, grabs (into the right hand) or drops an object.</summary>
+        /// <summary>Uses, stops using, grabs (into the right hand) or drops an object (from the hand that holds it).</summary>
         public void Interact(string action, Wrapper target)
         {
             var interaction = target?.GetBehaviour<InteractionBehaviour>();
@@ -65,7 +65,7 @@ namespace Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2
                     RightHandObject = target;
                     interaction.Grab(this);
                     break;
-                case "ungrab":
+                case "ungrab" when LeftHandObject == target || RightHandObject == target:
                     Drop(LeftHandObject == target);
                     break;
             }

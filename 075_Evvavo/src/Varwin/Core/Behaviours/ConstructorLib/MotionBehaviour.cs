@@ -54,7 +54,7 @@ namespace Varwin.Core.Behaviours.ConstructorLib
             return MoveTo(() => end, Math.Abs(speed));
         }
 
-        public IEnumerator MoveByAxisByTime(Axis axis, float distance, float time) => MoveByAxisAtDistance(axis, distance, distance / time);
+        public IEnumerator MoveByAxisByTime(Axis axis, float distance, float time) => MoveByAxisAtDistance(axis, distance, Math.Abs(distance) / time);
 
         public IEnumerator MoveAlongPath(IList waypoints, float speed)
         {

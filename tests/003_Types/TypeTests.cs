@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Evvavo.Types.AdvancedVText_666c93d4d27b4f769e31f784b49afb30;
 using Evvavo.Types.Bubbles_8df511c848624b76b103457a76c61ac8;
 using Evvavo.Types.EvvavoAudio_5224d1b14af24efa86f01b8fcc1065c3;
@@ -38,9 +37,6 @@ namespace PlatformTests
         }
 
         public static T Part<T>(Component owner, string field) => owner.transform.Find(field).GetComponent<T>();
-
-        public static void SetField(object target, string field, object value) =>
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 
         [Fact]
         public void ExplosionPushesBodiesInItsRadiusPlaysItsEffectsAndRaisesActivated()
@@ -212,9 +208,7 @@ namespace PlatformTests
         {
             Scenes.Reset();
             var text = Scenes.Spawn<AdvancedVTextWrapper>("Evvavo.Types.AdvancedVText_666c93d4d27b4f769e31f784b49afb30.AdvancedVText").AdvancedVText_0;
-            var panel = new GameObject("Front");
-            var label = panel.AddComponent<TextMeshProUGUI>();
-            SetField(text, "_front", panel.AddComponent<PanelLayoutHandler>());
+            var label = Part<PanelLayoutHandler>(text, "_front").GetComponentInChildren<TextMeshProUGUI>();
 
             text.PanelText = "Hello";
             text.Bold = true;
@@ -252,9 +246,7 @@ namespace PlatformTests
         {
             Scenes.Reset();
             var pivot = Scenes.Spawn<FPSCounterWrapper>("Evvavo.Types.FPSCounter_696b874cfb4c49a5a21cede04ada330c.FPSCounter").PanelPivot_0;
-            var canvas = new GameObject("Canvas").AddComponent<RectTransform>();
-            canvas.sizeDelta = new Vector2(0.4f, 0.2f);
-            SetField(pivot, "_interactiveCanvasRect", canvas);
+            Part<RectTransform>(pivot, "_interactiveCanvasRect").sizeDelta = new Vector2(0.4f, 0.2f);
             var camera = new GameObject("Camera").AddComponent<Camera>();
 
             pivot.HorizontalAlignment = HorizontalAlignment.Right;

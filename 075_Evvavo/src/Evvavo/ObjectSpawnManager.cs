@@ -16,8 +16,8 @@ namespace Evvavo
     /// The platform's spawner. The types' prefabs (their art) are missing, so each object is built
     /// as a placeholder prefab from what its wrapper reaches: the descriptor, the type's own object
     /// component (else the plain one), the named components the wrapper looks up, and blank
-    /// objects for the GameObject and Component fields a prefab would have set. Then come its
-    /// ObjectController and its wrapper.
+    /// objects for the GameObject and Component fields a prefab would have set, one level down
+    /// too. Then come its ObjectController and its wrapper.
     /// </summary>
     public static class ObjectSpawnManager
     {
@@ -99,6 +99,7 @@ namespace Evvavo
             foreach ((string memberName, Type componentType) in members.Where(x => !typeof(VarwinObject).IsAssignableFrom(x.Type)))
             {
                 Component component = gameObject.GetComponent(componentType) ?? gameObject.AddComponent(componentType);
+                FillPlaceholders(component);
                 // Wrappers look a component up by the field it fills or by its type's first index.
                 descriptor.Components.Add(new ComponentReference { Name = memberName, Component = component });
                 if (memberName != componentType.Name + "_0")
@@ -109,15 +110,18 @@ namespace Evvavo
         }
 
         /// <summary>
-        /// Gives the GameObject and Component fields that the prefab would have set blank objects.
+        /// Gives the GameObject and Component fields that the prefab would have set blank objects,
+        /// then does the same one level down, for the component on each part that it makes. Such a
+        /// component finds its own pieces under its part (its private fields too), so those get
+        /// blank objects as well.
         /// </summary>
-        private static void FillPlaceholders(Component component)
+        private static void FillPlaceholders(Component component, bool part = false)
         {
-            for (Type type = component.GetType(); type != typeof(VarwinObject); type = type.BaseType)
+            for (Type type = component.GetType(); type != typeof(VarwinObject) && type.Assembly != typeof(Component).Assembly; type = type.BaseType)
             {
                 foreach (FieldInfo field in type.GetFields(InstanceFields | BindingFlags.DeclaredOnly))
                 {
-                    bool serialized = field.IsPublic || field.GetCustomAttribute<SerializeField>() != null;
+                    bool serialized = part || field.IsPublic || field.GetCustomAttribute<SerializeField>() != null;
                     if (!serialized || field.IsInitOnly || field.GetValue(component) is UnityEngine.Object assigned && assigned)
                     {
                         continue;
@@ -139,6 +143,10 @@ namespace Evvavo
                             var child = new GameObject(field.Name);
                             child.transform.SetParent(component.transform, false);
                             placeholder = child.AddComponent(field.FieldType);
+                            if (!part)
+                            {
+                                FillPlaceholders(placeholder, true);
+                            }
                         }
 
                         field.SetValue(component, placeholder);

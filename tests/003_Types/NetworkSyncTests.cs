@@ -1,4 +1,5 @@
 using System.Reflection;
+using Evvavo.Multiplayer;
 using Evvavo.Types.Bubbles_8df511c848624b76b103457a76c61ac8;
 using Evvavo.Types.EvvavoAudio_5224d1b14af24efa86f01b8fcc1065c3;
 using Evvavo.Types.EvvavoImage_a04929dca29d4babbbd1fb979d93af47;
@@ -118,6 +119,17 @@ namespace PlatformTests
             var smile = SpawnIn<VSmileWrapper>(TypeTests.VSmileType);
             Deliver(smile.NetworkSmileComponent, "SetSmileStateClientRpc", VSmile.SmileState.Neutral);
             Assert.Equal(VSmile.SmileState.Neutral, smile.VSmile_0bc09c64.CurrentSmileState);
+        }
+
+        [Fact]
+        public void TheStartAsHostSpawnsTheNetworkHalvesListsItsPlayerAndShowsTheSyncedValues()
+        {
+            Client.Start(Scenes.ExampleProject, "--host", "7790");
+
+            var host = (EvvavoNetworkManager) NetworkManager.Singleton;
+            Assert.True(host.IsServer && host.IsClient);
+            Assert.Equal(host.Nickname, host.ConnectedPlayers[NetworkManager.ServerClientId].Nickname);
+            Assert.Contains("  83 TutorialButton (9, 0, 21) active IsPressed=False\n", Client.Type("show"));
         }
 
         [Fact]

@@ -9,7 +9,10 @@ using Evvavo.Core;
 using Evvavo.Data;
 using Evvavo.Data.ServerData;
 using Evvavo.Models.Data;
+using Evvavo.Multiplayer;
 using Newtonsoft.Json;
+using Unity.Netcode;
+using Unity.Netcode.Transports.UTP;
 using UnityEngine;
 using LoadSceneMode = UnityEngine.SceneManagement.LoadSceneMode;
 using SceneManager = UnityEngine.SceneManagement.SceneManager;
@@ -25,7 +28,7 @@ namespace Evvavo.Client
     /// </summary>
     public static class Program
     {
-        private const string Usage = "usage: Program PROJECT_FILE [--scene ID] [--mode edit|play] [--seconds N] [--pipe NAME]";
+        private const string Usage = "usage: Program PROJECT_FILE [--scene ID] [--mode edit|play] [--seconds N] [--pipe NAME] [--host PORT]";
         private const string PlayerType = "Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player";
         private static GameObject _logic;
         private static string _nextScene;
@@ -74,6 +77,7 @@ namespace Evvavo.Client
             int sceneId = 0;
             GameMode gameMode = GameMode.Play;
             float seconds = 1;
+            ushort hostPort = 0;
             for (int i = 1; i < args.Length; i += 2)
             {
                 string value = i + 1 < args.Length ? args[i + 1] : throw new ArgumentException($"{args[i]} needs a value; {Usage}");
@@ -92,6 +96,9 @@ namespace Evvavo.Client
                         seconds = float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float time) && time >= 0
                             ? time : throw new ArgumentException($"--seconds takes a number of seconds, not {value}");
                         break;
+                    case "--host":
+                        hostPort = ushort.TryParse(value, out ushort port) && port > 0 ? port : throw new ArgumentException($"--host takes a port, not {value}");
+                        break;
                     default:
                         throw new ArgumentException($"unknown option {args[i]}; {Usage}");
                 }
@@ -99,8 +106,27 @@ namespace Evvavo.Client
 
             SceneManager.LoadScene(Path.GetFileNameWithoutExtension(args[0]), LoadSceneMode.Single, -1);
             SceneBuilder.BuildCommon();
+            if (hostPort != 0)
+            {
+                Host(hostPort);
+            }
+
             LoadProject(args[0], sceneId, gameMode);
             return seconds;
+        }
+
+        /// <summary>
+        /// Stands in for the multiplayer host: the session's manager (the one the screens made, else
+        /// a new one) starts as the host at the port in this process, so that the spawner spawns
+        /// the objects' network halves and the host's lobby lists its players.
+        /// </summary>
+        private static void Host(ushort port)
+        {
+            var manager = NetworkManager.Singleton as EvvavoNetworkManager ?? new GameObject("NetworkManager").AddComponent<EvvavoNetworkManager>();
+            var transport = manager.NetworkConfig.NetworkTransport as UnityTransport ?? manager.gameObject.AddComponent<UnityTransport>();
+            transport.ConnectionData.Port = port;
+            manager.NetworkConfig.NetworkTransport = transport;
+            manager.StartHost();
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using TMPro;
+using Unity.Netcode;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -163,8 +164,17 @@ namespace Evvavo.Client
             foreach (ObjectController controller in GameStateData.GetObjectsInScene())
             {
                 Vector3 position = controller.gameObject.transform.position;
-                output.WriteLine(FormattableString.Invariant($"  {controller.Id} {controller.Name} ({position.x:0.##}, {position.y:0.##}, {position.z:0.##}) {(controller.gameObject.activeInHierarchy ? "active" : "inactive")}"));
+                output.WriteLine(FormattableString.Invariant($"  {controller.Id} {controller.Name} ({position.x:0.##}, {position.y:0.##}, {position.z:0.##}) {(controller.gameObject.activeInHierarchy ? "active" : "inactive")}{Synced(controller.gameObject)}"));
             }
+        }
+
+        /// <summary>What a spawned networked object's network variables hold: " Name=value" each.</summary>
+        private static string Synced(GameObject gameObject)
+        {
+            NetworkObject networkObject = gameObject.GetComponent<NetworkObject>();
+            return !networkObject || !networkObject.IsSpawned ? "" : string.Concat(gameObject.GetComponents<NetworkBehaviour>()
+                .SelectMany(x => x.GetType().GetFields().Where(f => typeof(NetworkVariableBase).IsAssignableFrom(f.FieldType))
+                    .Select(f => FormattableString.Invariant($" {f.Name}={f.FieldType.GetProperty("Value").GetValue(f.GetValue(x))}"))));
         }
 
         /// <summary>One line for an element; the texts inside a button, toggle, field or dropdown are its caption, not lines of their own.</summary>

@@ -1,7 +1,8 @@
 // Stand-in of SteamVR's SteamVR_Input: the action arrays and the pre-initialisation the generated actions class runs.
 using System;
 using System.Collections.Generic;
-using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace Valve.VR
 {
@@ -23,11 +24,24 @@ namespace Valve.VR
         private static readonly Dictionary<string, SteamVR_ActionSet> actionSetsByPath = new Dictionary<string, SteamVR_ActionSet>(StringComparer.OrdinalIgnoreCase);
         private static readonly Dictionary<string, SteamVR_Action> actionsByPath = new Dictionary<string, SteamVR_Action>(StringComparer.OrdinalIgnoreCase);
 
-        /// <summary>As the plug-in does, the first use runs the generated Valve.VR.SteamVR_Actions.PreInitialize of the loaded assemblies.</summary>
-        static SteamVR_Input()
+        /// <summary>
+        /// As the engine's player does before any script runs, the generated
+        /// Valve.VR.SteamVR_Actions.PreInitialize runs as soon as the engine and the assembly that
+        /// holds it are loaded, so that the first use of either class finds the actions.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void PreInitializeOnLoad()
         {
-            Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("Valve.VR.SteamVR_Actions")).FirstOrDefault(t => t != null);
-            type?.GetMethod("PreInitialize")?.Invoke(null, null);
+            AppDomain.CurrentDomain.AssemblyLoad += (_, e) => PreInitialize(e.LoadedAssembly);
+            Array.ForEach(AppDomain.CurrentDomain.GetAssemblies(), PreInitialize);
+        }
+
+        private static void PreInitialize(Assembly assembly)
+        {
+            if (actionSets == null && !assembly.IsDynamic)
+            {
+                assembly.GetType("Valve.VR.SteamVR_Actions")?.GetMethod("PreInitialize")?.Invoke(null, null);
+            }
         }
 
         public static void PreinitializeActionSetDictionaries()

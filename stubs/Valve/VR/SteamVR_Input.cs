@@ -38,7 +38,7 @@ namespace Valve.VR
 
         private static void PreInitialize(Assembly assembly)
         {
-            if (actionSets == null && !assembly.IsDynamic)
+            if (actionSets == null)
             {
                 assembly.GetType("Valve.VR.SteamVR_Actions")?.GetMethod("PreInitialize")?.Invoke(null, null);
             }

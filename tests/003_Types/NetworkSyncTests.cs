@@ -1,4 +1,5 @@
 using System.Reflection;
+using Evvavo;
 using Evvavo.Multiplayer;
 using Evvavo.Types.Bubbles_8df511c848624b76b103457a76c61ac8;
 using Evvavo.Types.EvvavoAudio_5224d1b14af24efa86f01b8fcc1065c3;
@@ -129,7 +130,14 @@ namespace PlatformTests
             var host = (EvvavoNetworkManager) NetworkManager.Singleton;
             Assert.True(host.IsServer && host.IsClient);
             Assert.Equal(host.Nickname, host.ConnectedPlayers[NetworkManager.ServerClientId].Nickname);
-            Assert.Contains("  83 TutorialButton (9, 0, 21) active IsPressed=False\n", Client.Type("show"));
+            PlayerLoopRunner.Step();
+            string shown = Client.Type("show");
+            Assert.Contains("  83 TutorialButton (9, 0, 21) active IsPressed=False\n", shown);
+            Assert.Contains($"screen Lobby\n  text Nickname \"{host.Nickname}\"\n", shown);
+            Assert.Contains("text PlayersCount \"1/8\"", shown);
+            Assert.Equal(GameMode.SingleProject, ProjectData.GameMode);
+            Client.Type("click Start");
+            Assert.Equal(GameMode.Play, ProjectData.GameMode);
         }
 
         [Fact]

@@ -113,11 +113,16 @@ namespace Evvavo.Client
             }
 
             LoadProject(args[0], sceneId, gameMode);
+            if (hostPort != 0)
+            {
+                UnityEngine.Object.FindObjectOfType<EvvavoNetworkLobbyUI>(true).transform.root.gameObject.SetActive(true);
+            }
+
             return seconds;
         }
 
         /// <summary>
-        /// Stands in for the multiplayer host: the session's manager (the one the screens made, else
+        /// Stands in for the multiplayer host (its lobby is shown once the project is loaded): the session's manager (the one the screens made, else
         /// a new one) starts as the host at the port in this process, so that the spawner spawns
         /// the objects' network halves and the host's lobby lists its players.
         /// </summary>

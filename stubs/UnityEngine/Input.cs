@@ -25,9 +25,15 @@ namespace UnityEngine
 
         public static bool GetMouseButtonUp(int button) => s_up.Contains(Mouse + button);
 
-        /// <summary>Presses or releases a key; GetKeyDown/GetKeyUp report it until the end of the next frame, and it queues an IMGUI Event. A press without Control adds its character to inputString.</summary>
+        /// <summary>Presses or releases a key; GetKeyDown/GetKeyUp report it until the end of the next frame, and it queues an IMGUI Event. A press without Control adds its character to inputString. Mouse0..2 are the mouse buttons.</summary>
         public static void SetKey(KeyCode key, bool pressed)
         {
+            if (key is >= KeyCode.Mouse0 and <= KeyCode.Mouse2)
+            {
+                SetMouseButton(key - KeyCode.Mouse0, pressed);
+                return;
+            }
+
             Set((int)key, pressed);
             char typed = Event.Key(key, pressed);
             bool control = GetKey(KeyCode.LeftControl) || GetKey(KeyCode.RightControl);

@@ -37,6 +37,9 @@ namespace UnityEngine
         RightControl = 305,
         LeftControl = 306,
         RightAlt = 307,
-        LeftAlt = 308
+        LeftAlt = 308,
+        Mouse0 = 323,
+        Mouse1 = 324,
+        Mouse2 = 325
     }
 }

@@ -25,7 +25,7 @@ namespace Evvavo.Client
     /// </summary>
     public static class Program
     {
-        private const string Usage = "usage: Program PROJECT_FILE [--scene ID] [--mode edit|play] [--seconds N] [--pipe NAME]";
+        private const string Usage = "usage: Program PROJECT_FILE [--scene ID] [--mode edit|play] [--seconds N] [--pipe NAME] [--api URL]";
         private const string PlayerType = "Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player";
         private static GameObject _logic;
         private static string _nextScene;
@@ -88,6 +88,9 @@ namespace Evvavo.Client
                     case "--pipe":
                         CommandPipe.PipeName = value;
                         break;
+                    case "--api":
+                        Settings.Instance.ApiHost = value;
+                        break;
                     case "--seconds":
                         seconds = float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float time) && time >= 0
                             ? time : throw new ArgumentException($"--seconds takes a number of seconds, not {value}");
@@ -99,6 +102,11 @@ namespace Evvavo.Client
 
             SceneManager.LoadScene(Path.GetFileNameWithoutExtension(args[0]), LoadSceneMode.Single, -1);
             SceneBuilder.BuildCommon();
+            if (gameMode == GameMode.Edit)
+            {
+                EditorScreens.Build();
+            }
+
             LoadProject(args[0], sceneId, gameMode);
             return seconds;
         }
@@ -275,6 +283,8 @@ namespace Evvavo.Client
                         Name = sceneObject.Name,
                         VariableName = sceneObject.VariableName,
                         Index = sceneObject.Index,
+                        InspectorValues = sceneObject.InspectorValues,
+                        Resources = sceneObject.Resources,
                         Transforms = new Dictionary<int, TransformDT> { { sceneObject.ObjectId, sceneObject.Transform } }
                     }));
                     pending.Remove(sceneObject);

@@ -7,6 +7,7 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Evvavo.DesktopEditor;
 using Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2;
 
 namespace Evvavo.Client
@@ -141,7 +142,8 @@ namespace Evvavo.Client
 
         /// <summary>
         /// Prints what the screen shows: each screen with its texts, images, buttons and fields and
-        /// their state (a popup is on its screen), then each object of the scene.
+        /// their state (a popup is on its screen), then each object of the scene; in the editor,
+        /// the selected objects' ids and the window's title.
         /// </summary>
         public static void Show(TextWriter output)
         {
@@ -164,6 +166,12 @@ namespace Evvavo.Client
             {
                 Vector3 position = controller.gameObject.transform.position;
                 output.WriteLine(FormattableString.Invariant($"  {controller.Id} {controller.Name} ({position.x:0.##}, {position.y:0.##}, {position.z:0.##}) {(controller.gameObject.activeInHierarchy ? "active" : "inactive")}"));
+            }
+
+            if (EditorController.Instance)
+            {
+                output.WriteLine($"selection {string.Join(" ", EditorController.Instance.SelectedObjects?.Select(x => x.Id) ?? Enumerable.Empty<int>())}".TrimEnd());
+                output.WriteLine("title " + WinAPIBind.ApplicationWindowName);
             }
         }
 

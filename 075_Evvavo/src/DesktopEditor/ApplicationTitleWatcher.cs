@@ -13,7 +13,7 @@ namespace Evvavo.DesktopEditor
 
         private void Start()
         {
-            _sceneTemplateName = FindObjectOfType<WorldDescriptor>().Name;
+            _sceneTemplateName = FindObjectOfType<WorldDescriptor>()?.Name;
         }
 
         private void Update()

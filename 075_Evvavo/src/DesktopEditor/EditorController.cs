@@ -147,8 +147,13 @@ namespace Evvavo.DesktopEditor
         private void Awake()
         {
             Instance = this;
-            // A cleared scene drops the selection without an undo command.
-            ProjectData.SceneCleared += () => SelectedObjects = null;
+            // A cleared scene drops the selection without an undo command, and the editor's event
+            // receivers (EvvavoEditorEvents, woken first, clears them first): this one registers again.
+            ProjectData.SceneCleared += () =>
+            {
+                SelectedObjects = null;
+                EvvavoEditorEvents.Subscribe(this);
+            };
             DontDestroyOnLoad(gameObject);
             _uiManager = GetComponent<EditorUIManager>();
             _hotkeyManager = GetComponent<EditorHotkeyManager>();

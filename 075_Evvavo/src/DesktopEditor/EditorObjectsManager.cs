@@ -106,7 +106,7 @@ namespace Evvavo.DesktopEditor
             yield return new WaitWhile(() => !ProjectData.ObjectsAreLoaded);
             yield return new WaitForEndOfFrame();
             var objectsByInitParams = oldSelectedObjectsIds?.Select(GameStateData.GetObjectControllerInSceneById);
-            EditorController.SelectObjects(objectsByInitParams?.ToList());
+            EditorController.SelectObjects(objectsByInitParams?.ToList(), false, false);
         }
 
         public void CopyObjects()
@@ -262,7 +262,7 @@ namespace Evvavo.DesktopEditor
             if (_spawnedObjectsCount != 0 || spawnParams.SpawnedByHierarchy) return;
 
             ProjectData.ObjectSpawned -= OnGroupSpawnFinish;
-            EditorController.SelectObjects(_spawnedObjects);
+            EditorController.SelectObjects(_spawnedObjects, false);
 
 
         }
@@ -286,7 +286,7 @@ namespace Evvavo.DesktopEditor
         private IEnumerator SelectOnNextFrame()
         {
             yield return null;
-            EditorController.SelectObjects(_spawnedObjects);
+            EditorController.SelectObjects(_spawnedObjects, false);
 
         }
 
@@ -310,7 +310,7 @@ namespace Evvavo.DesktopEditor
                     () =>
                     {
                         var objectsByInitParams = oldSelectedObjects?.Select(GameStateData.GetObjectControllerInSceneById);
-                        EditorController.Instance.SelectObjects(objectsByInitParams?.ToList());
+                        EditorController.Instance.SelectObjects(objectsByInitParams?.ToList(), false, false);
                     });
                 command.Execute();
             }
@@ -440,7 +440,7 @@ namespace Evvavo.DesktopEditor
             ICommand command = new SpawnCommand(spawnInitParams, () =>
             {
                 var objectsByInitParams = oldSelectedObjects?.Select(GameStateData.GetObjectControllerInSceneById);
-                EditorController.Instance.SelectObjects(objectsByInitParams?.ToList());
+                EditorController.Instance.SelectObjects(objectsByInitParams?.ToList(), false, false);
             });
             command.Execute();
         }

@@ -64,8 +64,10 @@ namespace Evvavo.DesktopEditor
         void OnSpawnFinish(ObjectSpawnedEventArgs spawnArgs)
         {
             // Internal spawns, such as the preview here, and hierarchy children are not selected.
+            // The selection is no command of its own: the paste, placement or undo that spawned the
+            // object records its selection.
             if (spawnArgs.InternalSpawn || spawnArgs.SpawnedByHierarchy) return;
-            _editorController.SelectObjects(new System.Collections.Generic.List<ObjectController> {spawnArgs.ObjectController});
+            _editorController.SelectObjects(new System.Collections.Generic.List<ObjectController> {spawnArgs.ObjectController}, true, false);
         }
 
         private void Update()

@@ -58,7 +58,7 @@ namespace Evvavo.DesktopEditor
                 IEnumerable<ObjectController> objectControllersSelection =
                     oldSelectedObjects?.Select(GameStateData.GetObjectControllerInSceneById);
 
-                EditorController.Instance.SelectObjects(objectControllersSelection?.ToList());
+                EditorController.Instance.SelectObjects(objectControllersSelection?.ToList(), false, false);
             });
 
             EditorController.Instance.SelectObjects(new List<ObjectController> { _objectController });

@@ -8,6 +8,9 @@ namespace Evvavo.DesktopEditor
         public const string DefaultAppName = "EvvavoClient";
         
         private static string _currentName = DefaultAppName;
+
+        /// <summary>The window's title now.</summary>
+        public static string ApplicationWindowName => _currentName;
         
         [DllImport("user32.dll")]
         public static extern bool SetWindowText(System.IntPtr hwnd, string lpString);

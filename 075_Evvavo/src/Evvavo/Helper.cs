@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Evvavo.Data.ServerData;
 using Newtonsoft.Json;
 using UnityEngine;
+using WanzyeeStudio.Json;
 
 namespace Evvavo
 {
@@ -34,13 +36,16 @@ namespace Evvavo
                     ObjectId = x.IdObject,
                     ParentId = x.Parent?.Id,
                     Index = x.Index,
-                    Transform = x.ToLocalTransformDT()
+                    Transform = x.ToLocalTransformDT(),
+                    InspectorValues = new Dictionary<string, object>(x.InspectorValues),
+                    Resources = new Dictionary<string, string>(x.Resources)
                 })
                 .ToList();
 
             try
             {
-                File.WriteAllText(ProjectData.ProjectFile, JsonConvert.SerializeObject(ProjectData.ProjectStructure, Formatting.Indented));
+                File.WriteAllText(ProjectData.ProjectFile, JsonConvert.SerializeObject(ProjectData.ProjectStructure, Formatting.Indented,
+                    new Vector2Converter(), new Vector3Converter(), new ColorConverter()));
             }
             catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException || exception is ArgumentException)
             {

@@ -9,12 +9,13 @@ namespace UnidecodeSharpFork
     {
         private static IReadOnlyDictionary<int, IReadOnlyList<string>> _characters;
         /// <summary>
-        /// Loaded once, on first use, from Unicode.json in the current working directory, not the
-        /// executable folder; a missing file throws.
+        /// Loaded once, on first use, from Unicode.json in the current working directory, else from
+        /// the program's folder (where the build puts it); a missing file throws.
         /// </summary>
         private static IReadOnlyDictionary<int, IReadOnlyList<string>> Characters =>
             _characters ?? (_characters = JsonConvert.DeserializeObject<Dictionary<int, IReadOnlyList<string>>>
-                    (File.ReadAllText(Path.Combine(Directory.GetCurrentDirectory(), "Unicode.json"))));
+                    (File.ReadAllText(File.Exists("Unicode.json") ? Path.Combine(Directory.GetCurrentDirectory(), "Unicode.json")
+                        : Path.Combine(System.AppContext.BaseDirectory, "Unicode.json"))));
         
         /// <summary>
         /// Converts Unicode characters to their ACSII equivalent.

@@ -25,15 +25,18 @@ namespace Evvavo.DesktopEditor.Handlers
         public event Action<IEnumerable<ObjectController>> MissingObjectDeletedFromScene;
         public event Action<ObjectController> RemovedObjectSpawnedOnScene;
 
-        private IEnumerator Start()
+        private void Awake()
         {
             // Survives scene loads so tracked data persists across them.
             DontDestroyOnLoad(gameObject);
             ProjectData.DeletingObject += OnSceneObjectDeleted;
             ProjectData.ObjectSpawned += ProjectDataOnObjectSpawned;
             ProjectData.SceneCleared += Clear;
+        }
 
-            // Scene events are subscribed at once, library events only after the listener exists.
+        private IEnumerator Start()
+        {
+            // Scene events are subscribed on waking, library events only after the listener exists.
             yield return new WaitWhile(() => ProjectDataListener.Instance == null);
             
             ProjectDataListener.Instance.LibraryObjectsRemoved += OnLibraryObjectsRemoved;

@@ -24,14 +24,18 @@ namespace Evvavo.DesktopEditor.Handlers
         public event Action<Dictionary<ObjectController, List<KeyValuePair<string, int>>>> MissingResourcesChanged;
 
         /// <summary>
-        /// Scene events are hooked at once; the library removal event waits for the listener.
+        /// Scene events are hooked on waking, before the objects spawn; the library removal event
+        /// waits for the listener.
         /// </summary>
-        private IEnumerator Start()
+        private void Awake()
         {
             ProjectData.ObjectSpawned += OnObjectSpawned;
             ProjectData.DeletingObject += OnObjectDeleted;
             ProjectData.SceneCleared += Clear;
+        }
 
+        private IEnumerator Start()
+        {
             yield return new WaitWhile(() => ProjectDataListener.Instance == null);
             
             ProjectDataListener.Instance.LibraryResourcesRemoved += OnLibraryResourceRemoved;

@@ -35,6 +35,11 @@ namespace Evvavo.DesktopEditor.UI
             _objectVersionChanged = true;
         }
         
+        /// <summary>
+        /// Opens the window with the versions page; the toolbar's versions button calls it.
+        /// </summary>
+        public void Show() => ShowWindow();
+
         protected override void ShowWindow()
         {
             base.ShowWindow();

@@ -9,14 +9,18 @@ namespace Evvavo.DesktopEditor
     /// <summary>
     /// The transform gizmo's state: its tool, whether it sits at the selection's pivot or centre,
     /// local or world axes, and its targets. A drag of the gizmo moves the targets between
-    /// ModifyStart and ModifyFinish, which records the whole drag as one undo step. The gizmo's
-    /// drawing is a renderer's.
+    /// ModifyStart and ModifyFinish, which records the whole drag as one undo step: with the Move
+    /// tool, a press on a target grabs it, and the targets follow the pointer in the plane that
+    /// faces the camera through the pivot until the button is released. The gizmo's drawing is a
+    /// renderer's.
     /// </summary>
     public class EditorGizmoManager : MonoBehaviour, IDesktopEditorManager
     {
         private EditorController _editorController;
         private List<ObjectController> _targets = new List<ObjectController>();
         private List<TransformDT> _modifyStartState;
+        private bool _dragging;
+        private Vector3 _dragPoint;
 
         public EditorTool Tool { get; private set; }
         public bool IsCenterPivot { get; private set; }
@@ -33,10 +37,60 @@ namespace Evvavo.DesktopEditor
             if (!isEditor)
             {
                 _modifyStartState = null;
+                _dragging = false;
             }
         }
 
         public void ChangeTool(EditorTool tool) => Tool = tool;
+
+        /// <summary>
+        /// Grabs the gizmo when the Move tool is on and the pointer is on one of the targets; false
+        /// otherwise.
+        /// </summary>
+        public bool StartDrag()
+        {
+            Camera camera = CameraManager.DesktopEditorCamera;
+            if (Tool != EditorTool.Move || !camera || !Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out RaycastHit hit)
+                || !_targets.Any(x => x && hit.transform.IsChildOf(x.gameObject.transform)))
+            {
+                return false;
+            }
+
+            _dragging = true;
+            _dragPoint = PointerOnDragPlane(camera);
+            OnModifyStart();
+            return true;
+        }
+
+        private void Update()
+        {
+            if (!_dragging)
+            {
+                return;
+            }
+
+            Vector3 point = PointerOnDragPlane(CameraManager.DesktopEditorCamera);
+            foreach (ObjectController target in _targets.Where(x => x && !_targets.Contains(x.Parent)))
+            {
+                target.gameObject.transform.position += point - _dragPoint;
+            }
+
+            _dragPoint = point;
+            SetPivotPoint();
+            if (!Input.GetMouseButton(0))
+            {
+                _dragging = false;
+                OnModifyFinish();
+            }
+        }
+
+        /// <summary>Where the pointer's ray meets the plane through the pivot that faces the camera.</summary>
+        private Vector3 PointerOnDragPlane(Camera camera)
+        {
+            Ray ray = camera.ScreenPointToRay(Input.mousePosition);
+            Vector3 normal = camera.transform.forward;
+            return ray.origin + ray.direction * (Vector3.Dot(PivotPoint - ray.origin, normal) / Vector3.Dot(ray.direction, normal));
+        }
 
         public void ChangePivotMode(bool center)
         {

@@ -4,8 +4,9 @@ using UnityEngine;
 namespace Evvavo.DesktopEditor
 {
     /// <summary>
-    /// The editor's mouse: a left click selects the object under the pointer through a ray from
-    /// the editor camera (an empty spot deselects); the right button held flies the camera
+    /// The editor's mouse: a left press selects the object under the pointer through a ray from
+    /// the editor camera (an empty spot deselects; Ctrl or Shift held adds), or grabs the gizmo
+    /// when it is on a selected object; the right button held flies the camera
     /// (temporary Eye tool, Alt: orbit the focused selection, Alt+right: zoom), the middle button
     /// or the Hand tool pans it.
     /// </summary>
@@ -89,8 +90,8 @@ namespace Evvavo.DesktopEditor
             {
                 cameraController.HandTool(delta.x, delta.y);
             }
-            else if (Input.GetMouseButtonUp(LeftButton) && !IsStartOverUI && _editorController.CurrentTool != EditorTool.Hand
-                     && _editorController.CurrentTool != EditorTool.ObjectPlacing)
+            else if (Input.GetMouseButtonDown(LeftButton) && !IsStartOverUI && _editorController.CurrentTool != EditorTool.Hand
+                     && _editorController.CurrentTool != EditorTool.ObjectPlacing && !_editorController.GizmoManager.StartDrag())
             {
                 SelectUnderPointer();
             }

@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using Evvavo.Models.Data;
 
 namespace Evvavo.Data.ServerData
 {
     /// <summary>
-    /// One object of a scene: its instance id, name, library object, parent and local transform.
+    /// One object of a scene: its instance id, name, library object, parent, local transform, and
+    /// the values and resources (guids) set in the inspector, by property name.
     /// </summary>
     public class SceneObjectDto
     {
@@ -14,5 +16,7 @@ namespace Evvavo.Data.ServerData
         public int? ParentId;
         public int Index = -1;
         public TransformDT Transform = new TransformDT();
+        public Dictionary<string, object> InspectorValues = new Dictionary<string, object>();
+        public Dictionary<string, string> Resources = new Dictionary<string, string>();
     }
 }

@@ -27,8 +27,9 @@ namespace PlatformTests
             // The platform's scenes come from bundles: outside the build's list (build index -1).
             Scenes.Reset();
             SceneManager.LoadScene("Bundled scene");
-            EditorScene editor = EditorScene.Open();
-            editor.Controller.SetDesktopPlayerMode();
+            EditorScene.Open();
+            EditorController editor = EditorController.Instance;
+            editor.SetDesktopPlayerMode();
             var canvas = new GameObject("Canvas", typeof(RectTransform), typeof(CanvasGroup));
             canvas.SetActive(false);
             var menu = new GameObject("Menu", typeof(RectTransform));
@@ -69,7 +70,7 @@ namespace PlatformTests
             Escape();
             Assert.False(DesktopEscapeMenu.IsActive);
 
-            editor.Controller.SetVRMode();
+            editor.SetVRMode();
             Escape();
             Assert.Equal(new[] { "FromVR", "Settings" }, Shown());
             escapeMenu.DPFromVRButton.OnPointerClick(null);
@@ -77,7 +78,7 @@ namespace PlatformTests
             Escape();
 
             ProjectData.ProjectStructure.ProjectConfigurations.Add(new ProjectConfiguration { Id = ProjectData.ProjectConfigurationId, DisablePlatformModeSwitching = true });
-            editor.Controller.SetVRMode();
+            editor.SetVRMode();
             Escape();
             Assert.Equal(new[] { "Settings" }, Shown());
             ProjectData.PlatformMode = PlatformMode.Desktop;

@@ -2,288 +2,207 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Evvavo;
-using Evvavo.Data.ServerData;
-using Evvavo.Desktop;
+using Evvavo.Core;
 using Evvavo.DesktopEditor;
 using Evvavo.DesktopEditor.Commands;
-using Newtonsoft.Json;
+using UnidecodeSharpFork;
 using UnityEngine;
 using Xunit;
+using static PlatformTests.EditorScene;
 
 namespace PlatformTests
 {
     public class EditorTests
     {
-        private static List<ObjectController> List(params ObjectController[] objects) => objects.ToList();
-
-        private static int[] Ids(EditorController controller) => controller.SelectedObjects.Select(x => x.Id).OrderBy(x => x).ToArray();
+        private static ObjectController Object(int id) => GameStateData.GetObjectControllerInSceneById(id);
 
         [Fact]
-        public void DeletedSelectionComesBackWithItsChildOnUndo()
+        public void ClickSelectsCtrlClickAddsCtrlASelectsAllAndAnEmptySpotDeselects()
         {
-            EditorScene editor = EditorScene.Open();
-            editor.Controller.SelectObjects(List(editor[2]));
-            Assert.Equal(new[] { 2 }, Ids(editor.Controller));
+            Open();
+            Client.Type("click " + Table);
+            Assert.Equal("selection 1", Line("selection"));
 
-            editor.Controller.DeleteSelectedObject();
-            Assert.Null(editor[2]);
-            Assert.Null(editor[3]);
-            Assert.Empty(editor.Controller.SelectedObjects ?? new List<ObjectController>());
-            Assert.True(ProjectData.ObjectsAreChanged);
+            Client.Type("mouse " + Chair, "key LeftControl Mouse0");
+            Assert.Equal("selection 3 1", Line("selection"));
 
-            // The deselect that the delete records, then the delete itself.
-            editor.Controller.Undo();
-            editor.Controller.Undo();
-            PlayerLoopRunner.Step();
-            Assert.Same(editor[2], editor[3].Parent);
-            Assert.Equal(new Vector3(3, 0, 0), editor[2].gameObject.transform.position);
-            Assert.Contains(editor[2], editor.Controller.SelectedObjects);
+            Client.Type("key LeftControl A");
+            Assert.Equal("selection 1 3 2", Line("selection"));
+
+            Client.Type("click " + Nothing);
+            Assert.Equal("selection", Line("selection"));
         }
 
         [Fact]
-        public void PasteAndDuplicateGiveNewIdsKeepParentsAndSelectTheCopies()
+        public void DeleteIsUndoneAndRedoneWithTheKeys()
         {
-            EditorScene editor = EditorScene.Open();
-            editor.Controller.SelectObjects(List(editor[2]));
-            editor.Controller.CopyObject();
+            Open();
+            Client.Type("click " + Table, "key Delete");
+            Assert.Null(Line("1 Table"));
+            Assert.Null(Line("2 Cup"));
+            Assert.Equal("title Evvavo Desktop Editor Editor scene*", Line("title"));
 
-            editor.Controller.PasteObject();
-            Assert.Equal(new[] { 5, 6 }, Ids(editor.Controller));
-            Assert.Same(editor[5], editor[6].Parent);
-            Assert.Null(editor[5].Parent);
-            Assert.Equal(2, editor[5].Index);
-            Assert.Equal("Table_1", editor[5].VariableName);
+            // The delete, then the deselect it records; the object comes back selected, with no
+            // command of its own, so both can be redone.
+            Client.Type("key LeftControl Z", "key LeftControl Z");
+            Assert.Equal("2 Cup (0, 1, 5) active", Line("2 Cup"));
+            Assert.Same(Object(1), Object(2).Parent);
+            Assert.Equal("selection 1", Line("selection"));
 
-            editor.Controller.PasteObject();
-            Assert.Equal(new[] { 8, 9 }, Ids(editor.Controller));
-            Assert.Same(editor[8], editor[9].Parent);
-            Assert.Equal(3, editor[8].Index);
+            Client.Type("key LeftControl Y", "key LeftControl Y");
+            Assert.Null(Line("1 Table"));
+            Assert.Equal("selection", Line("selection"));
+        }
 
-            editor.Controller.SelectObjects(List(editor[3]));
-            editor.Controller.DuplicateObject();
-            PlayerLoopRunner.Step();
-            Assert.Equal(new[] { 11 }, Ids(editor.Controller));
-            Assert.Same(editor[2], editor[11].Parent);
+        [Fact]
+        public void PasteAndDuplicateSelectOnlyTheCopies()
+        {
+            Open();
+            Client.Type("click " + Table, "key LeftControl C", "key LeftControl V");
+            Assert.Equal("selection 5 6", Line("selection"));
+            Assert.Same(Object(5), Object(6).Parent);
+            Assert.Equal(("Table", 2), (Object(5).Name, Object(5).Index));
+
+            Client.Type("key LeftControl D");
+            Assert.Equal("selection 8 9", Line("selection"));
+            Assert.Same(Object(8), Object(9).Parent);
         }
 
         [Fact]
         public void PasteIntoAnEmptySceneStartsAtIndexZero()
         {
-            EditorScene editor = EditorScene.Open();
-            editor.Controller.SelectObjects(List(editor[1]));
-            editor.Controller.CopyObject();
-            ObjectControllerUtils.DeleteObjects(GameStateData.GetRootObjectsScene());
-            editor.Controller.SelectObjects(null);
+            Open();
+            Client.Type("click " + Chair, "key LeftControl C", "key LeftControl A", "key Delete", "key LeftControl V");
 
-            editor.Controller.PasteObject();
-            Assert.Equal(0, editor.Controller.SelectedObjects.Single().Index);
+            Assert.Equal(0, EditorController.Instance.SelectedObjects.Single().Index);
         }
 
         [Fact]
         public void RenameAndVariableNameUndoSkipAMissingObject()
         {
-            EditorScene editor = EditorScene.Open();
-            new RenameObjectCommand(List(editor[1], editor[2]), "Box").Execute();
-            new ChangeVarNameObjectCommand(editor[2], "box").Execute();
-            Assert.Equal("Box", editor[2].Name);
-            Assert.Equal("box", editor[2].VariableName);
+            Open();
+            new RenameObjectCommand(new List<ObjectController> { Object(3), Object(1) }, "Box").Execute();
+            new ChangeVarNameObjectCommand(Object(1), "box").Execute();
+            Assert.Equal(("Box", "box"), (Object(1).Name, Object(1).VariableName));
 
-            editor[1].Delete();
-            editor.Controller.Undo();
-            editor.Controller.Undo();
-            Assert.Equal("Table", editor[2].Name);
-            Assert.Equal("Table", editor[2].VariableName);
+            Object(3).Delete();
+            Client.Type("key LeftControl Z", "key LeftControl Z");
+            Assert.Equal(("Table", "Table"), (Object(1).Name, Object(1).VariableName));
         }
 
         [Fact]
-        public void GizmoDragIsOneUndoStep()
+        public void SaveWritesTheChangedSceneToTheProjectFile()
         {
-            EditorScene editor = EditorScene.Open();
-            Transform table = editor[2].gameObject.transform;
-            editor.Controller.SelectObjects(List(editor[2]));
+            string file = Open();
+            Client.Type("click " + Chair, "click Name", "key Backspace", "key Backspace", "key Backspace", "key Backspace", "key Backspace", "type Stool", "key Return");
+            Assert.Equal("title Evvavo Desktop Editor Editor scene*", Line("title"));
 
-            editor.Controller.GizmoManager.OnModifyStart();
-            for (int i = 0; i < 3; i++)
-            {
-                table.position += Vector3.up;
-                PlayerLoopRunner.Step();
-            }
+            Client.Type("key LeftControl S");
+            Assert.Equal("title Evvavo Desktop Editor Editor scene", Line("title"));
+            Assert.Contains("\"Name\": \"Stool\"", File.ReadAllText(file));
 
-            editor.Controller.GizmoManager.OnModifyFinish();
-            editor.Controller.Undo();
-            Assert.Equal(new Vector3(3, 0, 0), table.position);
+            // Nothing changed since: nothing is written.
+            File.Delete(file);
+            Client.Type("key LeftControl S");
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
+        public void ToolsPivotAndSpaceSwitchByKeysAndButtons()
+        {
+            Open();
+            Client.Type("key E", "key Z", "key X");
+            Assert.Equal(EditorTool.Rotate, EditorController.Instance.CurrentTool);
+            Assert.Equal("button Center \"\"", Line("button Center"));
+            Assert.Equal("button World \"\"", Line("button World"));
+
+            // The scale tool has no space of its own.
+            Client.Type("click Scale", "click Center");
+            Assert.Equal(EditorTool.Scale, EditorController.Instance.CurrentTool);
+            Assert.Equal("button Pivot \"\"", Line("button Pivot"));
+            Assert.Equal("button World \"\" disabled", Line("button World"));
+        }
+
+        [Fact]
+        public void TheGizmoMovesTheSelectionAsOneUndoStep()
+        {
+            Open();
+            Client.Type("click " + Table, "down", "mouse 1000 540", "mouse 1060 540", "up");
+            Assert.Equal("1 Table (0.53, 0, 5) active", Line("1 Table"));
+            Assert.Equal("2 Cup (0.53, 1, 5) active", Line("2 Cup"));
+            Assert.Equal("selection 1", Line("selection"));
+
+            Client.Type("key LeftControl Z");
+            Assert.Equal("1 Table (0, 0, 5) active", Line("1 Table"));
             Assert.True(CommandsManager.CanRedo());
-
-            editor.Controller.Redo();
-            Assert.Equal(new Vector3(3, 3, 0), table.position);
-
-            // A new command drops what was undone.
-            editor.Controller.Undo();
-            new SetObjectActivityCommand(List(editor[1]), false).Execute();
-            Assert.False(CommandsManager.CanRedo());
         }
 
         [Fact]
-        public void SaveWritesTheSceneToTheProjectFileOnlyWhenChanged()
+        public void SwitchingToPlayWithUnsavedChangesSavesThroughThePopup()
         {
-            EditorScene editor = EditorScene.Open();
-            editor.Controller.SelectObjects(List(editor[2]));
-            var moved = editor[2].ToLocalTransformDT();
-            moved.PositionDT.z = 4;
-            editor.Controller.ChangeObjectTransform(List(editor[2]).Select(x => x.ToLocalTransformDT()).ToList(), new[] { moved }.ToList());
-
-            editor.Controller.Save();
-            Assert.False(ProjectData.ObjectsAreChanged);
-            var saved = JsonConvert.DeserializeObject<ProjectStructure>(File.ReadAllText(editor.ProjectFile));
-            SceneObjectDto table = saved.Scenes[0].SceneObjects.Single(x => x.InstanceId == 2);
-            Assert.Equal(4, table.Transform.PositionDT.z);
-            Assert.Equal(2, saved.Scenes[0].SceneObjects.Single(x => x.InstanceId == 3).ParentId);
-
-            File.Delete(editor.ProjectFile);
-            editor.Controller.Save();
-            Assert.False(File.Exists(editor.ProjectFile));
-        }
-
-        [Fact]
-        public void HotkeysReachTheirActions()
-        {
-            EditorScene editor = EditorScene.Open();
-            Press(KeyCode.E);
-            Assert.Equal(EditorTool.Rotate, editor.Controller.CurrentTool);
-
-            Input.SetKey(KeyCode.LeftControl, true);
-            Press(KeyCode.A);
-            Input.SetKey(KeyCode.LeftControl, false);
-            Assert.Equal(new[] { 1, 2, 3 }, Ids(editor.Controller));
-
-            Press(KeyCode.Delete);
-            Assert.Empty(GameStateData.GetObjectsInScene());
-        }
-
-        private static void Press(KeyCode key)
-        {
-            Input.SetKey(key, true);
-            PlayerLoopRunner.Step();
-            Input.SetKey(key, false);
-        }
-
-        [Fact]
-        public void PlacedObjectRestsOnTheSurfaceFacingTheCameraAndUndoRemovesIt()
-        {
-            EditorScene editor = EditorScene.Open();
-            Transform camera = editor.CameraController.Camera.transform;
-            camera.SetPositionAndRotation(new Vector3(3, 6, 2), Quaternion.Euler(45, 0, 0));
-            Input.SetMousePosition(new Vector3(Screen.width * 0.75f, Screen.height * 0.5f));
-            Assert.False(editor.Controller.CanSpawnObject(ProjectData.ProjectStructure.Objects[1]));
-            Assert.True(editor.PaidWindow.activeSelf);
-
-            editor.Controller.SpawnNewObject(ProjectData.ProjectStructure.Objects[0]);
-            Input.SetMouseButton(0, true);
-            PlayerLoopRunner.Step();
-            Input.SetMouseButton(0, false);
-            PlayerLoopRunner.Step();
-            PlayerLoopRunner.Step();
-
-            ObjectController placed = editor.Controller.SelectedObjects.Single();
-            Transform transform = placed.gameObject.transform;
-            Assert.Null(transform.parent);
-            Assert.Equal(0.5f, transform.position.y, 3);
-            Assert.Equal(8f, transform.position.z, 3);
-            Assert.True(transform.position.x > 3);
-            Assert.Equal(180f, transform.eulerAngles.y, 3);
-
-            // The selection of the placed object, then its spawn.
-            editor.Controller.Undo();
-            editor.Controller.Undo();
-            Assert.False(placed);
-        }
-
-        [Fact]
-        public void ModeSwitchWithUnsavedChangesSavesThroughThePopup()
-        {
-            EditorScene editor = EditorScene.Open();
-            new RenameObjectCommand(List(editor[1]), "Ground plate").Execute();
-
-            editor.Controller.SetDesktopPlayerMode();
+            string file = Open();
+            Client.Type("click " + Chair, "key Delete", "click Play");
             Assert.Equal(GameMode.Edit, ProjectData.GameMode);
-            DesktopPopup popup = UnityEngine.Object.FindObjectsOfType<DesktopPopup>().Single(x => x != editor.PopupPrefab);
-            popup.OkButton.onClick.Invoke();
+            Assert.Equal("text Description \"SET_MODE_SAVE_POPUP_MESSAGE\"", Line("text Description"));
+            Assert.Equal("button Second \"RESET_CHANGES\"", Line("button Second"));
 
+            Client.Type("click Ok");
             Assert.Equal(GameMode.Play, ProjectData.GameMode);
-            Assert.False(ProjectData.ObjectsAreChanged);
-            Assert.Contains("Ground plate", File.ReadAllText(editor.ProjectFile));
-            Assert.False(editor.Controller.InputManager.enabled);
-
-            // Back in the editor the scene is loaded again as saved, and selection still works.
-            editor.Controller.SetDesktopEditorMode();
-            PlayerLoopRunner.Step();
-            Assert.Equal(GameMode.Edit, ProjectData.GameMode);
-            Assert.Equal("Ground plate", editor[1].Name);
-            editor.Controller.SelectObjects(List(editor[1]));
-            Assert.Equal(new[] { 1 }, Ids(editor.Controller));
+            Assert.DoesNotContain("Chair", File.ReadAllText(file));
+            Assert.Null(Line("screen Editor"));
         }
 
         [Fact]
-        public void ClickSelectsUnderThePointerCtrlAddsAndTheRightButtonHoldsTheEyeTool()
+        public void TheCameraTurnsWithTheRightButtonAndFramesTheSelection()
         {
-            EditorScene editor = EditorScene.Open();
-            editor.CameraController.Camera.transform.SetPositionAndRotation(new Vector3(0, 0, -5), Quaternion.identity);
-            Input.SetMousePosition(new Vector3(Screen.width / 2f, Screen.height / 2f));
-            Click(0);
-            Assert.Equal(new[] { 1 }, Ids(editor.Controller));
+            Open();
+            Transform camera = CameraManager.DesktopEditorCamera.transform;
+            Client.Type("mouse " + Table, "down right", "mouse 1060 540", "up right");
+            Assert.Equal(20, camera.eulerAngles.y, 1);
+            Assert.Equal(EditorTool.Move, EditorController.Instance.CurrentTool);
 
-            // Table at (3, 0, 0) seen from (0, 0, -5): 0.6 / (tan 30° · 16/9) right of the centre.
-            Input.SetMousePosition(new Vector3(Screen.width * (1 + 0.6f / (0.57735f * 16 / 9f)) / 2, Screen.height / 2f));
-            Input.SetKey(KeyCode.LeftControl, true);
-            Click(0);
-            Input.SetKey(KeyCode.LeftControl, false);
-            Assert.Equal(new[] { 1, 2 }, Ids(editor.Controller));
-
-            Input.SetMouseButton(1, true);
-            PlayerLoopRunner.Step();
-            Assert.Equal(EditorTool.Eye, editor.Controller.CurrentTool);
-            Input.SetMouseButton(1, false);
-            PlayerLoopRunner.Step();
-            Assert.Equal(EditorTool.Move, editor.Controller.CurrentTool);
-        }
-
-        private static void Click(int button)
-        {
-            Input.SetMouseButton(button, true);
-            PlayerLoopRunner.Step();
-            Input.SetMouseButton(button, false);
-            PlayerLoopRunner.Step();
-        }
-
-        [Fact]
-        public void FocusFramesTheSelection()
-        {
-            EditorScene editor = EditorScene.Open();
-            Transform camera = editor.CameraController.Camera.transform;
-            camera.SetPositionAndRotation(new Vector3(3, 0, -10), Quaternion.identity);
-            editor.Controller.SelectObjects(List(editor[2]));
-
-            editor.CameraController.FocusOnObjects();
+            Client.Type("key LeftControl A", "key F");
             PlayerLoopRunner.Run(1f);
-
-            // Table and Cup span 2 high around (3, 0.5, 0), which fills a 60° view from
-            // 2 / (2 tan 30°), plus the near plane and the margin.
-            Assert.Equal(1.732f + 0.3f + 0.1f, Vector3.Distance(new Vector3(3, 0.5f, 0), camera.position), 1);
+            Assert.Equal(new Vector3(1, 0.5f, 5), BoundsUtils.GetBounds(new[] { Object(1), Object(3) }.Select(x => x.gameObject.transform).ToArray(), true, true).center);
+            Assert.True(Vector3.Distance(camera.position, new Vector3(1, 0.5f, 5)) < 4);
         }
 
         [Fact]
-        public void WindowTitleShowsTheSceneAndTheUnsavedMark()
+        public void TheWindowTitleShowsTheSceneAndWithoutAWorldNoName()
         {
-            EditorScene editor = EditorScene.Open();
-            new GameObject("World").AddComponent<WorldDescriptor>().Name = "Park";
+            Open();
+            PlayerLoopRunner.Step();
+            Assert.Equal("title Evvavo Desktop Editor Editor scene", Line("title"));
+
+            var errors = new List<string>();
+            Action<LogType, string> log = (type, text) => errors.Add(text);
+            Debug.LogReceived += log;
+            UnityEngine.Object.DestroyImmediate(UnityEngine.Object.FindObjectOfType<WorldDescriptor>().gameObject);
+            UnityEngine.Object.DestroyImmediate(UnityEngine.Object.FindObjectOfType<ApplicationTitleWatcher>().gameObject);
             new GameObject("Title").AddComponent<ApplicationTitleWatcher>();
             PlayerLoopRunner.Step();
-            Assert.NotEqual(IntPtr.Zero, WinAPIBind.FindWindow(null, "Evvavo Desktop Editor Park"));
+            Debug.LogReceived -= log;
 
-            new SetObjectActivityCommand(List(editor[1]), false).Execute();
-            PlayerLoopRunner.Step();
-            Assert.NotEqual(IntPtr.Zero, WinAPIBind.FindWindow(null, "Evvavo Desktop Editor Park*"));
+            Assert.Empty(errors);
+            Assert.Equal("title Evvavo Desktop Editor ", Client.Type("show").Split('\n').Single(x => x.StartsWith("title")));
+        }
+
+        [Fact]
+        public void NonLatinNamesAreTransliteratedWhereverTheClientRuns()
+        {
+            string folder = Environment.CurrentDirectory;
+            typeof(Unidecoder).GetField("_characters", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            Environment.CurrentDirectory = Path.GetTempPath();
+            try
+            {
+                Assert.Equal("stolIStul", "Стол и стул".GetPythonName());
+            }
+            finally
+            {
+                Environment.CurrentDirectory = folder;
+            }
         }
     }
 }

@@ -42,8 +42,8 @@ namespace PlatformTests
                 var xr = menu.AddComponent<Evvavo.DesktopEditor.UI.EvvavoXRSettings>();
                 xr.HeadsetNamesDropdown = Dropdown(menu);
                 TMP_Dropdown pointer = Dropdown(menu);
-                EditorScene.Set(xr, "_pointerDirectionDropdown", pointer);
-                EditorScene.Set(xr, "_selectionAnimations", moves.MoveTypeApplyAnimation);
+                Evvavo.Client.SceneBuilder.Set(xr, "_pointerDirectionDropdown", pointer);
+                Evvavo.Client.SceneBuilder.Set(xr, "_selectionAnimations", moves.MoveTypeApplyAnimation);
                 menu.SetActive(true);
                 PlayerLoopRunner.Step();
 

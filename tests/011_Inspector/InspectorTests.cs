@@ -1,97 +1,122 @@
 using System.Collections.Generic;
-using System.Linq;
+using System.IO;
 using Evvavo;
-using Evvavo.DesktopEditor.Commands;
-using Evvavo.DesktopEditor.UI;
+using Newtonsoft.Json.Linq;
 using PlatformTests.Inspected;
 using UnityEngine;
 using Xunit;
+using static PlatformTests.EditorScene;
 
 namespace PlatformTests
 {
+    /// <summary>
+    /// The inspector of the editor that the start builds, over lamps (Table, Cup and Chair of
+    /// EditorScene), driven by the typed lines. A property's field is named by the property and
+    /// the kind of field.
+    /// </summary>
     public class InspectorTests
     {
-        [Fact]
-        public void OneSelectedObjectShowsItsComponentAndValues()
-        {
-            var scene = new InspectorScene(1);
-            scene.Lamp(1).Power = 2.5f;
-            scene.Select(1);
+        private const string LampType = "PlatformTests.Inspected.Lamp";
 
-            Assert.Equal("Lamp", scene.Field<TextPropertyField>("Power").GetComponentInParent<AttributeInspector>().WrapperName.text);
-            Assert.Equal("2.5", scene.Field<TextPropertyField>("Power").InputField.text);
-            Assert.Equal("Power", scene.Field<TextPropertyField>("Power").PropertyName.text);
-            Assert.IsType<RangePropertyField>(scene.Field<InspectorPropertyField>("Count"));
-            Assert.IsType<ArrayPropertyField>(scene.Field<InspectorPropertyField>("Steps"));
+        private static Lamp Lamp(int id) => GameStateData.GetObjectControllerInSceneById(id).gameObject.GetComponent<Lamp>();
+
+        [Fact]
+        public void OneSelectedObjectShowsItsComponentAndTheValuesAndResourcesItWasSavedWith()
+        {
+            Open(LampType, "InspectorValues: {Lamp_1a2b3c4d__Power: 2.5, Lamp_1a2b3c4d__Tint: {r: 1, g: 0, b: 0, a: 1}}, Resources: {Lamp_1a2b3c4d__Picture: 'sky'}");
+            Client.Type("click " + Table);
+            Assert.Equal((Color.red, "sky"), (Lamp(1).Tint, GameStateData.GetObjectControllerInSceneById(1).GetRawValue("Lamp_1a2b3c4d__Picture")));
+
+            Assert.Equal("text ComponentName \"Lamp\"", Line("text ComponentName"));
+            Assert.Equal("field Lamp_1a2b3c4d__Power [TextField] \"2.5\"", Line("field Lamp_1a2b3c4d__Power"));
+            Assert.Equal("field Lamp_1a2b3c4d__Count [RangeField] \"0\"", Line("field Lamp_1a2b3c4d__Count"));
+            Assert.Equal("dropdown Dropdown \"Off\" [Off|Steady light|Blink]", Line("dropdown"));
+            Assert.Equal("button ResetLamp [MethodButton] \"Reset\"", Line("button ResetLamp"));
         }
 
         [Fact]
         public void TwoObjectsThatDifferShowADash()
         {
-            var scene = new InspectorScene(2);
-            scene.Lamp(2).Power = 3;
-            scene.Select(1, 2);
+            Open(LampType, "InspectorValues: {Lamp_1a2b3c4d__Power: 3}");
+            Client.Type("click " + Table, "mouse " + Chair, "key LeftControl Mouse0");
 
-            Assert.Equal("-", scene.Field<TextPropertyField>("Power").InputField.text);
-            Assert.Equal("", scene.Field<TextPropertyField>("Label").InputField.text);
+            Assert.Equal("field Lamp_1a2b3c4d__Power [TextField] \"-\"", Line("field Lamp_1a2b3c4d__Power"));
+            Assert.Equal("field Lamp_1a2b3c4d__Label [TextField] \"\"", Line("field Lamp_1a2b3c4d__Label"));
         }
 
         [Fact]
         public void EachKindOfEditIsUndone()
         {
-            var scene = new InspectorScene(1);
-            Lamp lamp = scene.Lamp(1);
-            scene.Select(1);
-
-            scene.Field<BoolPropertyField>("Lit").Toggle.Button.onClick.Invoke();
+            Open(LampType);
+            Lamp lamp = Lamp(3);
+            Client.Type("click " + Chair, "click Lamp_1a2b3c4d__Lit [BoolField]");
             Assert.True(lamp.Lit);
-            InspectorScene.Type(scene.Field<TextPropertyField>("Power").InputField, "4");
+            Client.Type("click Lamp_1a2b3c4d__Power [TextField]", "key Backspace", "type 4", "key Return");
             Assert.Equal(4f, lamp.Power);
-            InspectorScene.Type(scene.Field<TextPropertyField>("Label").InputField, "Hall");
+            Client.Type("click Lamp_1a2b3c4d__Label [TextField]", "type Hall", "key Return");
             Assert.Equal("Hall", lamp.Label);
-            InspectorScene.Type(scene.Field<Vector3PropertyField>("Offset").InputHandler.YInputField.InputField, "2");
+            Client.Type("click Y", "key Backspace", "type 2", "key Return");
             Assert.Equal(new Vector3(0, 2, 0), lamp.Offset);
-            scene.Field<ColorPropertyField>("Tint").Button.onClick.Invoke();
-            scene.Picker.SelectColor(Color.red);
-            scene.Picker.OnPointerUp(null);
+            // The colour picker stands in without a screen of its own: the colour is picked on it.
+            Client.Type("click Lamp_1a2b3c4d__Tint [ColorField]");
+            var picker = UnityEngine.Object.FindObjectOfType<Empyrean.ColorPicker.ColorPicker>();
+            picker.SelectColor(Color.red);
+            picker.OnPointerUp(null);
             Assert.Equal(Color.red, lamp.Tint);
-            scene.Field<EnumPropertyField>("LampMode").Dropdown.value = 2;
-            Assert.Equal(Lamp.Mode.Blink, lamp.LampMode);
-            Assert.Equal("Steady light", scene.Field<EnumPropertyField>("LampMode").Dropdown.options[1].text);
-            PlayerLoopRunner.Step();
-            scene.Field<ArrayPropertyField>("Steps").GetComponentsInChildren<UnityEngine.UI.Button>().First(x => x.name == "Plus").onClick.Invoke();
+            Client.Type("click Dropdown", "click Item 2: Blink");
+            Assert.Equal(PlatformTests.Inspected.Lamp.Mode.Blink, lamp.LampMode);
+            Client.Type("click Add");
             Assert.Equal(new List<int> { 0 }, lamp.Steps);
 
             for (int i = 0; i < 7; i++)
             {
-                CommandsManager.Undo();
+                Client.Type("key LeftControl Z");
             }
 
-            Assert.Equal((false, 1f, "", Vector3.zero, Color.white, Lamp.Mode.Off, 0), (lamp.Lit, lamp.Power, lamp.Label, lamp.Offset, lamp.Tint, lamp.LampMode, lamp.Steps.Count));
+            Assert.Equal((false, 1f, "", Vector3.zero, Color.white, PlatformTests.Inspected.Lamp.Mode.Off, 0), (lamp.Lit, lamp.Power, lamp.Label, lamp.Offset, lamp.Tint, lamp.LampMode, lamp.Steps.Count));
         }
 
         [Fact]
         public void TypingLeavesOneUndoStep()
         {
-            var scene = new InspectorScene(1);
-            scene.Select(1);
+            Open(LampType);
+            Client.Type("click " + Table, "click Lamp_1a2b3c4d__Power [TextField]", "key Backspace");
+            foreach (string digit in new[] { "1", "2", "3" })
+            {
+                Client.Type("type " + digit);
+                PlayerLoopRunner.Run(0.2f);
+            }
 
-            InspectorScene.Type(scene.Field<TextPropertyField>("Power").InputField, "1", "12", "123");
-            Assert.Equal(123f, scene.Lamp(1).Power);
-            CommandsManager.Undo();
-
-            Assert.Equal(1f, scene.Lamp(1).Power);
+            Client.Type("key Return");
+            Assert.Equal(123f, Lamp(1).Power);
+            Client.Type("key LeftControl Z");
+            Assert.Equal(1f, Lamp(1).Power);
         }
 
         [Fact]
         public void AMethodButtonCallsTheMethodOnEverySelectedObject()
         {
-            var scene = new InspectorScene(2);
-            scene.Select(1, 2);
+            Open(LampType);
+            Client.Type("click " + Table, "mouse " + Chair, "key LeftControl Mouse0", "click ResetLamp [MethodButton]");
 
-            scene.Manager.transform.parent.GetComponentsInChildren<InspectorMethodButton>().Single().Button.onClick.Invoke();
+            Assert.Equal((1, 0, 1), (Lamp(1).Resets, Lamp(2).Resets, Lamp(3).Resets));
+        }
 
-            Assert.Equal((1, 1), (scene.Lamp(1).Resets, scene.Lamp(2).Resets));
+        [Fact]
+        public void ValuesSetInTheInspectorAreSaved()
+        {
+            string file = Open(LampType);
+            Client.Type("click " + Table, "click Lamp_1a2b3c4d__Power [TextField]", "key Backspace", "type 7", "key Return",
+                "click Lamp_1a2b3c4d__Lit [BoolField]", "click Lamp_1a2b3c4d__Tint [ColorField]");
+            var picker = UnityEngine.Object.FindObjectOfType<Empyrean.ColorPicker.ColorPicker>();
+            picker.SelectColor(Color.red);
+            picker.OnPointerUp(null);
+            Client.Type("key LeftControl S");
+
+            JToken saved = JObject.Parse(File.ReadAllText(file))["Scenes"][0]["SceneObjects"];
+            Assert.Equal(new JObject { ["Lamp_1a2b3c4d__Power"] = 7.0, ["Lamp_1a2b3c4d__Lit"] = true, ["Lamp_1a2b3c4d__Tint"] = new JObject { ["r"] = 1.0, ["g"] = 0.0, ["b"] = 0.0, ["a"] = 1.0 } },
+                saved[0]["InspectorValues"]);
+            Assert.Empty(saved[2]["InspectorValues"]);
         }
     }
 }

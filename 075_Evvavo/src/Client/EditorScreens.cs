@@ -8,6 +8,7 @@ using Evvavo.DesktopEditor.Tools;
 using Evvavo.DesktopEditor.UI;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using static Evvavo.Client.SceneBuilder;
 
@@ -22,14 +23,11 @@ namespace Evvavo.Client
     /// </summary>
     public static class EditorScreens
     {
-        /// <summary>The object library's previews lie here on the screen (without a layout they share one place).</summary>
-        public static readonly Vector2 ObjectPreviews = new Vector2(160, 770);
-
-        /// <summary>The resource library's previews lie here on the screen.</summary>
-        public static readonly Vector2 ResourcePreviews = new Vector2(160, 250);
-
         public static void Build()
         {
+            // The editor's event system takes the pointer through the platform's own input module.
+            EventSystem.current.GetComponent<StandaloneInputModule>().enabled = false;
+            EventSystem.current.gameObject.AddComponent<EvvavoStandaloneInputModule>();
             new GameObject(nameof(DeletedObjectHandler), typeof(DeletedObjectHandler));
             new GameObject(nameof(DeletedResourceHandler), typeof(DeletedResourceHandler));
             new GameObject(nameof(EvvavoEditorEvents), typeof(EvvavoEditorEvents));
@@ -53,6 +51,7 @@ namespace Evvavo.Client
             }
 
             GameObject ui = Canvas("Editor");
+            ui.AddComponent<EditorCanvasEventSystem>();
             ui.transform.SetParent(root.transform, false);
             var uiManager = root.GetComponent<EditorUIManager>();
             (uiManager.DesktopEditorUI, uiManager.VrCanvas, uiManager.EditorInputManager) = (ui, new GameObject("VrCanvas"), root.GetComponent<EditorInputManager>());
@@ -121,17 +120,17 @@ namespace Evvavo.Client
 
             GameObject space = Child(toolbar, "Space");
             var spaceGroup = Add<ToolsSpaceGroup>(space, ("LocalButton", Button(space, "Local").gameObject), ("WorldButton", Button(space, "World").gameObject), ("_editorController", editor));
-            Array.ForEach(space.GetComponentsInChildren<Button>(), x => x.onClick.AddListener(spaceGroup.ChangeSpaceMode));
+            Array.ForEach(space.GetComponentsInChildren<Button>(true), x => x.onClick.AddListener(spaceGroup.ChangeSpaceMode));
             GameObject pivot = Child(toolbar, "Pivot");
             var pivotGroup = Add<ToolsPivotGroup>(pivot, ("PivotButton", Button(pivot, "Pivot").gameObject), ("CenterButton", Button(pivot, "Center").gameObject), ("_editorController", editor));
-            Array.ForEach(pivot.GetComponentsInChildren<Button>(), x => x.onClick.AddListener(pivotGroup.ChangePivotMode));
+            Array.ForEach(pivot.GetComponentsInChildren<Button>(true), x => x.onClick.AddListener(pivotGroup.ChangePivotMode));
             var connections = editor.GetComponent<EditorUIConnectionsManager>();
             Set(connections, "_toolsSpaceGroup", spaceGroup);
             Set(connections, "_toolsPivotGroup", pivotGroup);
             GameObject colliders = Child(toolbar, "Colliders");
             var colliderGroup = Add<ToolsCollidersGroup>(colliders, ("NoneButton", Button(colliders, "CollidersNone").gameObject),
                 ("EdgesButton", Button(colliders, "CollidersEdges").gameObject), ("SolidButton", Button(colliders, "CollidersSolid").gameObject), ("_editorController", editor));
-            Array.ForEach(colliders.GetComponentsInChildren<Button>(), x => x.onClick.AddListener(colliderGroup.ChangeColliderVisualisationType));
+            Array.ForEach(colliders.GetComponentsInChildren<Button>(true), x => x.onClick.AddListener(colliderGroup.ChangeColliderVisualisationType));
 
             GameObject history = Child(toolbar, "UndoRedo");
             Add<UndoRedoButtonsView>(history, ("UndoButtonView", View(history, "Undo", editor.Undo)), ("RedoButtonView", View(history, "Redo", editor.Redo)));
@@ -178,15 +177,17 @@ namespace Evvavo.Client
         /// <summary>The object library: filter, view toggle, tiles and list (its previews), the refresh notice and the count.</summary>
         private static void ObjectLibrary(GameObject panel, EditorController editor)
         {
-            RectTransform tiles = Content(panel, "Tiles"), list = Content(panel, "List");
+            (GameObject search, RectTransform tiles, RectTransform list) = (Panel(panel, "Search", 0, 440, 320, 60), Content(panel, "Tiles"), Content(panel, "List"));
+            GameObject prefabs = Prefabs(panel);
             Add<EditorObjectLibraryManager>(panel, (nameof(EditorObjectLibraryManager.EditorController), editor), ("Scroll", Child(panel, "Scroll").AddComponent<ScrollRect>()),
-                ("ObjectFilter", InputField(panel, "ObjectFilter")), ("LibraryRefreshNotification", Notice(panel, editor)),
-                ("_tileIconPrefab", Preview(panel)), ("_listIconPrefab", Preview(panel)), ("_toggleViewButton", Button(panel, "ObjectsView")),
-                ("_listViewToggleIcon", Child(panel, "ListIcon")), ("_tilesViewToggleIcon", Child(panel, "TilesIcon")), ("_tilesContent", tiles), ("_listContent", list));
-            Status(panel, "LibraryObjects", tiles, 1);
+                ("ObjectFilter", InputField(search, "ObjectFilter")), ("LibraryRefreshNotification", Notice(search, editor)),
+                ("_tileIconPrefab", Preview(prefabs)), ("_listIconPrefab", Preview(prefabs)), ("_toggleViewButton", Button(search, "ObjectsView")),
+                ("_listViewToggleIcon", Child(search, "ListIcon")), ("_tilesViewToggleIcon", Child(search, "TilesIcon")), ("_tilesContent", tiles), ("_listContent", list));
+            Status(search, "LibraryObjects", tiles, 1);
         }
 
-        private static RectTransform Content(GameObject panel, string name) => (RectTransform) Child(panel, name).transform;
+        /// <summary>The place of a panel's previews, below its search strip.</summary>
+        private static RectTransform Content(GameObject panel, string name) => (RectTransform) Panel(panel, name, 0, 0, 320, 440).transform;
 
         private static LibraryRefreshNotification Notice(GameObject panel, EditorController editor)
         {
@@ -197,11 +198,18 @@ namespace Evvavo.Client
             return notice;
         }
 
-        /// <summary>A library object's preview: icon, name, the locked mark of a paid object; inactive, as a prefab.</summary>
-        private static LibraryObjectPreview Preview(GameObject panel)
+        /// <summary>The holder of prefabs: inactive, so that they do not wake but their copies do.</summary>
+        private static GameObject Prefabs(GameObject parent)
         {
-            GameObject preview = Child(panel, "Object");
-            preview.SetActive(false);
+            GameObject prefabs = Child(parent, "Prefabs");
+            prefabs.SetActive(false);
+            return prefabs;
+        }
+
+        /// <summary>A library object's preview: icon, name, the locked mark of a paid object.</summary>
+        private static LibraryObjectPreview Preview(GameObject prefabs)
+        {
+            GameObject preview = Child(prefabs, "Object");
             var component = preview.AddComponent<LibraryObjectPreview>();
             (component.Icon, component.Text) = (Child(preview, "Icon").AddComponent<RawImage>(), (TextMeshProUGUI) Text(preview, "Name"));
             (component.LockedImage, component.IconCanvasGroup) = (Child(preview, "Locked").AddComponent<Image>(), preview.AddComponent<CanvasGroup>());
@@ -212,20 +220,25 @@ namespace Evvavo.Client
         /// <summary>The resource library: filter, view toggle, tiles and list, the notice of kinds without a template and the count.</summary>
         private static void ResourceLibrary(GameObject panel, EditorController editor)
         {
-            RectTransform tiles = Content(panel, "Tiles"), list = Content(panel, "List");
+            (GameObject search, RectTransform tiles, RectTransform list) = (Panel(panel, "Search", 0, 440, 320, 60), Content(panel, "Tiles"), Content(panel, "List"));
+            GameObject prefabs = Prefabs(panel);
             var scroll = Child(panel, "Scroll").AddComponent<ScrollRect>();
-            GameObject missing = Child(panel, "Missing");
-            Add<EditorResourceLibraryManager>(panel, ("EditorController", editor), ("Scroll", scroll), ("Filter", InputField(panel, "ResourceFilter")),
+            GameObject missing = Child(search, "Missing");
+            Add<EditorResourceLibraryManager>(panel, ("EditorController", editor), ("Scroll", scroll), ("Filter", InputField(search, "ResourceFilter")),
                 ("ResourcesMissing", Add<EditorUIResourcesMissing>(missing, ("ResourcesMissingMessage", (TextMeshProUGUI) Text(missing, "Message")), ("ScrollViewRect", scroll.transform))),
-                ("_toggleViewButton", Button(panel, "ResourcesView")), ("_listViewToggleIcon", Child(panel, "ListIcon")), ("_tilesViewToggleIcon", Child(panel, "TilesIcon")),
-                ("_tilesContent", tiles), ("_listContent", list), ("_resourceIconPrefabTile", ResourcePreview(panel)), ("_resourceIconPrefabList", ResourcePreview(panel)));
-            Status(panel, "Resources", tiles, 2);
+                ("_toggleViewButton", Button(search, "ResourcesView")), ("_listViewToggleIcon", Child(search, "ListIcon")), ("_tilesViewToggleIcon", Child(search, "TilesIcon")),
+                ("_tilesContent", tiles), ("_listContent", list), ("_resourceIconPrefabTile", ResourcePreview(prefabs)), ("_resourceIconPrefabList", ResourcePreview(prefabs)));
+            Status(search, "Resources", tiles, 2);
         }
 
-        private static LibraryResourcePreview ResourcePreview(GameObject panel)
+        /// <summary>
+        /// A resource's preview: image, name and kind. Its copies keep the place they are made at
+        /// when they join the panel's previews, so it is made at their place on the screen.
+        /// </summary>
+        private static LibraryResourcePreview ResourcePreview(GameObject prefabs)
         {
-            GameObject preview = Child(panel, "Resource");
-            preview.SetActive(false);
+            GameObject preview = Child(prefabs, "Resource");
+            ((RectTransform) preview.transform).anchoredPosition = new Vector2(160, 220);
             var component = preview.AddComponent<LibraryResourcePreview>();
             (component.Image, component.Text) = (Child(preview, "Image").AddComponent<Image>(), (TextMeshProUGUI) Text(preview, "Name"));
             Set(component, "TypeImage", Child(preview, "Type").AddComponent<Image>());
@@ -250,8 +263,7 @@ namespace Evvavo.Client
             Add<InspectorTransformHandler>(transform, ("_positionHandler", Vector3(transform, "Position")), ("_rotationHandler", Vector3(transform, "Rotation")),
                 ("_scaleHandler", Vector3(transform, "Scale")));
 
-            GameObject prefabs = Child(panel, "Prefabs");
-            prefabs.SetActive(false);
+            GameObject prefabs = Prefabs(panel);
             var wrapper = Child(panel, "Component").AddComponent<AttributeInspector>();
             wrapper.gameObject.SetActive(false);
             (wrapper.Header, wrapper.Body) = ((RectTransform) Child(wrapper.gameObject, "Header").transform, (RectTransform) Child(wrapper.gameObject, "Body").transform);
@@ -356,12 +368,10 @@ namespace Evvavo.Client
         /// <summary>The web page panel's sign-in prompt (a prefab: kept inactive): the site's address, user, password, Continue and Cancel.</summary>
         private static CefAuthPanel SignInPanel(GameObject window)
         {
-            GameObject panel = Child(window, "SignIn");
-            panel.SetActive(false);
+            GameObject panel = Child(Prefabs(window), "SignIn");
             UnityEngine.UI.InputField Legacy(string name) => Child(panel, name).AddComponent<UnityEngine.UI.InputField>();
             var prompt = Add<CefAuthPanel>(panel, ("_urlField", Child(panel, "Site").AddComponent<Text>()), ("_usernameField", Legacy("User")), ("_passwordField", Legacy("Password")),
                 ("_continueButton", Button(panel, "Continue", "CONTINUE")), ("_cancelButton", Button(panel, "SignInCancel", "CANCEL")));
-            panel.SetActive(false);
             return prompt;
         }
     }

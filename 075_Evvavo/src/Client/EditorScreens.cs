@@ -33,7 +33,7 @@ namespace Evvavo.Client
             new GameObject(nameof(EvvavoEditorEvents), typeof(EvvavoEditorEvents));
             new GameObject(nameof(UIFadeInOutController), typeof(UIFadeInOutController));
             var world = new GameObject("World").AddComponent<WorldDescriptor>();
-            ProjectData.SceneLoaded += () => world.Name = world ? ProjectData.CurrentScene?.Name : null;
+            ProjectData.SceneLoaded += () => world.Name = ProjectData.CurrentScene?.Name;
             new GameObject(nameof(ApplicationTitleWatcher), typeof(ApplicationTitleWatcher));
 
             var root = new GameObject("DesktopEditor");
@@ -109,13 +109,7 @@ namespace Evvavo.Client
         private static Button Toolbar(GameObject toolbar, EditorController editor, EditorUIManager uiManager)
         {
             GameObject tools = Child(toolbar, "Tools");
-            Button Tool(string name)
-            {
-                Button button = Button(tools, name, name.ToUpperInvariant());
-                button.onClick.AddListener(() => uiManager.ChangeTool(name.ToLowerInvariant()));
-                return button;
-            }
-
+            Button Tool(string name) => Action(tools, name, () => uiManager.ChangeTool(name.ToLowerInvariant()));
             Add<ToolsGroup>(tools, ("_editorController", editor), ("_handTool", Tool("Hand")), ("_moveTool", Tool("Move")), ("_rotateTool", Tool("Rotate")), ("_scaleTool", Tool("Scale")));
 
             GameObject space = Child(toolbar, "Space");
@@ -133,15 +127,15 @@ namespace Evvavo.Client
             Array.ForEach(colliders.GetComponentsInChildren<Button>(true), x => x.onClick.AddListener(colliderGroup.ChangeColliderVisualisationType));
 
             GameObject history = Child(toolbar, "UndoRedo");
-            Add<UndoRedoButtonsView>(history, ("UndoButtonView", View(history, "Undo", editor.Undo)), ("RedoButtonView", View(history, "Redo", editor.Redo)));
+            Add<UndoRedoButtonsView>(history, ("UndoButtonView", View(Action(history, "Undo", editor.Undo))), ("RedoButtonView", View(Action(history, "Redo", editor.Redo))));
             GameObject clipboard = Child(toolbar, "CopyPaste");
-            Add<CopyPasteButtonsView>(clipboard, ("CopyButtonView", View(clipboard, "Copy", null)), ("PasteButtonView", View(clipboard, "Paste", null)));
-            Button(toolbar, "Save", "SAVE").onClick.AddListener(editor.Save);
+            Add<CopyPasteButtonsView>(clipboard, ("CopyButtonView", View(Action(clipboard, "Copy", null))), ("PasteButtonView", View(Action(clipboard, "Paste", null))));
+            Action(toolbar, "Save", editor.Save);
 
             GameObject modes = Child(toolbar, "Modes");
-            Button(modes, "Play", "PLAY").onClick.AddListener(editor.SetDesktopPlayerMode);
-            Add<GameModeButtonsGroup>(modes, ("VRButton", Mode(modes, "VR", editor.SetVRMode)), ("ARButton", Mode(modes, "AR", editor.SetARMode)),
-                ("NettleDeskButton", Mode(modes, "NettleDesk", editor.SetNettleDeskMode)));
+            Action(modes, "Play", editor.SetDesktopPlayerMode);
+            Add<GameModeButtonsGroup>(modes, ("VRButton", Action(modes, "VR", editor.SetVRMode).gameObject), ("ARButton", Action(modes, "AR", editor.SetARMode).gameObject),
+                ("NettleDeskButton", Action(modes, "NettleDesk", editor.SetNettleDeskMode).gameObject));
             GameObject versions = Button(toolbar, "Versions", "VERSIONS").gameObject;
             Add<ToolbarVersionButtonUpdateChecker>(Child(versions, "NewerVersions", typeof(Image)),
                 ("_highlightedSprite", Sprite.Create(new Texture2D(16, 16), new Rect(0, 0, 16, 16), Vector2.zero)));
@@ -156,7 +150,8 @@ namespace Evvavo.Client
             Add<ObjectListStatus>(status, ("_content", content), ("_label", Text(status, "Count")), ("_listType", listType));
         }
 
-        private static InteractableButtonView View(GameObject parent, string name, UnityEngine.Events.UnityAction action)
+        /// <summary>A button captioned with its name in capitals, that does the action (if any) when clicked.</summary>
+        private static Button Action(GameObject parent, string name, UnityEngine.Events.UnityAction action)
         {
             Button button = Button(parent, name, name.ToUpperInvariant());
             if (action != null)
@@ -164,15 +159,10 @@ namespace Evvavo.Client
                 button.onClick.AddListener(action);
             }
 
-            return Add<InteractableButtonView>(button.gameObject, (nameof(InteractableButtonView.Button), button));
+            return button;
         }
 
-        private static GameObject Mode(GameObject parent, string name, UnityEngine.Events.UnityAction action)
-        {
-            Button button = Button(parent, name, name.ToUpperInvariant());
-            button.onClick.AddListener(action);
-            return button.gameObject;
-        }
+        private static InteractableButtonView View(Button button) => Add<InteractableButtonView>(button.gameObject, (nameof(InteractableButtonView.Button), button));
 
         /// <summary>The object library: filter, view toggle, tiles and list (its previews), the refresh notice and the count.</summary>
         private static void ObjectLibrary(GameObject panel, EditorController editor)
@@ -253,12 +243,13 @@ namespace Evvavo.Client
         private static void Inspector(GameObject panel, EditorController editor)
         {
             GameObject header = Child(panel, "Header");
-            var headerHandler = Add<InspectorHeaderHandler>(header, ("_nameInputField", InputField(header, "Name")), ("_varNameInputField", InputField(header, "VariableName")),
+            (TMP_InputField name, TMP_InputField variable) = (InputField(header, "Name"), InputField(header, "VariableName"));
+            var headerHandler = Add<InspectorHeaderHandler>(header, ("_nameInputField", name), ("_varNameInputField", variable),
                 ("_iconImage", Child(header, "Icon").AddComponent<Image>()), ("_idText", Text(header, "Id")), ("_typeText", Text(header, "Type")),
                 ("_activityToggle", Toggle(header, "Active")), ("_lockedToggle", Toggle(header, "Locked")), ("_selectableToggle", Toggle(header, "Selectable")),
                 ("_enableInBlocklyEditorToggle", Toggle(header, "InLogic")), ("_copyVarNameButton", Button(header, "CopyVariableName")));
-            header.transform.Find("Name").GetComponent<TMP_InputField>().onEndEdit.AddListener(_ => headerHandler.OnNameEndEdit());
-            header.transform.Find("VariableName").GetComponent<TMP_InputField>().onEndEdit.AddListener(_ => headerHandler.OnVarNameEndEdit());
+            name.onEndEdit.AddListener(_ => headerHandler.OnNameEndEdit());
+            variable.onEndEdit.AddListener(_ => headerHandler.OnVarNameEndEdit());
             GameObject transform = Child(panel, "Transform");
             Add<InspectorTransformHandler>(transform, ("_positionHandler", Vector3(transform, "Position")), ("_rotationHandler", Vector3(transform, "Rotation")),
                 ("_scaleHandler", Vector3(transform, "Scale")));
@@ -365,14 +356,13 @@ namespace Evvavo.Client
             return button;
         }
 
-        /// <summary>The web page panel's sign-in prompt (a prefab: kept inactive): the site's address, user, password, Continue and Cancel.</summary>
+        /// <summary>The web page panel's sign-in prompt (a prefab): the site's address, user, password, Continue and Cancel.</summary>
         private static CefAuthPanel SignInPanel(GameObject window)
         {
             GameObject panel = Child(Prefabs(window), "SignIn");
             UnityEngine.UI.InputField Legacy(string name) => Child(panel, name).AddComponent<UnityEngine.UI.InputField>();
-            var prompt = Add<CefAuthPanel>(panel, ("_urlField", Child(panel, "Site").AddComponent<Text>()), ("_usernameField", Legacy("User")), ("_passwordField", Legacy("Password")),
+            return Add<CefAuthPanel>(panel, ("_urlField", Child(panel, "Site").AddComponent<Text>()), ("_usernameField", Legacy("User")), ("_passwordField", Legacy("Password")),
                 ("_continueButton", Button(panel, "Continue", "CONTINUE")), ("_cancelButton", Button(panel, "SignInCancel", "CANCEL")));
-            return prompt;
         }
     }
 }

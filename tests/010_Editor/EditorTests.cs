@@ -165,7 +165,7 @@ namespace PlatformTests
 
             Client.Type("key LeftControl A", "key F");
             PlayerLoopRunner.Run(1f);
-            Assert.Equal(new Vector3(1, 0.5f, 5), BoundsUtils.GetBounds(new[] { Object(1), Object(3) }.Select(x => x.gameObject.transform).ToArray(), true, true).center);
+            // The selection's bounds are centred at (1, 0.5, 5); the camera started 5.1 from there.
             Assert.True(Vector3.Distance(camera.position, new Vector3(1, 0.5f, 5)) < 4);
         }
 

@@ -44,6 +44,9 @@ namespace PlatformTests
             Client.Type("mouse " + Table, "up");
             Assert.Equal("selection 4", Line("selection"));
             Assert.Equal(65, Object(4).IdObject);
+            // Against the side of the Table that the pointer is on, turned to face the camera.
+            Assert.Equal(new Vector3(0, 0, 4), Object(4).gameObject.transform.position);
+            Assert.Equal(180, Object(4).gameObject.transform.eulerAngles.y, 3);
             Assert.Contains(ProjectData.ProjectStructure.Objects, x => x.Id == 65);
             Assert.False(EditorSpawnManager.IsSpawnBlocked);
 

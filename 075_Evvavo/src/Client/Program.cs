@@ -28,7 +28,7 @@ namespace Evvavo.Client
     /// </summary>
     public static class Program
     {
-        private const string Usage = "usage: Program PROJECT_FILE [--scene ID] [--mode edit|play] [--seconds N] [--pipe NAME] [--host PORT]";
+        private const string Usage = "usage: Program PROJECT_FILE [--scene ID] [--mode edit|play] [--seconds N] [--pipe NAME] [--api URL] [--host PORT]";
         private const string PlayerType = "Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player";
         private static GameObject _logic;
         private static string _nextScene;
@@ -92,6 +92,9 @@ namespace Evvavo.Client
                     case "--pipe":
                         CommandPipe.PipeName = value;
                         break;
+                    case "--api":
+                        Settings.Instance.ApiHost = value;
+                        break;
                     case "--seconds":
                         seconds = float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float time) && time >= 0
                             ? time : throw new ArgumentException($"--seconds takes a number of seconds, not {value}");
@@ -107,6 +110,11 @@ namespace Evvavo.Client
             SceneManager.LoadScene(Path.GetFileNameWithoutExtension(args[0]), LoadSceneMode.Single, -1);
             SceneBuilder.BuildCommon();
             PlayerScreens.Build();
+            if (gameMode == GameMode.Edit)
+            {
+                EditorScreens.Build();
+            }
+
             if (hostPort != 0)
             {
                 Host(hostPort);
@@ -307,6 +315,8 @@ namespace Evvavo.Client
                         Name = sceneObject.Name,
                         VariableName = sceneObject.VariableName,
                         Index = sceneObject.Index,
+                        InspectorValues = sceneObject.InspectorValues,
+                        Resources = sceneObject.Resources,
                         Transforms = new Dictionary<int, TransformDT> { { sceneObject.ObjectId, sceneObject.Transform } }
                     }));
                     pending.Remove(sceneObject);

@@ -52,7 +52,7 @@ namespace Evvavo.Client
             {
                 seconds = Start(args);
             }
-            catch (Exception e) when (e is ArgumentException or IOException or FormatException or JsonException or InvalidOperationException)
+            catch (Exception e) when (e is ArgumentException or IOException or InvalidDataException or FormatException or JsonException or InvalidOperationException)
             {
                 Console.Error.WriteLine(e is JsonException ? $"{args[0]}: {e.Message}" : e.Message);
                 return 1;

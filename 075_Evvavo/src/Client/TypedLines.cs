@@ -234,6 +234,7 @@ namespace Evvavo.Client
             return image && image.sprite && image.isActiveAndEnabled ? $"image {shown.name} {image.sprite.texture?.width}x{image.sprite.texture?.height}" : null;
         }
 
-        private static string TextOf(Graphic text) => (text as TMP_Text)?.text ?? ((Text) text).text;
+        /// <summary>The text of a label, its line breaks written as \n so that it stays on one line.</summary>
+        private static string TextOf(Graphic text) => ((text as TMP_Text)?.text ?? ((Text) text).text ?? "").Replace("\n", "\\n");
     }
 }

@@ -119,25 +119,13 @@ namespace Evvavo.Client
             }
         }
 
-        /// <summary>A left click on the element, as the event system gives it: press (which selects it), release, click.</summary>
+        /// <summary>A left click on the element, given by the event system's input module: press (which selects it), a frame, release and click.</summary>
         private static void Click(GameObject target)
         {
-            EventSystem system = EventSystem.current;
-            var data = new PointerEventData(system) { button = PointerEventData.InputButton.Left, clickCount = 1, eligibleForClick = true };
-            data.pointerCurrentRaycast = data.pointerPressRaycast = new RaycastResult { gameObject = target };
-            if (system && ExecuteEvents.GetEventHandler<ISelectHandler>(target) != system.currentSelectedGameObject)
-            {
-                system.SetSelectedGameObject(null, data);
-            }
-
-            data.pointerPress = ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+            var module = (StandaloneInputModule) EventSystem.current.currentInputModule;
+            module.PressOn(target);
             PlayerLoopRunner.Step();
-            ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerUpHandler);
-            if (data.pointerPress == ExecuteEvents.GetEventHandler<IPointerClickHandler>(target))
-            {
-                ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerClickHandler);
-            }
-
+            module.ReleaseOn(target);
             PlayerLoopRunner.Step();
         }
 

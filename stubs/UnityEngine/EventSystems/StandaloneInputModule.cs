@@ -1,4 +1,4 @@
-// Stand-in of Unity's UnityEngine.EventSystems.StandaloneInputModule: turns the mouse state of Input into pointer events.
+// Stand-in of Unity's UnityEngine.EventSystems.StandaloneInputModule: turns the mouse state of Input into pointer events; PressOn/ReleaseOn give the left button's press and release to a named element (the start's "click NAME").
 namespace UnityEngine.EventSystems
 {
     public class StandaloneInputModule : PointerInputModule
@@ -41,6 +41,20 @@ namespace UnityEngine.EventSystems
 
                 Drag(data);
             }
+        }
+
+        /// <summary>Presses the left button on target, as if the pointer were over it.</summary>
+        public void PressOn(GameObject target) => Press(LeftPointerOver(target), target);
+
+        /// <summary>Releases the left button on target (a click when the press was on it too).</summary>
+        public void ReleaseOn(GameObject target) => Release(LeftPointerOver(target), target);
+
+        private PointerEventData LeftPointerOver(GameObject target)
+        {
+            GetPointerData(kMouseLeftId, out var data, true);
+            data.button = PointerEventData.InputButton.Left;
+            data.pointerCurrentRaycast = new RaycastResult { gameObject = target };
+            return data;
         }
 
         private void Press(PointerEventData data, GameObject target)

@@ -178,7 +178,7 @@ namespace Evvavo.Client
         {
             string Caption(Component element)
             {
-                Graphic[] texts = element.GetComponentsInChildren<Graphic>().Where(x => x is TMP_Text or Text && x.isActiveAndEnabled).ToArray();
+                Graphic[] texts = element.GetComponentsInChildren<Graphic>().Where(IsLabel).ToArray();
                 captions.UnionWith(texts);
                 return texts.Length == 0 ? "" : $" \"{TextOf(texts[0])}\"";
             }
@@ -187,18 +187,18 @@ namespace Evvavo.Client
             {
                 captions.Add(dropdown.captionText);
                 string chosen = dropdown.value < dropdown.options.Count ? dropdown.options[dropdown.value].text : "";
-                return $"dropdown {shown.name} \"{chosen}\" [{string.Join("|", dropdown.options.Select(x => x.text))}]{(dropdown.IsInteractable() ? "" : " disabled")}";
+                return $"dropdown {shown.name} \"{chosen}\" [{string.Join("|", dropdown.options.Select(x => x.text))}]{Disabled(dropdown)}";
             }
 
             if (shown.GetComponent<TMP_InputField>() is TMP_InputField field)
             {
                 Caption(field);
-                return $"field {shown.name} \"{field.text}\"{(field.isFocused ? " focused" : "")}{(field.IsInteractable() ? "" : " disabled")}";
+                return $"field {shown.name} \"{field.text}\"{(field.isFocused ? " focused" : "")}{Disabled(field)}";
             }
 
             if (shown.GetComponent<Toggle>() is Toggle toggle)
             {
-                return $"toggle {shown.name}{Caption(toggle)} {(toggle.isOn ? "on" : "off")}{(toggle.IsInteractable() ? "" : " disabled")}";
+                return $"toggle {shown.name}{Caption(toggle)} {(toggle.isOn ? "on" : "off")}{Disabled(toggle)}";
             }
 
             if (shown.GetComponent<Slider>() is Slider slider)
@@ -208,11 +208,10 @@ namespace Evvavo.Client
 
             if (shown.GetComponents<Component>().Any(x => x is IPointerClickHandler))
             {
-                Selectable button = shown.GetComponent<Selectable>();
-                return $"button {shown.name}{Caption(shown.transform)}{(!button || button.IsInteractable() ? "" : " disabled")}";
+                return $"button {shown.name}{Caption(shown.transform)}{Disabled(shown.GetComponent<Selectable>())}";
             }
 
-            Graphic text = shown.GetComponents<Graphic>().FirstOrDefault(x => x is TMP_Text or Text && x.isActiveAndEnabled);
+            Graphic text = shown.GetComponents<Graphic>().FirstOrDefault(IsLabel);
             if (text && !captions.Contains(text) && TextOf(text).Length > 0)
             {
                 return $"text {shown.name} \"{TextOf(text)}\"";
@@ -221,6 +220,10 @@ namespace Evvavo.Client
             Image image = shown.GetComponent<Image>();
             return image && image.sprite && image.isActiveAndEnabled ? $"image {shown.name} {image.sprite.texture?.width}x{image.sprite.texture?.height}" : null;
         }
+
+        private static bool IsLabel(Graphic graphic) => graphic is TMP_Text or Text && graphic.isActiveAndEnabled;
+
+        private static string Disabled(Selectable selectable) => !selectable || selectable.IsInteractable() ? "" : " disabled";
 
         /// <summary>The text of a label, its line breaks written as \n so that it stays on one line.</summary>
         private static string TextOf(Graphic text) => ((text as TMP_Text)?.text ?? ((Text) text).text ?? "").Replace("\n", "\\n");

@@ -8,7 +8,6 @@ using Evvavo.DesktopEditor.Tools;
 using Evvavo.DesktopEditor.UI;
 using TMPro;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using static Evvavo.Client.SceneBuilder;
 
@@ -25,9 +24,6 @@ namespace Evvavo.Client
     {
         public static void Build()
         {
-            // The editor's event system takes the pointer through the platform's own input module.
-            EventSystem.current.GetComponent<StandaloneInputModule>().enabled = false;
-            EventSystem.current.gameObject.AddComponent<EvvavoStandaloneInputModule>();
             new GameObject(nameof(DeletedObjectHandler), typeof(DeletedObjectHandler));
             new GameObject(nameof(DeletedResourceHandler), typeof(DeletedResourceHandler));
             new GameObject(nameof(EvvavoEditorEvents), typeof(EvvavoEditorEvents));

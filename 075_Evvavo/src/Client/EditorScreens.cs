@@ -184,14 +184,6 @@ namespace Evvavo.Client
             return notice;
         }
 
-        /// <summary>The holder of prefabs: inactive, so that they do not wake but their copies do.</summary>
-        private static GameObject Prefabs(GameObject parent)
-        {
-            GameObject prefabs = Child(parent, "Prefabs");
-            prefabs.SetActive(false);
-            return prefabs;
-        }
-
         /// <summary>A library object's preview: icon, name, the locked mark of a paid object.</summary>
         private static LibraryObjectPreview Preview(GameObject prefabs)
         {

@@ -54,6 +54,10 @@ namespace PlatformTests
             Client.Type("key LeftControl Y", "key LeftControl Y");
             Assert.Null(Line("1 Table"));
             Assert.Equal("selection", Line("selection"));
+
+            // Undone (the objects come back selected) and redone: one undo undoes the redone delete.
+            Client.Type("key LeftControl Z", "key LeftControl Y", "key LeftControl Z");
+            Assert.Equal("1 Table (0, 0, 5) active", Line("1 Table"));
         }
 
         [Fact]

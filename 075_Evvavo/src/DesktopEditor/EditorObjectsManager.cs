@@ -92,7 +92,7 @@ namespace Evvavo.DesktopEditor
                 StartCoroutine(ReturnSelectedObjects(oldSelectedObjects));
             }, () =>
             {
-                EditorController.SelectObjects(null);
+                EditorController.SelectObjects(null, false, false);
             });
             command.Execute();
 

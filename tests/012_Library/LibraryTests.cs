@@ -124,6 +124,17 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void AnObjectTheBackendAddsShowsTheResourceLibrarysNoticeAndLaterChangesStillShow()
+        {
+            Open();
+            Backend.Pump(() => Line("text Name \"Car Police\"") != null);
+            Backend.Admin("add", "{\"Id\": 500, \"Guid\": \"5e1f0c2a9b7d4e3f8a6b1c2d3e4f5a6b\", \"Name\": {\"en\": \"Crate\"}, \"Type\": \"Crate\"}");
+            Backend.Admin("rename", "{\"id\": 11, \"name\": \"Car Police 2\"}");
+            Backend.Pump(() => Line("text Name \"Car Police 2\"") != null);
+            Assert.Contains("button RefreshLibrary", Client.Type("show").Split("field ResourceFilter")[1]);
+        }
+
+        [Fact]
         public void ObjectsRemovedFromTheLibraryAreMarkedInTheSceneAndItIsNotSaved()
         {
             string file = Open();

@@ -195,7 +195,7 @@ namespace Evvavo.Client
             return component;
         }
 
-        /// <summary>The resource library: filter, view toggle, tiles and list, the notice of kinds without a template and the count.</summary>
+        /// <summary>The resource library: filter, refresh notice, view toggle, tiles and list, the notice of kinds without a template and the count.</summary>
         private static void ResourceLibrary(GameObject panel, EditorController editor)
         {
             (GameObject search, RectTransform tiles, RectTransform list) = (Panel(panel, "Search", 0, 440, 320, 60), Content(panel, "Tiles"), Content(panel, "List"));
@@ -203,6 +203,7 @@ namespace Evvavo.Client
             var scroll = Child(panel, "Scroll").AddComponent<ScrollRect>();
             GameObject missing = Child(search, "Missing");
             Add<EditorResourceLibraryManager>(panel, ("EditorController", editor), ("Scroll", scroll), ("Filter", InputField(search, "ResourceFilter")),
+                ("LibraryRefreshNotification", Notice(search, editor)),
                 ("ResourcesMissing", Add<EditorUIResourcesMissing>(missing, ("ResourcesMissingMessage", (TextMeshProUGUI) Text(missing, "Message")), ("ScrollViewRect", scroll.transform))),
                 ("_toggleViewButton", Button(search, "ResourcesView")), ("_listViewToggleIcon", Child(search, "ListIcon")), ("_tilesViewToggleIcon", Child(search, "TilesIcon")),
                 ("_tilesContent", tiles), ("_listContent", list), ("_resourceIconPrefabTile", ResourcePreview(prefabs)), ("_resourceIconPrefabList", ResourcePreview(prefabs)));

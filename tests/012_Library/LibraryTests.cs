@@ -144,6 +144,8 @@ namespace PlatformTests
             Client.Type("click " + Chair, "key Delete", "click Play", "click Ok");
             Assert.Equal(GameMode.Edit, ProjectData.GameMode);
             Assert.Contains("Chair", File.ReadAllText(file));
+            Client.Type("key LeftControl S");
+            Assert.Contains("Chair", File.ReadAllText(file));
         }
 
         [Fact]

@@ -423,6 +423,12 @@ namespace Evvavo.DesktopEditor
             {
                 return;
             }
+            // With missing resources the save is not performed; only the pre-save event fires.
+            if (GameStateData.IsSceneContainsMissingResourcesOrObjects)
+            {
+                ProjectData.OnPreSave?.Invoke();
+                return;
+            }
             Helper.SaveSceneObjects(false);
         }
 
@@ -461,14 +467,12 @@ namespace Evvavo.DesktopEditor
                 DesktopPopupManager.ShowPopup(DesktopPopupManager.PopupType.ThreeButtons, null, "SET_MODE_SAVE_POPUP_MESSAGE",
                     "SAVE", () =>
                     {
-                        // With missing resources the save is not performed and the mode stays;
-                        // only the pre-save event fires.
+                        Save();
+                        // Save refuses a scene with missing resources: the mode stays.
                         if (GameStateData.IsSceneContainsMissingResourcesOrObjects)
                         {
-                            ProjectData.OnPreSave?.Invoke();
                             return;
                         }
-                        Save();
                         
                         SelectObjects(null);
                         UIFadeInOutController.Instance.StartFadeOut();

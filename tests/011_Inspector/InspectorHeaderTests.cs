@@ -43,6 +43,19 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void TheTogglesAreSavedAndGivenBackWhenTheProjectIsOpenedAgain()
+        {
+            string file = Open();
+            Client.Type("click " + Chair, "click Locked", "click Selectable", "click InLogic", "click Active", "key LeftControl S");
+
+            // Opened again, as a new process would.
+            new Scenes.CleanAfterEachTest().After(null);
+            Client.Start(file, "--mode", "edit");
+            Assert.Equal("3 Chair (2, 0, 5) inactive", Line("3 Chair"));
+            Assert.Equal((true, false, false), (Object(3).LockChildren, Object(3).SelectableInEditor, Object(3).EnableInLogicEditor));
+        }
+
+        [Fact]
         public void APositionEditMovesTwoObjectsOnOneAxisAndUndoes()
         {
             Open();

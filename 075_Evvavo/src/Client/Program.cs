@@ -315,6 +315,10 @@ namespace Evvavo.Client
                         Name = sceneObject.Name,
                         VariableName = sceneObject.VariableName,
                         Index = sceneObject.Index,
+                        IsActive = sceneObject.IsActive,
+                        LockChildren = sceneObject.LockChildren,
+                        SelectableInEditor = sceneObject.SelectableInEditor,
+                        EnableInLogicEditor = sceneObject.EnableInLogicEditor,
                         InspectorValues = sceneObject.InspectorValues,
                         Resources = sceneObject.Resources,
                         Transforms = new Dictionary<int, TransformDT> { { sceneObject.ObjectId, sceneObject.Transform } }

@@ -37,6 +37,10 @@ namespace Evvavo
                     ParentId = x.Parent?.Id,
                     Index = x.Index,
                     Transform = x.ToLocalTransformDT(),
+                    IsActive = x.ActiveSelf,
+                    LockChildren = x.LockChildren,
+                    SelectableInEditor = x.SelectableInEditor,
+                    EnableInLogicEditor = x.EnableInLogicEditor,
                     InspectorValues = new Dictionary<string, object>(x.InspectorValues),
                     Resources = new Dictionary<string, string>(x.Resources)
                 })

@@ -140,6 +140,23 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void RotateAndScaleDragsTurnAndScaleTheSelectionAboutThePivotEachAsOneUndoStep()
+        {
+            Open();
+            Transform table = Object(1).gameObject.transform;
+            Client.Type("click " + Table, "key E", "down", "mouse 1040 540", "up");
+            Assert.Equal(320, table.eulerAngles.y, 1);
+
+            Client.Type("key R", "down", "mouse 1240 540", "up");
+            Assert.Equal(2, table.localScale.x, 3);
+            Assert.Equal("2 Cup (0, 2, 5) active", Line("2 Cup"));
+
+            Client.Type("key LeftControl Z");
+            Assert.Equal(1, table.localScale.x, 3);
+            Assert.Equal(320, table.eulerAngles.y, 1);
+        }
+
+        [Fact]
         public void SwitchingToPlayWithUnsavedChangesSavesThroughThePopup()
         {
             string file = Open();

@@ -8,10 +8,13 @@ namespace Evvavo.DesktopEditor
 {
     /// <summary>
     /// The transform gizmo's state: its tool, whether it sits at the selection's pivot or centre,
-    /// local or world axes, and its targets. A drag of the gizmo moves the targets between
-    /// ModifyStart and ModifyFinish, which records the whole drag as one undo step: with the Move
-    /// tool, a press on a target grabs it, and the targets follow the pointer in the plane that
-    /// faces the camera through the pivot until the button is released. The gizmo's drawing is a
+    /// local or world axes, and its targets. A drag of the gizmo changes the targets between
+    /// ModifyStart and ModifyFinish, which records the whole drag as one undo step: with the Move,
+    /// Rotate or Scale tool, a press on a target grabs it until the button is released. With Move
+    /// the targets follow the pointer in the plane that faces the camera through the pivot; with
+    /// Rotate they turn about the pivot (the pointer's sideways movement about the camera's up
+    /// axis, its upward one about its right axis); with Scale they grow about the pivot as the
+    /// pointer goes right or up and shrink as it goes left or down. The gizmo's drawing is a
     /// renderer's.
     /// </summary>
     public class EditorGizmoManager : MonoBehaviour, IDesktopEditorManager
@@ -21,6 +24,13 @@ namespace Evvavo.DesktopEditor
         private List<TransformDT> _modifyStartState;
         private bool _dragging;
         private Vector3 _dragPoint;
+        private Vector3 _dragPointer;
+
+        /// <summary>Degrees a target turns per pixel of the pointer's movement.</summary>
+        private const float RotateSpeed = 0.5f;
+
+        /// <summary>Pixels of the pointer's movement that double a target's size.</summary>
+        private const float ScaleDoublingPixels = 200f;
 
         public EditorTool Tool { get; private set; }
         public bool IsCenterPivot { get; private set; }
@@ -44,13 +54,13 @@ namespace Evvavo.DesktopEditor
         public void ChangeTool(EditorTool tool) => Tool = tool;
 
         /// <summary>
-        /// Grabs the gizmo when the Move tool is on and the pointer is on one of the targets; false
-        /// otherwise.
+        /// Grabs the gizmo when the Move, Rotate or Scale tool is on and the pointer is on one of the
+        /// targets; false otherwise.
         /// </summary>
         public bool StartDrag()
         {
             Camera camera = CameraManager.DesktopEditorCamera;
-            if (Tool != EditorTool.Move || !camera || !Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out RaycastHit hit)
+            if (Tool != EditorTool.Move && Tool != EditorTool.Rotate && Tool != EditorTool.Scale || !camera || !Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out RaycastHit hit)
                 || !_targets.Any(x => x && hit.transform.IsChildOf(x.gameObject.transform)))
             {
                 return false;
@@ -58,6 +68,7 @@ namespace Evvavo.DesktopEditor
 
             _dragging = true;
             _dragPoint = PointerOnDragPlane(camera);
+            _dragPointer = Input.mousePosition;
             OnModifyStart();
             return true;
         }
@@ -69,13 +80,32 @@ namespace Evvavo.DesktopEditor
                 return;
             }
 
+            Transform view = CameraManager.DesktopEditorCamera.transform;
             Vector3 point = PointerOnDragPlane(CameraManager.DesktopEditorCamera);
+            Vector3 pointerMove = Input.mousePosition - _dragPointer;
+            Quaternion turn = Quaternion.AngleAxis(-pointerMove.x * RotateSpeed, view.up) * Quaternion.AngleAxis(pointerMove.y * RotateSpeed, view.right);
+            float factor = Mathf.Pow(2, (pointerMove.x + pointerMove.y) / ScaleDoublingPixels);
             foreach (ObjectController target in _targets.Where(x => x && !_targets.Contains(x.Parent)))
             {
-                target.gameObject.transform.position += point - _dragPoint;
+                Transform moved = target.gameObject.transform;
+                if (Tool == EditorTool.Rotate)
+                {
+                    moved.position = PivotPoint + turn * (moved.position - PivotPoint);
+                    moved.rotation = turn * moved.rotation;
+                }
+                else if (Tool == EditorTool.Scale)
+                {
+                    moved.position = PivotPoint + (moved.position - PivotPoint) * factor;
+                    moved.localScale *= factor;
+                }
+                else
+                {
+                    moved.position += point - _dragPoint;
+                }
             }
 
             _dragPoint = point;
+            _dragPointer = Input.mousePosition;
             SetPivotPoint();
             if (!Input.GetMouseButton(0))
             {

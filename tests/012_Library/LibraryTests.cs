@@ -136,6 +136,14 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void TheVersionsPageOpensAtTheBackendsAddressAsTheStartSetsTheWebHost()
+        {
+            Open();
+            Client.Type("click Versions");
+            Assert.StartsWith(Settings.Instance.ApiHost + "/objects-versions-modal?refresh_token=", UnityEngine.Object.FindObjectOfType<CefRawImage>().GetUrl());
+        }
+
+        [Fact]
         public void TheVersionsButtonLightsForANewerVersionAndOpensItsPageWithTheSignInPanel()
         {
             Open();

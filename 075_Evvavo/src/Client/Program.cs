@@ -93,7 +93,7 @@ namespace Evvavo.Client
                         CommandPipe.PipeName = value;
                         break;
                     case "--api":
-                        Settings.Instance.ApiHost = value;
+                        Settings.Instance.ApiHost = Settings.Instance.WebHost = value;
                         break;
                     case "--seconds":
                         seconds = float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float time) && time >= 0

@@ -32,7 +32,7 @@ namespace SmartLocalization
 
         public ChangeLanguageEventHandler OnChangeLanguage;
 
-        /// <summary>The text of the key in the loaded language; null when it has none.</summary>
-        public string GetTextValue(string key) => key != null && m_Texts.TryGetValue(key, out string value) ? value : null;
+        /// <summary>The text of the key in the loaded language; the key itself when it has none (no texts are loaded here).</summary>
+        public string GetTextValue(string key) => key != null && m_Texts.TryGetValue(key, out string value) ? value : key;
     }
 }

@@ -71,6 +71,14 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void TheLogLineShowsTheMessageKeyWithNoTextsLoaded()
+        {
+            Open();
+            Client.Type("click " + Table, "key LeftControl C");
+            Assert.Contains("text Message \"OBJECT_WAS_COPIED\"", Client.Type("show"));
+        }
+
+        [Fact]
         public void PasteIntoAnEmptySceneStartsAtIndexZero()
         {
             Open();

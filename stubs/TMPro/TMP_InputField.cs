@@ -1,4 +1,4 @@
-// Stand-in of TextMeshPro's TMPro.TMP_InputField: text with change events; selecting it focuses it, deselecting ends the edit; while focused it takes the typed characters of Input.inputString.
+// Stand-in of TextMeshPro's TMPro.TMP_InputField: text with change events; selecting or clicking it focuses it, deselecting ends the edit; while focused it takes the typed characters of Input.inputString.
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 namespace TMPro
 {
-    public class TMP_InputField : Selectable
+    public class TMP_InputField : Selectable, IPointerClickHandler
     {
         public enum ContentType
         {
@@ -118,6 +118,15 @@ namespace TMPro
             base.OnSelect(eventData);
             onSelect.Invoke(m_Text);
             ActivateInputField();
+        }
+
+        /// <summary>A left click starts the edit again, also on the field that is still selected.</summary>
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button == PointerEventData.InputButton.Left)
+            {
+                ActivateInputField();
+            }
         }
 
         public override void OnDeselect(BaseEventData eventData)

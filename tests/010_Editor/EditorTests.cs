@@ -79,6 +79,14 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void AClickOnAFieldWhoseEditEndedEditsItAgain()
+        {
+            Open();
+            Client.Type("click ObjectFilter", "type Sledge", "key Return", "click ObjectFilter", "type s");
+            Assert.Equal("field ObjectFilter \"Sledges\" focused", Line("field ObjectFilter"));
+        }
+
+        [Fact]
         public void PasteIntoAnEmptySceneStartsAtIndexZero()
         {
             Open();

@@ -75,6 +75,22 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void TheLogLineShowsTheMessageKeyWithNoTextsLoaded()
+        {
+            Open();
+            Client.Type("click " + Table, "key LeftControl C");
+            Assert.Contains("text Message \"OBJECT_WAS_COPIED\"", Client.Type("show"));
+        }
+
+        [Fact]
+        public void AClickOnAFieldWhoseEditEndedEditsItAgain()
+        {
+            Open();
+            Client.Type("click ObjectFilter", "type Sledge", "key Return", "click ObjectFilter", "type s");
+            Assert.Equal("field ObjectFilter \"Sledges\" focused", Line("field ObjectFilter"));
+        }
+
+        [Fact]
         public void PasteIntoAnEmptySceneStartsAtIndexZero()
         {
             Open();
@@ -141,6 +157,23 @@ namespace PlatformTests
             Client.Type("key LeftControl Z");
             Assert.Equal("1 Table (0, 0, 5) active", Line("1 Table"));
             Assert.True(CommandsManager.CanRedo());
+        }
+
+        [Fact]
+        public void RotateAndScaleDragsTurnAndScaleTheSelectionAboutThePivotEachAsOneUndoStep()
+        {
+            Open();
+            Transform table = Object(1).gameObject.transform;
+            Client.Type("click " + Table, "key E", "down", "mouse 1040 540", "up");
+            Assert.Equal(320, table.eulerAngles.y, 1);
+
+            Client.Type("key R", "down", "mouse 1240 540", "up");
+            Assert.Equal(2, table.localScale.x, 3);
+            Assert.Equal("2 Cup (0, 2, 5) active", Line("2 Cup"));
+
+            Client.Type("key LeftControl Z");
+            Assert.Equal(1, table.localScale.x, 3);
+            Assert.Equal(320, table.eulerAngles.y, 1);
         }
 
         [Fact]

@@ -46,6 +46,7 @@ namespace PlatformTests
             PlayerLoopRunner.Reset();
             GameStateData.ClearObjects();
             CursorChanger.CurrentCursor = null;
+            ProjectData.ObjectsAreLoaded = false;
             ProjectData.GameMode = gameMode;
             ProjectData.ProjectStructure = new ProjectStructure();
         }

@@ -155,6 +155,22 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void PlayStartsTheScenesLogicAndPlayerAndEditModeEndsThem()
+        {
+            Client.Start(Scenes.ExampleProject, "--scene", "51", "--mode", "edit");
+            Client.Type("click Play");
+            PlayerLoopRunner.Run(0.5f);
+            Assert.NotEqual("5 Mercury (3, 0, 0) active", Line("5 Mercury"));
+            Assert.Equal("2 Player (0, 0, 0) active", Line("2 Player"));
+
+            // What the escape menu's Editor button does.
+            EditorController.Instance.SetDesktopEditorMode();
+            PlayerLoopRunner.Step();
+            Assert.Null(Line("2 Player"));
+            Assert.False(UnityEngine.Object.FindObjectOfType<Varwin.SceneLogic>());
+        }
+
+        [Fact]
         public void TheCameraTurnsWithTheRightButtonAndFramesTheSelection()
         {
             Open();

@@ -37,6 +37,7 @@ namespace Evvavo.Client
         {
             Varwin.Scene.LoadRequested += sceneSid => _nextScene = sceneSid;
             PlayerLoopRunner.EarlyUpdate += SwitchScene;
+            ProjectData.GameModeChanged += OnGameModeChanged;
         }
 
         public static int Main(string[] args)
@@ -178,18 +179,26 @@ namespace Evvavo.Client
         }
 
         /// <summary>
-        /// Spawns the scene's objects; in play mode also the player as object 2 when the scene has
-        /// none, and starts the scene's logic (LogicOfScene&lt;id&gt; of the plug-in the project
-        /// file names) and its Python logic (the file beside the project file).
+        /// Spawns the scene's objects and, in play mode, starts its logic (see StartLogic).
         /// </summary>
         public static List<ObjectController> OpenScene(Scene scene)
         {
             List<ObjectController> objects = SpawnScene(scene);
-            if (ProjectData.GameMode == GameMode.Edit)
+            if (ProjectData.GameMode != GameMode.Edit)
             {
-                return objects;
+                StartLogic(scene, objects);
             }
 
+            return objects;
+        }
+
+        /// <summary>
+        /// Spawns the player as object 2 when the scene has none, and starts the scene's logic
+        /// (LogicOfScene&lt;id&gt; of the plug-in the project file names) and its Python logic (the
+        /// file beside the project file).
+        /// </summary>
+        private static void StartLogic(Scene scene, List<ObjectController> objects)
+        {
             if (!objects.Any(x => x.Wrapper is PlayerWrapper))
             {
                 List<PrefabObject> library = ProjectData.ProjectStructure.Objects;
@@ -217,8 +226,35 @@ namespace Evvavo.Client
                 python.ModuleName = Path.GetFileNameWithoutExtension(scene.PythonLogic);
                 python.Code = code;
             }
+        }
 
-            return objects;
+        /// <summary>
+        /// A loaded scene's logic starts when play mode begins (the editor's Play) and ends when it
+        /// is left; the editor's reload then drops the player.
+        /// </summary>
+        private static void OnGameModeChanged(GameMode gameMode)
+        {
+            if (ProjectData.ObjectsAreLoaded)
+            {
+                StopLogic();
+                if (ProjectData.IsPlayMode)
+                {
+                    StartLogic(ProjectData.CurrentScene, GameStateData.GetObjectsInScene());
+                }
+            }
+        }
+
+        private static void StopLogic()
+        {
+            if (_logic)
+            {
+                UnityEngine.Object.DestroyImmediate(_logic);
+            }
+
+            if (PythonSceneLogic.Instance)
+            {
+                UnityEngine.Object.DestroyImmediate(PythonSceneLogic.Instance.gameObject);
+            }
         }
 
         /// <summary>Runs the frame loop for the given seconds in real time, carrying out the typed
@@ -269,16 +305,7 @@ namespace Evvavo.Client
                 UnityEngine.Object.DestroyImmediate(controller.gameObject);
             }
 
-            if (_logic)
-            {
-                UnityEngine.Object.DestroyImmediate(_logic);
-            }
-
-            if (PythonSceneLogic.Instance)
-            {
-                UnityEngine.Object.DestroyImmediate(PythonSceneLogic.Instance.gameObject);
-            }
-
+            StopLogic();
             GameStateData.ClearObjects();
             ProjectData.OnSceneCleared();
             ProjectData.SceneId = next.Id;

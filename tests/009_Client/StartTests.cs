@@ -40,6 +40,24 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void TheHostsLobbyHoldsTheProjectUntilStart()
+        {
+            Client.Start(Scenes.ExampleProject, "--scene", "51", "--host", "7791");
+            PlayerLoopRunner.Run(0.5f);
+            string shown = Client.Type("show");
+            Assert.Contains("screen Lobby", shown);
+            Assert.Contains("5 Mercury (3, 0, 0) active", shown);
+            Assert.DoesNotContain("2 Player", shown);
+
+            Client.Type("click Start");
+            PlayerLoopRunner.Run(0.5f);
+            shown = Client.Type("show");
+            Assert.DoesNotContain("screen Lobby", shown);
+            Assert.DoesNotContain("5 Mercury (3, 0, 0) active", shown);
+            Assert.Contains("2 Player", shown);
+        }
+
+        [Fact]
         public void PythonLogicRunsInPlayModeOnlyAndASceneSwitchMovesItToTheNewScene()
         {
             string project = WriteProject("{Scenes: [{Sid: 'first', PythonLogic: 'first.py'}, {Id: 2, Sid: 'second', PythonLogic: 'second.py', SceneObjects: []}]}",

@@ -121,7 +121,7 @@ namespace Evvavo.Client
                 Host(hostPort);
             }
 
-            LoadProject(args[0], sceneId, gameMode);
+            LoadProject(args[0], sceneId, hostPort != 0 ? GameMode.SingleProject : gameMode);
             if (hostPort != 0)
             {
                 UnityEngine.Object.FindObjectOfType<EvvavoNetworkLobbyUI>(true).transform.root.gameObject.SetActive(true);
@@ -131,7 +131,7 @@ namespace Evvavo.Client
         }
 
         /// <summary>
-        /// Stands in for the multiplayer host (its lobby is shown once the project is loaded): the session's manager (the one the screens made, else
+        /// Stands in for the multiplayer host (its lobby, shown once the project is loaded, holds the project until Start): the session's manager (the one the screens made, else
         /// a new one) starts as the host at the port in this process, so that the spawner spawns
         /// the objects' network halves and the host's lobby lists its players.
         /// </summary>
@@ -184,7 +184,7 @@ namespace Evvavo.Client
         public static List<ObjectController> OpenScene(Scene scene)
         {
             List<ObjectController> objects = SpawnScene(scene);
-            if (ProjectData.GameMode != GameMode.Edit)
+            if (ProjectData.IsPlayMode)
             {
                 StartLogic(scene, objects);
             }
@@ -229,8 +229,8 @@ namespace Evvavo.Client
         }
 
         /// <summary>
-        /// A loaded scene's logic starts when play mode begins (the editor's Play) and ends when it
-        /// is left; the editor's reload then drops the player.
+        /// A loaded scene's logic starts when play mode begins (the editor's Play, the host's
+        /// Start) and ends when it is left; the editor's reload then drops the player.
         /// </summary>
         private static void OnGameModeChanged(GameMode gameMode)
         {

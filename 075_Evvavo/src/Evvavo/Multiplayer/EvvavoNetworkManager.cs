@@ -43,9 +43,13 @@ namespace Evvavo.Multiplayer
         public void SendDisconnectMessage(ulong clientId) => DisconnectClient(clientId);
 
         /// <summary>
-        /// Takes the session from the lobby into the project.
+        /// Takes the session from the lobby into the project: hides the lobby, begins play mode.
         /// </summary>
-        public void StartProject() => ProjectData.GameMode = GameMode.Play;
+        public void StartProject()
+        {
+            FindObjectOfType<EvvavoNetworkLobbyUI>().transform.root.gameObject.SetActive(false);
+            ProjectData.GameMode = GameMode.Play;
+        }
 
         private void OnClientConnected(ulong clientId)
         {

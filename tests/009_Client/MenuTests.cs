@@ -30,6 +30,16 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void TheExitPopupShowsOnlyItsTwoButtons()
+        {
+            Client.Start(WriteProject("{}"));
+
+            string shown = Client.Type("key Escape", "click Exit", "show").Replace("\r", "");
+
+            Assert.Contains("text Description \"EXIT_CONFIRMATION\"\n  button Second \"EXIT\"\n  button Cancel \"CANCEL\"\n", shown);
+        }
+
+        [Fact]
         public void TheProjectCanKeepTheModeSwitchesHidden()
         {
             Client.Start(WriteProject("{ProjectConfigurations: [{Id: 3, DisablePlatformModeSwitching: true}]}"));

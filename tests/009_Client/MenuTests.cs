@@ -75,5 +75,15 @@ namespace PlatformTests
             PlayerLoopRunner.Run(0.5f);
             Assert.Contains("text Text \"MAINMENU_NOTIFICATION_RESTART_VR_MODE\"", Client.Type("show"));
         }
+
+        [Fact]
+        public void APressAndADragOnTheFieldOfViewSetIt()
+        {
+            Client.Start(WriteProject("{}"));
+
+            Assert.Contains("slider FieldOfView 65", Client.Type("key Escape", "click Settings", "mouse 935 624", "down", "show"));
+            Client.Type("mouse 1100 624", "up");
+            Assert.Equal(110, Evvavo.DesktopPlayer.DesktopPlayerController.Instance.FieldOfView);
+        }
     }
 }

@@ -1,9 +1,10 @@
-// Stand-in of Unity's UnityEngine.UI.Slider: value kept inside [minValue, maxValue] (rounded for whole numbers).
+// Stand-in of Unity's UnityEngine.UI.Slider: value kept inside [minValue, maxValue] (rounded for whole numbers); a left press or drag sets it from the pointer's place along its own rect, left to right.
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Slider : Selectable
+    public class Slider : Selectable, IDragHandler
     {
         public class SliderEvent : UnityEvent<float>
         {
@@ -55,6 +56,34 @@ namespace UnityEngine.UI
         public virtual void SetValueWithoutNotify(float input)
         {
             Set(input, false);
+        }
+
+        public override void OnPointerDown(PointerEventData eventData)
+        {
+            if (MayDrag(eventData))
+            {
+                base.OnPointerDown(eventData);
+                UpdateDrag(eventData);
+            }
+        }
+
+        public virtual void OnDrag(PointerEventData eventData)
+        {
+            if (MayDrag(eventData))
+            {
+                UpdateDrag(eventData);
+            }
+        }
+
+        private bool MayDrag(PointerEventData eventData) => IsActive() && IsInteractable() && eventData.button == PointerEventData.InputButton.Left;
+
+        private void UpdateDrag(PointerEventData eventData)
+        {
+            var rect = (RectTransform) transform;
+            if (rect.rect.width > 0 && RectTransformUtility.ScreenPointToLocalPointInRectangle(rect, eventData.position, eventData.pressEventCamera, out var local))
+            {
+                value = Mathf.Lerp(m_MinValue, m_MaxValue, Mathf.Clamp01((local.x - rect.rect.x) / rect.rect.width));
+            }
         }
 
         protected virtual void Set(float input, bool sendCallback = true)

@@ -12,6 +12,7 @@ using Newtonsoft.Json.Linq;
 using Unity.Netcode;
 using Unity.Netcode.Transports.UTP;
 using UnityEngine;
+using Varwin.Core.Behaviours.ConstructorLib;
 using Xunit;
 
 namespace PlatformTests
@@ -167,6 +168,18 @@ namespace PlatformTests
             appearance.DestroyComponent();
             PlayerLoopRunner.Step();
             Assert.False(hand.GetComponent<DesktopInteractControllerAppearanceComponent>());
+        }
+
+        [Fact]
+        public void AGrabIntoTheFullHandFirstDropsWhatItHolds()
+        {
+            Client.Start(WriteProject("{}"));
+            var drops = 0;
+            GameStateData.GetObjectControllerInSceneById(1).Wrapper.GetBehaviour<InteractionBehaviour>().OnObjectUnGrabbed += (hand, sender) => drops++;
+
+            Client.Type("grab 1", "grab 2");
+
+            Assert.Equal(1, drops);
         }
     }
 }

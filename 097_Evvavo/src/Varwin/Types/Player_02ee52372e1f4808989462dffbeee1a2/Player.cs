@@ -44,7 +44,7 @@ namespace Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2
             gameObject.AddComponent<Rigidbody>().isKinematic = true;
         }
 
-        /// <summary>Uses, stops using, grabs (into the right hand) or drops an object (from the hand that holds it).</summary>
+        /// <summary>Uses, stops using, grabs (into the right hand, which first drops what it holds) or drops an object (from the hand that holds it).</summary>
         public void Interact(string action, Wrapper target)
         {
             var interaction = target?.GetBehaviour<InteractionBehaviour>();
@@ -62,6 +62,7 @@ namespace Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2
                     interaction.UnUse(this);
                     break;
                 case "grab":
+                    Drop(false);
                     RightHandObject = target;
                     interaction.Grab(this);
                     break;

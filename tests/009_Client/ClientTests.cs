@@ -134,19 +134,39 @@ namespace PlatformTests
             Assert.True(connected.IsCompleted);
             Client.Type("key Escape");
 
+            JObject error = Next(new StreamReader(server), "ScriptError");
+            Assert.Equal(2, (int) error["data"]["lineNumber"]);
+            Assert.Equal("logic", (string) error["data"]["objectId"]);
+            Assert.Contains("undefined_call", (string) error["data"]["text"]);
+        }
+
+        [Fact]
+        public void TheScriptTelemetryReportsOnlyTheLinesOfTheScenesModule()
+        {
+            string pipeName = "client-test-" + Guid.NewGuid().ToString("N");
+            using var server = new NamedPipeServerStream(pipeName, PipeDirection.In);
+            server.WaitForConnectionAsync();
+            Client.Start(WriteProject("{Scenes: [{PythonLogic: 'logic.py'}]}", ("logic.py", System.Text.Encoding.UTF8.GetBytes("import clr\nx = 1\n"))), "--pipe", pipeName);
+            PlayerLoopRunner.Run(1.5f);
+
             var reader = new StreamReader(server);
-            JObject error;
+            Assert.Equal(new[] { 1 }, Next(reader, "ScriptExecutionLine")["data"].Values<int>());
+            Assert.Equal(new[] { 1, 2 }, Next(reader, "ScriptExecutionLine")["data"].Values<int>());
+        }
+
+        /// <summary>The next message of that type on the host's pipe.</summary>
+        private static JObject Next(StreamReader reader, string type)
+        {
+            JObject message;
             do
             {
                 Task<string> line = reader.ReadLineAsync();
                 Assert.True(line.Wait(5000));
-                error = JObject.Parse(line.Result);
+                message = JObject.Parse(line.Result);
             }
-            while ((string) error["type"] != "ScriptError");
+            while ((string) message["type"] != type);
 
-            Assert.Equal(2, (int) error["data"]["lineNumber"]);
-            Assert.Equal("logic", (string) error["data"]["objectId"]);
-            Assert.Contains("undefined_call", (string) error["data"]["text"]);
+            return message;
         }
 
         [Fact]

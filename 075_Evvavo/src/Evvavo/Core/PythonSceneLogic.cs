@@ -41,7 +41,7 @@ namespace Evvavo.Core
             Python.SetTrace(_engine, OnTrace);
             ScriptScope scope = _engine.CreateScope();
             scope.SetVariable("Collection", this);
-            if (Run(() => _engine.Execute(Code, scope)))
+            if (Run(() => _engine.CreateScriptSourceFromString(Code, ModuleName, SourceCodeKind.Statements).Execute(scope)))
             {
                 scope.TryGetVariable("update", out _update);
             }
@@ -74,11 +74,12 @@ namespace Evvavo.Core
         }
 
         /// <summary>
-        /// The module's first line comes as its call, the others as lines.
+        /// Only the lines of this module (its code carries the module's name as its file name), not
+        /// those of the modules it imports. The module's first line comes as its call, the others as lines.
         /// </summary>
         private TracebackDelegate OnTrace(TraceBackFrame frame, string result, object payload)
         {
-            if (result == "line" || result == "call" && frame.f_code.co_name == "<module>")
+            if (frame.f_code.co_filename == ModuleName && (result == "line" || result == "call" && frame.f_code.co_name == "<module>"))
             {
                 _currentLine = (int) frame.f_lineno;
                 LineExecuted?.Invoke(_currentLine, frame.f_code.co_name);

@@ -125,16 +125,10 @@ namespace PlatformTests
         [Fact]
         public void AScriptErrorReachesTheHostsPipe()
         {
-            string pipeName = "client-test-" + Guid.NewGuid().ToString("N");
-            using var server = new NamedPipeServerStream(pipeName, PipeDirection.In);
-            Task connected = server.WaitForConnectionAsync();
-            string code = "table = Collection.Get(1)\nundefined_call()\n";
-
-            Client.Start(WriteProject("{Scenes: [{PythonLogic: 'logic.py'}]}", ("logic.py", System.Text.Encoding.UTF8.GetBytes(code))), "--pipe", pipeName);
-            Assert.True(connected.IsCompleted);
+            using StreamReader pipe = StartWithPipe("table = Collection.Get(1)\nundefined_call()\n");
             Client.Type("key Escape");
 
-            JObject error = Next(new StreamReader(server), "ScriptError");
+            JObject error = Next(pipe, "ScriptError");
             Assert.Equal(2, (int) error["data"]["lineNumber"]);
             Assert.Equal("logic", (string) error["data"]["objectId"]);
             Assert.Contains("undefined_call", (string) error["data"]["text"]);
@@ -143,15 +137,22 @@ namespace PlatformTests
         [Fact]
         public void TheScriptTelemetryReportsOnlyTheLinesOfTheScenesModule()
         {
-            string pipeName = "client-test-" + Guid.NewGuid().ToString("N");
-            using var server = new NamedPipeServerStream(pipeName, PipeDirection.In);
-            server.WaitForConnectionAsync();
-            Client.Start(WriteProject("{Scenes: [{PythonLogic: 'logic.py'}]}", ("logic.py", System.Text.Encoding.UTF8.GetBytes("import clr\nx = 1\n"))), "--pipe", pipeName);
+            using StreamReader pipe = StartWithPipe("import clr\nx = 1\n");
             PlayerLoopRunner.Run(1.5f);
 
-            var reader = new StreamReader(server);
-            Assert.Equal(new[] { 1 }, Next(reader, "ScriptExecutionLine")["data"].Values<int>());
-            Assert.Equal(new[] { 1, 2 }, Next(reader, "ScriptExecutionLine")["data"].Values<int>());
+            Assert.Equal(new[] { 1 }, Next(pipe, "ScriptExecutionLine")["data"].Values<int>());
+            Assert.Equal(new[] { 1, 2 }, Next(pipe, "ScriptExecutionLine")["data"].Values<int>());
+        }
+
+        /// <summary>Starts a project whose scene runs this Python logic, connected to a host's pipe; returns the host's end.</summary>
+        private static StreamReader StartWithPipe(string code)
+        {
+            string pipeName = "client-test-" + Guid.NewGuid().ToString("N");
+            var server = new NamedPipeServerStream(pipeName, PipeDirection.In);
+            Task connected = server.WaitForConnectionAsync();
+            Client.Start(WriteProject("{Scenes: [{PythonLogic: 'logic.py'}]}", ("logic.py", System.Text.Encoding.UTF8.GetBytes(code))), "--pipe", pipeName);
+            Assert.True(connected.Wait(5000));
+            return new StreamReader(server);
         }
 
         /// <summary>The next message of that type on the host's pipe.</summary>

@@ -12,6 +12,7 @@ using Newtonsoft.Json.Linq;
 using Unity.Netcode;
 using Unity.Netcode.Transports.UTP;
 using UnityEngine;
+using Varwin.Core.Behaviours.ConstructorLib;
 using Xunit;
 
 namespace PlatformTests
@@ -124,28 +125,49 @@ namespace PlatformTests
         [Fact]
         public void AScriptErrorReachesTheHostsPipe()
         {
-            string pipeName = "client-test-" + Guid.NewGuid().ToString("N");
-            using var server = new NamedPipeServerStream(pipeName, PipeDirection.In);
-            Task connected = server.WaitForConnectionAsync();
-            string code = "table = Collection.Get(1)\nundefined_call()\n";
-
-            Client.Start(WriteProject("{Scenes: [{PythonLogic: 'logic.py'}]}", ("logic.py", System.Text.Encoding.UTF8.GetBytes(code))), "--pipe", pipeName);
-            Assert.True(connected.IsCompleted);
+            using StreamReader pipe = StartWithPipe("table = Collection.Get(1)\nundefined_call()\n");
             Client.Type("key Escape");
 
-            var reader = new StreamReader(server);
-            JObject error;
+            JObject error = Next(pipe, "ScriptError");
+            Assert.Equal(2, (int) error["data"]["lineNumber"]);
+            Assert.Equal("logic", (string) error["data"]["objectId"]);
+            Assert.Contains("undefined_call", (string) error["data"]["text"]);
+        }
+
+        [Fact]
+        public void TheScriptTelemetryReportsOnlyTheLinesOfTheScenesModule()
+        {
+            using StreamReader pipe = StartWithPipe("import clr\nx = 1\n");
+            PlayerLoopRunner.Run(1.5f);
+
+            Assert.Equal(new[] { 1 }, Next(pipe, "ScriptExecutionLine")["data"].Values<int>());
+            Assert.Equal(new[] { 1, 2 }, Next(pipe, "ScriptExecutionLine")["data"].Values<int>());
+        }
+
+        /// <summary>Starts a project whose scene runs this Python logic, connected to a host's pipe; returns the host's end.</summary>
+        private static StreamReader StartWithPipe(string code)
+        {
+            string pipeName = "client-test-" + Guid.NewGuid().ToString("N");
+            var server = new NamedPipeServerStream(pipeName, PipeDirection.In);
+            Task connected = server.WaitForConnectionAsync();
+            Client.Start(WriteProject("{Scenes: [{PythonLogic: 'logic.py'}]}", ("logic.py", System.Text.Encoding.UTF8.GetBytes(code))), "--pipe", pipeName);
+            Assert.True(connected.Wait(5000));
+            return new StreamReader(server);
+        }
+
+        /// <summary>The next message of that type on the host's pipe.</summary>
+        private static JObject Next(StreamReader reader, string type)
+        {
+            JObject message;
             do
             {
                 Task<string> line = reader.ReadLineAsync();
                 Assert.True(line.Wait(5000));
-                error = JObject.Parse(line.Result);
+                message = JObject.Parse(line.Result);
             }
-            while ((string) error["type"] != "ScriptError");
+            while ((string) message["type"] != type);
 
-            Assert.Equal(2, (int) error["data"]["lineNumber"]);
-            Assert.Equal("logic", (string) error["data"]["objectId"]);
-            Assert.Contains("undefined_call", (string) error["data"]["text"]);
+            return message;
         }
 
         [Fact]
@@ -167,6 +189,18 @@ namespace PlatformTests
             appearance.DestroyComponent();
             PlayerLoopRunner.Step();
             Assert.False(hand.GetComponent<DesktopInteractControllerAppearanceComponent>());
+        }
+
+        [Fact]
+        public void AGrabIntoTheFullHandFirstDropsWhatItHolds()
+        {
+            Client.Start(WriteProject("{}"));
+            var drops = 0;
+            GameStateData.GetObjectControllerInSceneById(1).Wrapper.GetBehaviour<InteractionBehaviour>().OnObjectUnGrabbed += (hand, sender) => drops++;
+
+            Client.Type("grab 1", "grab 2");
+
+            Assert.Equal(1, drops);
         }
     }
 }

@@ -30,6 +30,16 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void TheExitPopupShowsOnlyItsTwoButtons()
+        {
+            Client.Start(WriteProject("{}"));
+
+            string shown = Client.Type("key Escape", "click Exit", "show").Replace("\r", "");
+
+            Assert.Contains("text Description \"EXIT_CONFIRMATION\"\n  button Second \"EXIT\"\n  button Cancel \"CANCEL\"\n", shown);
+        }
+
+        [Fact]
         public void TheProjectCanKeepTheModeSwitchesHidden()
         {
             Client.Start(WriteProject("{ProjectConfigurations: [{Id: 3, DisablePlatformModeSwitching: true}]}"));
@@ -64,6 +74,16 @@ namespace PlatformTests
             Assert.Contains("dropdown Runtime \"B\" [A|B]", shown);
             PlayerLoopRunner.Run(0.5f);
             Assert.Contains("text Text \"MAINMENU_NOTIFICATION_RESTART_VR_MODE\"", Client.Type("show"));
+        }
+
+        [Fact]
+        public void APressAndADragOnTheFieldOfViewSetIt()
+        {
+            Client.Start(WriteProject("{}"));
+
+            Assert.Contains("slider FieldOfView 65", Client.Type("key Escape", "click Settings", "mouse 935 624", "down", "show"));
+            Client.Type("mouse 1100 624", "up");
+            Assert.Equal(110, Evvavo.DesktopPlayer.DesktopPlayerController.Instance.FieldOfView);
         }
     }
 }

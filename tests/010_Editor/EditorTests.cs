@@ -166,6 +166,7 @@ namespace PlatformTests
             Transform table = Object(1).gameObject.transform;
             Client.Type("click " + Table, "key E", "down", "mouse 1040 540", "up");
             Assert.Equal(320, table.eulerAngles.y, 1);
+            Assert.Equal("field Rotation Y \"320\"", Line("field Rotation Y"));
 
             Client.Type("key R", "down", "mouse 1240 540", "up");
             Assert.Equal(2, table.localScale.x, 3);

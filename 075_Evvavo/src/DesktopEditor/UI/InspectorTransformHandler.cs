@@ -154,6 +154,7 @@ namespace Evvavo.DesktopEditor.UI
         private void GizmoManagerOnModifyFinish()
         {
             _redrawOn = false;
+            Redraw();
         }
 
         private void EditorControllerOnSelectedObjectModified(ObjectController obj)
@@ -162,7 +163,8 @@ namespace Evvavo.DesktopEditor.UI
         }
 
         /// <summary>
-        /// During a gizmo drag the fields redraw every physics step so they follow the object.
+        /// During a gizmo drag the fields redraw every physics step so they follow the object, and once
+        /// more when the drag ends (its last move may come after the last step).
         /// </summary>
         private void FixedUpdate()
         {

@@ -201,11 +201,15 @@ namespace PlatformTests
             Assert.NotEqual("5 Mercury (3, 0, 0) active", Line("5 Mercury"));
             Assert.Equal("2 Player (0, 0, 0) active", Line("2 Player"));
 
-            // What the escape menu's Editor button does.
-            EditorController.Instance.SetDesktopEditorMode();
+            Client.Type("key Escape", "click Editor");
             PlayerLoopRunner.Step();
             Assert.Null(Line("2 Player"));
             Assert.False(UnityEngine.Object.FindObjectOfType<Varwin.SceneLogic>());
+            Assert.Null(Line("screen EscapeMenu"));
+            Assert.Equal("screen Editor", Line("screen Editor"));
+
+            Client.Type("click Play");
+            Assert.Single(UnityEngine.Object.FindObjectsOfType<Varwin.SceneLogic>());
         }
 
         [Fact]

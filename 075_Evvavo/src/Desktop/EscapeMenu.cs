@@ -43,7 +43,7 @@ namespace Evvavo.Desktop
             DPFromVRButton.gameObject.SetActive (ProjectData.PlatformMode == PlatformMode.VRPlayer && showPlatformSwitch);
             DPFromARButton.gameObject.SetActive (ProjectData.PlatformMode == PlatformMode.ARPlayer && showPlatformSwitch);
             
-            DEButton.gameObject.SetActive (showPlatformSwitch && ProjectData.GameMode == GameMode.Editor);
+            DEButton.gameObject.SetActive (showPlatformSwitch && ProjectData.ExecutionMode == ExecutionMode.Edit);
             SettingsButton.gameObject.SetActive(
                 ProjectData.PlatformMode == PlatformMode.VRPlayer 
                 || ProjectData.PlatformMode == PlatformMode.DesktopPlayer 
@@ -83,6 +83,7 @@ namespace Evvavo.Desktop
 
         public void SwitchToDesktopEditor()
         {
+            DesktopEscapeMenu.HideImmediate();
             EditorController.Instance.SetDesktopEditorMode();
         }
 

@@ -256,7 +256,13 @@ namespace Evvavo.Client
             wrapper.EnumField = Field<EnumPropertyField>(prefabs, f => f.Dropdown = Dropdown<TMP_Dropdown>(f.gameObject, "Dropdown"));
             wrapper.Vector3Field = Field<Vector3PropertyField>(prefabs, f => f.InputHandler = Axes(f.GetComponent<Vector3InputHandler>(), "", "X", "Y", "Z"));
             wrapper.Vector2Field = Field<Vector2PropertyField>(prefabs, f => f.InputHandler = Axes(f.GetComponent<Vector2InputHandler>(), "", "X", "Y"));
-            wrapper.ResourceField = Field<ResourcePropertyField>(prefabs, f => f.Button = f.gameObject.AddComponent<Button>());
+            wrapper.ResourceField = Field<ResourcePropertyField>(prefabs, f =>
+            {
+                f.Button = f.gameObject.AddComponent<Button>();
+                // The held resource's name comes before the property's name, as the field's caption.
+                Set(f, "_text", Text(f.gameObject, "Resource"));
+                f.PropertyName.transform.SetAsLastSibling();
+            });
             wrapper.ArrayField = Field<ArrayPropertyField>(prefabs, f =>
             {
                 f.ArrayContainer = Child(f.gameObject, "Items").AddComponent<Selectable>();

@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.IO;
 using UnityEngine;
 using UnityEngine.LowLevel;
@@ -107,6 +107,6 @@ namespace Evvavo.Cef
             _actions.Enqueue(action);
         }
 
-        private static Queue<Action> _actions = new Queue<Action>();
+        private static ConcurrentQueue<Action> _actions = new ConcurrentQueue<Action>();
     }
 }

@@ -174,7 +174,9 @@ namespace Evvavo.Cef
             CefKeyEvent keyEvent = new CefKeyEvent
             {
                 Type = CefKeyEventType.KEYEVENT_KEYDOWN,
-                WindowsKeyCode = (int) currentEvent.keyCode,
+                WindowsKeyCode = currentEvent.keyCode >= KeyCode.A && currentEvent.keyCode <= KeyCode.Z
+                    ? (int) currentEvent.keyCode - 32
+                    : (int) currentEvent.keyCode,
                 NativeKeyCode = (int) currentEvent.keyCode,
             };
             keyEvent = SetKeyModifiers(currentEvent, keyEvent);

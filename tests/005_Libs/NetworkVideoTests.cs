@@ -19,9 +19,12 @@ namespace PlatformTests.Libs
             var video = new GameObject("video", typeof(NetworkObject)).AddComponent<EvvavoVideoBase>();
             video.Url = VideoControlsTests.VideoFile(200);
             var network = video.gameObject.AddComponent<NetworkEvvavoVideoBase>();
+            // The server's values as its spawn carries them, then its changes and calls as they arrive.
+            network.ScaleSetter.Value = 1f;
+            network.SpeedSetter.Value = 2f;
+            network.VolumeSetter.Value = 1f;
             video.GetComponent<NetworkObject>().Spawn();
 
-            // The server's variables and calls as they arrive on this client.
             network.ScaleSetter.Value = 2f;
             network.MuteSetter.Value = true;
             network.SetLoopBehaviour.Value = EvvavoVideoBase.LoopBehaviourOptions.Once;
@@ -32,7 +35,7 @@ namespace PlatformTests.Libs
             Assert.Equal(new Vector3(2, 2, 2), video.transform.localScale);
             Assert.True(video.IsMuted);
             Assert.Equal(EvvavoVideoBase.LoopBehaviourOptions.Once, video.SetLoopBehaviour);
-            Assert.InRange(video.CurrentTime, 0.9, 1.1);
+            Assert.InRange(video.CurrentTime, 1.9, 2.1);
         }
 
         [Fact]

@@ -56,12 +56,18 @@ namespace Evvavo.Types.EvvavoVideo_d5793fbcf1404f45bdcd1c7b228be325
             else
             {
                 // Clients apply changes as they arrive; the value already present at spawn does
-                // not raise OnValueChanged, so it is not applied here.
+                // not raise OnValueChanged, so it is applied here directly.
                 ScaleSetter.OnValueChanged += OnScaleSetterChanged;
                 SpeedSetter.OnValueChanged += OnSpeedSetterChanged;
                 VolumeSetter.OnValueChanged += OnVolumeSetterChanged;
                 SetLoopBehaviour.OnValueChanged += OnSetLoopBehaviourChanged;
                 MuteSetter.OnValueChanged += OnMuteChanged;
+
+                OnScaleSetterChanged(ScaleSetter.Value, ScaleSetter.Value);
+                OnSpeedSetterChanged(SpeedSetter.Value, SpeedSetter.Value);
+                OnVolumeSetterChanged(VolumeSetter.Value, VolumeSetter.Value);
+                OnSetLoopBehaviourChanged(SetLoopBehaviour.Value, SetLoopBehaviour.Value);
+                OnMuteChanged(MuteSetter.Value, MuteSetter.Value);
             }
         }
 

@@ -71,6 +71,13 @@ namespace Evvavo.Types.SKSimpleBot_97061a2b8fac49cdadd9becaf7b722f6
             MovementSpeed.OnValueChanged += OnMovementSpeedChanged;
             RotationSpeed.OnValueChanged += OnRotationSpeedChanged;
             IsCircuit.OnValueChanged += OnCircuitChanged;
+
+            // Values synced at spawn raise no change event, so copy them onto the local bot now.
+            _simpleBot.Rotation = Rotation.Value;
+            _simpleBot.Forward = Forward.Value;
+            _simpleBot.MovementSpeed = MovementSpeed.Value;
+            _simpleBot.RotationSpeed = RotationSpeed.Value;
+            _simpleBot.IsCircuit = IsCircuit.Value;
         }
 
         private void OnCircuitChanged(bool previousValue, bool newValue)

@@ -105,8 +105,8 @@ namespace Varwin
         {
             var logger = BlocklyLogger.EnterScope("7RFZbnFe`C=wDZX(Z$40");
             logger.Log(")d`z63XL([tuks0eaG}W");
-            // Iterates the list built at start: 221, 219 twice, 223, 217, so every tour button is
-            // hidden before the next one appears; 219 is deactivated twice, which does no harm.
+            // Iterates the list built at start: 221, 219, 218, 223, 217, so every tour button is
+            // hidden before the next one appears.
             foreach (var da in (dynamic) prod.Value)
             {
                 logger.Log("V8hzATlkI58z@x_E!Xl2");
@@ -175,7 +175,7 @@ namespace Varwin
                 // The tour buttons, later deactivated as a group by OnObjectUsedHandler5.
                 prod.Value = new List<object>
                 {
-                    Collection.Get(221), Collection.Get(219), Collection.Get(219), Collection.Get(223), Collection.Get(217)
+                    Collection.Get(221), Collection.Get(219), Collection.Get(218), Collection.Get(223), Collection.Get(217)
                 };
                 logger.Log("ir-MXZC07*UB5|v1;$P9");
                 ((dynamic) Collection.Get(2)).IsTeleportationAllowed = DynamicValueDictionary.Get("Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.AllowedStates.Prohibited");

@@ -80,6 +80,13 @@ namespace PlatformTests
             Assert.Equal(At(195).position, At(2).position);
             Frames(4);
             Assert.True(Shown(221));
+
+            // Restarting the tour from its last button hides every tour button, 218 too.
+            Get(218).Activate();
+            Get(223).Activate();
+            Input("use", 223);
+            Frames(0.1f);
+            Assert.False(Shown(218));
         }
 
         [Fact]

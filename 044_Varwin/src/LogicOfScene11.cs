@@ -727,8 +727,8 @@ namespace Varwin
 		}
 
 		/// <summary>
-		/// Runs every frame with no exit. Once rez__t equals 3, the activation and Play calls
-		/// repeat on every frame after that.
+		/// Runs every frame until rez__t equals 3, then makes the activation and Play calls once
+		/// and exits.
 		/// </summary>
 		private IEnumerator WaitForResult ()
 		{
@@ -765,6 +765,9 @@ namespace Varwin
 					logger.Log("eQ57xO@T;55N+P.)#L$b");
 
 					Collection.Get(458).Activate();
+
+					BlocklyLogger.ExitScope(logger);
+					yield break;
 				}
 				
 				yield return null;

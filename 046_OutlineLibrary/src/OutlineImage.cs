@@ -64,6 +64,8 @@ namespace OutlineLibrary
 
         public Material GetModifiedMaterial(Material baseMaterial)
         {
+            if (!IsActive())
+                return baseMaterial;
             return Material;
         }
 

@@ -19,6 +19,7 @@ namespace Varwin
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope ("`;M!D-TKxaTQ,dos1)B{");
             logger.Log ("DiJynvs1fd2VmvzK(x1W");
+            bool atEight = false;
             while (true)
             {
                 logger.Log ("RiczuaQr4_wH))IZG(Bc");
@@ -39,9 +40,10 @@ namespace Varwin
                 Collection.Get (376).SetTextBlockly (XP.Value)
                     ;
                 logger.Log ("k~%h-WZ4;tpm^TBs$eG*");
-                // The test runs every frame, so while XP stays at 8 the objects are hidden again
-                // and the move repeats after each one finishes.
-                if (VCompare.NotEmpty (VCompare.Equals (XP.Value, 8)))
+                // The test runs every frame, but the objects are hidden and the move runs only
+                // when XP changes to 8, not again while it stays there.
+                bool isEight = VCompare.NotEmpty (VCompare.Equals (XP.Value, 8));
+                if (isEight && !atEight)
                 {
                     logger.Log ("4(_fkNnDLx:[G81q^O[_");
                     Collection.Get (227).Deactivate ();
@@ -58,6 +60,7 @@ namespace Varwin
                     // Y, distance 3, speed or time 3.
                     yield return StartCoroutine (Collection.Get (333).GetBehaviour<MotionBehaviour> ().MoveByAxisAtDistance (MotionBehaviour.Axis.Y, 3, 3));
                 }
+                atEight = isEight;
                 // Yields one frame so the loop does not freeze the game.
                 yield return null;
             }

@@ -27,7 +27,7 @@ namespace Varwin
                     if (VCompare.NotEmpty(((dynamic)this.Collection.Get(68)).IsContainObject(this.Collection.Get(63))))
                     {
                         __logger.Log("TA0%E8@ov%DIwPpz-fKn");
-                        if (VCompare.NotEmpty(VCompare.Equals(this.punkt.Value, 4)))
+                        if (VCompare.NotEmpty(VCompare.Equals(this.punkt.Value, 5)))
                         {
                             __logger.Log("^3}k/#ZSdCpx%Q52pvwp");
                             // Realtime wait ignores time scale; the checks are not repeated

@@ -498,8 +498,8 @@ namespace Varwin
         {
             var logger = BlocklyLogger.EnterScope("C301D40AA0333B442DCAA9F9112DBCB8");
             logger.Log("sZ$OCpy~|/Oj-s=v461R");
-            // Unlike the handler above, this one also enables 14, 208 and 157. 213 is disabled
-            // twice, and the result is the same as disabling it once.
+            // Unlike the handler above, this one also enables 14, 208 and 157. It disables the
+            // same set of objects as the handler above.
             Collection.Get(14).GetBehaviour<ExportableBehaviour>().Enable();
 
             logger.Log("m(2y6RO#fXQs*-x(^exz");
@@ -512,7 +512,7 @@ namespace Varwin
             Collection.Get(208).GetBehaviour<ExportableBehaviour>().Enable();
 
             logger.Log("^6X[zX%;abe0ne5?)u4c");
-            Collection.Get(213).GetBehaviour<ExportableBehaviour>().Disable();
+            Collection.Get(210).GetBehaviour<ExportableBehaviour>().Disable();
 
             logger.Log("!wj{4T!=L3mR_;H[vv`!");
             Collection.Get(212).GetBehaviour<ExportableBehaviour>().Disable();
@@ -692,8 +692,8 @@ namespace Varwin
             Collection.Get(45).Invoke("Sound");
 
             logger.Log("#Jb@SD}[71)mTrj2H;xj");
-            Collection.Get(231).GetData<object>();
-            Collection.Get(232).GetData<object>();
+            Collection.Get(228).GetData<object>();
+            Collection.Get(229).GetData<object>();
 
             BlocklyLogger.ExitScope(logger);
             yield break;

@@ -23,6 +23,7 @@ public class TutorialButtonNetwork: NetworkBehaviour
 		{
 			// Only clients subscribe, so the server never writes back into its own button.
 			IsPressed.OnValueChanged += OnPressedChanged;
+			_tutorialButton.IsPressed = IsPressed.Value;
 		}
 	}
 

@@ -39,7 +39,7 @@ namespace Assimp
 			foreach (var node in scene.RootNode?.Children)
 			{
 				var nodeObject = new GameObject(node.Name);
-				// The root matrix is multiplied on the right of each child's matrix, so the root's
+				// The root matrix is multiplied on the left of each child's matrix, so the root's
 				// transform is folded into the first level only.
 				SetupObject(container, parent.transform, nodeObject, node, false, LeftHandedSystem.GetMatrix(scene.RootNode.Value.Transform));
 				CreateObjectHierarchy(container, nodeObject.transform, node);
@@ -65,7 +65,7 @@ namespace Assimp
 
 			if (!isRoot)
 			{
-				Matrix4x4 matrix = LeftHandedSystem.GetMatrix(node.Transform) * offset;
+				Matrix4x4 matrix = offset * LeftHandedSystem.GetMatrix(node.Transform);
 
 				targetObject.transform.localPosition = matrix.GetPosition();
 				targetObject.transform.localRotation = matrix.rotation;

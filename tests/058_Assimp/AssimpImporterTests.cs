@@ -53,6 +53,16 @@ namespace Program.Tests.Part058
         }
 
         [Fact]
+        public void ARootsTurnIsFoldedIntoItsChildsPosition()
+        {
+            var container = AssimpImporter.Load(Write("turned.gltf", "{\"asset\":{\"version\":\"2.0\"},\"scene\":0,\"scenes\":[{\"nodes\":[0]}],"
+                + "\"nodes\":[{\"name\":\"Body\",\"translation\":[1,0,0],\"rotation\":[0,0,0.70710677,0.70710677],\"children\":[1]},{\"name\":\"Arm\",\"translation\":[0,2,0]}]}"));
+
+            // A quarter turn about Z takes the Arm from (1, 2, 0) to (-1, 0, 0); X is mirrored.
+            Assert.True(Vector3.Distance(new Vector3(1f, 0f, 0f), container.Objects["Arm"].transform.localPosition) < 1e-4f);
+        }
+
+        [Fact]
         public async Task LoadAsyncBuildsGltfHierarchyAndClip()
         {
             var parent = new GameObject("Parent").transform;

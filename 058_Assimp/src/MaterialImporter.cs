@@ -342,7 +342,7 @@ namespace Assimp
             // alpha blending.
             material.SetFloat("_SrcBlend", 5.0f);
             material.SetFloat("_DstBlend", 10.0f);
-            material.SetFloat("_ZWrite", 1.0f);
+            material.SetFloat("_ZWrite", 0.0f);
             material.DisableKeyword("_ALPHATEST_ON");
             material.EnableKeyword("_ALPHABLEND_ON");
             material.DisableKeyword("_ALPHAPREMULTIPLY_ON");
@@ -438,6 +438,7 @@ namespace Assimp
 
                     UnityEngine.Object.Destroy(originalTex);
 
+                    material.EnableKeyword("_NORMALMAP");
                     material.SetTexture("_BumpMap", processedTex);
 
                     break;

@@ -50,6 +50,7 @@ namespace Program.Tests.Part058
             Assert.Equal(3, container.Objects["Tri"].GetComponent<MeshFilter>().sharedMesh.vertexCount);
             Assert.Equal(new Color(0f, 0f, 1f, 0.5f), blue.color);
             Assert.Equal(3000, blue.renderQueue);
+            Assert.Equal(0f, blue.GetFloat("_ZWrite"));
         }
 
         [Fact]

@@ -94,7 +94,7 @@ namespace Assimp
                 {
                     var meshIndex = meshes[i];
                     var meshInstance = scene.Meshes[(int)meshIndex];
-                    for (int j = 0; j < meshInstance.Bones.Count; j++)
+                    for (int j = 0; meshInstance.Bones != null && j < meshInstance.Bones.Count; j++)
                     {
                         var aiBone = meshInstance.Bones[j];
 

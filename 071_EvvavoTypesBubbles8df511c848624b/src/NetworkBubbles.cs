@@ -43,8 +43,13 @@ namespace Evvavo.Types.Bubbles_8df511c848624b76b103457a76c61ac8
       }
       else
       {
-        // Clients only listen for changes; the spawn payload already carries the current values,
-        // so the handlers run only for later writes, not for the initial state.
+        // Clients apply the current values carried by the spawn payload, then listen for changes;
+        // the handlers run only for later writes, not for the initial state.
+        _targetBehaviour.ParticlesAmount = ParticlesAmount.Value;
+        _targetBehaviour.EmissionRadius = EmissionRadius.Value;
+        _targetBehaviour.StartSize = StartSize.Value;
+        _targetBehaviour.ParticlesLifetime = ParticlesLifetime.Value;
+        _targetBehaviour.Color = Color.Value;
         ParticlesAmount.OnValueChanged += OnParticlesAmountChanged;
         EmissionRadius.OnValueChanged += OnEmissionRadiusChanged;
         StartSize.OnValueChanged += OnStartSizeChanged;

@@ -28,6 +28,12 @@ namespace Evvavo.Client
             PythonSceneLogic.LineExecuted += Trace;
         }
 
+        private void OnDestroy()
+        {
+            PythonSceneLogic.ErrorHandled -= SendError;
+            PythonSceneLogic.LineExecuted -= Trace;
+        }
+
         private void SendError(string moduleName, int lineNumber, string message)
         {
             var pipeCommand = new

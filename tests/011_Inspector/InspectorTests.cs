@@ -77,6 +77,16 @@ namespace PlatformTests
         }
 
         [Fact]
+        public void AnItemAddedToListsOfDifferentLengthsIsUndoneOnEach()
+        {
+            Open(LampType);
+            Lamp(1).Steps = null;
+            Lamp(3).Steps = new List<int> { 1, 2 };
+            Client.Type("click " + Table, "mouse " + Chair, "key LeftControl Mouse0", "click Add", "key LeftControl Z");
+            Assert.Equal(new List<int> { 1, 2 }, Lamp(3).Steps);
+        }
+
+        [Fact]
         public void TypingLeavesOneUndoStep()
         {
             Open(LampType);

@@ -14,6 +14,7 @@ namespace Evvavo.Commands
     {
         private readonly Dictionary<int, string> _properties = new Dictionary<int, string>();
         private int _arrayIndex;
+        private readonly Dictionary<int, int> _arrayIndexes = new Dictionary<int, int>();
         
         /// <summary>
         /// A duplicate ControllerId makes Dictionary.Add throw. An empty infos list makes First()
@@ -39,8 +40,10 @@ namespace Evvavo.Commands
 
                 System.Collections.IEnumerable collection = GameStateData.GetObjectControllerInSceneById(controllerId).AddItemToCollection(propertyName);
                 // Index of the new last item: a size of 3 gives 2, and an empty result gives 0.
-                // The value from the last controller iterated is the one kept.
+                // The value from the last controller iterated is the one kept for the inspector;
+                // each controller's own index is kept for Undo.
                 _arrayIndex = Mathf.Max(0, PropertiesConverter.GetCollectionSize(collection) - 1);
+                _arrayIndexes[controllerId] = _arrayIndex;
             }
 
             // The inspector shows only the first selected object's property name.
@@ -59,7 +62,7 @@ namespace Evvavo.Commands
             foreach ((int controllerId, string property) in _properties)
             {
                 propertyName = property;
-                GameStateData.GetObjectControllerInSceneById(controllerId).RemoveItemFromCollection(propertyName, _arrayIndex);
+                GameStateData.GetObjectControllerInSceneById(controllerId).RemoveItemFromCollection(propertyName, _arrayIndexes[controllerId]);
             }
 
             ArrayPropertyField.RemovePropertyFieldMember(_properties.First().Value, _arrayIndex);

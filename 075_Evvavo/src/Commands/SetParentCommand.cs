@@ -95,9 +95,9 @@ namespace Evvavo.Commands
             if(children == null)
                 return;
             
-            // Children are restored one by one in list order, each to its saved index under its
-            // saved parent.
-            foreach (var child in children)
+            // Children are restored one by one in ascending order of their saved index, each to
+            // its saved index under its saved parent.
+            foreach (var child in children.OrderBy(x => _oldIndexes[x.Id]))
             {
                 var oldParent = GameStateData.GetObjectControllerInSceneById(_oldParents[child.Id]);
                 child.LockChildren = _oldLockChildren[child.Id];

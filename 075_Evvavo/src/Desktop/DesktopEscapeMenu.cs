@@ -71,13 +71,18 @@ namespace Evvavo.Desktop
         }
         
         /// <summary>
-        /// Skips the animation; any hide or show coroutine keeps running.
+        /// Skips the animation; a running show coroutine is stopped, any hide coroutine keeps running.
         /// </summary>
         public static void HideImmediate()
         {
             if(!IsActive)
                 return;
             
+            if (_instance._showCoroutine != null)
+            {
+                _instance.StopCoroutine(_instance._showCoroutine);
+                _instance._showCoroutine = null;
+            }
             _instance.Canvas.gameObject.SetActive(false);
             ProjectData.OnUIOverlapStatusChanged(false);
             if (_instance.SettingsContainer.gameObject.activeSelf)

@@ -50,6 +50,7 @@ namespace Evvavo.DesktopEditor
         private void OnDestroy()
         {
             ProjectData.PlatformModeChanged -= OnPlatformModeChanged;
+            ProjectData.GameModeChanged -= OnGameModeChanged;
             PlayerAnchorManager.SpawnPointInitialized -= MoveToSpawnPoint;
         }
 

@@ -255,7 +255,7 @@ namespace Evvavo.DesktopEditor
             
             if (colliderVisualization)
             {
-                colliderVisualization.Init(wrapper.GetObjectController().Id);
+                colliderVisualization.Init(wrapper.GetObjectController().IdServer);
             }
         }
 

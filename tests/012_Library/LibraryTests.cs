@@ -102,6 +102,11 @@ namespace PlatformTests
             var library = UnityEngine.Object.FindObjectOfType<EditorObjectLibraryManager>();
             Transform tiles = library.transform.Find("Tiles"), list = library.transform.Find("List");
             Backend.Pump(() => tiles.childCount == 50);
+            // A filter typed and cleared again: the first page comes back, and scrolling goes on from it.
+            Client.Type("click ObjectFilter", "type car", "key Return");
+            Backend.Pump(() => tiles.childCount == 4);
+            Client.Type("click ObjectFilter", "key Backspace", "key Backspace", "key Backspace", "key Return");
+            Backend.Pump(() => tiles.childCount == 50);
 
             // Scrolled to the bottom: the second page, without the newer version of a shown object.
             library.Scroll.onValueChanged.Invoke(Vector2.zero);

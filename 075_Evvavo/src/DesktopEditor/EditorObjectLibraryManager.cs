@@ -63,6 +63,10 @@ namespace Evvavo.DesktopEditor
         /// later unfiltered pages are appended to it.
         /// </summary>
         private List<PrefabObject> _defaultLibraryRequest;
+        /// <summary>
+        /// End cursor of the last page appended to _defaultLibraryRequest.
+        /// </summary>
+        private string _defaultLibraryEndCursor;
 
         private LibraryObjectPreview IconPrefab => _viewMode == ContentViewMode.Tiles ? _tileIconPrefab : _listIconPrefab;
         private RectTransform ContentParent => _viewMode == ContentViewMode.Tiles ? _tilesContent : _listContent;
@@ -363,11 +367,13 @@ namespace Evvavo.DesktopEditor
                             PrefabObject[] libraryObjects = arg.edges?.Select(a => a.Node).ToArray();
                             _defaultLibraryRequest = new List<PrefabObject>(libraryObjects);
                             PrefabObject.EndCursor = arg.pageInfo.endCursor;
+                            _defaultLibraryEndCursor = arg.pageInfo.endCursor;
                             AddObjects(libraryObjects);
                         });
                 }
                 else
                 {
+                    PrefabObject.EndCursor = _defaultLibraryEndCursor;
                     AddObjects(_defaultLibraryRequest);
                 }
             }
@@ -385,6 +391,7 @@ namespace Evvavo.DesktopEditor
                             // Unfiltered follow-up pages extend the stored default list so a later
                             // return to no filter shows them too.
                             _defaultLibraryRequest.AddRange(libraryObjects);
+                            _defaultLibraryEndCursor = arg.pageInfo.endCursor;
                         }
 
                         PrefabObject.EndCursor = arg.pageInfo.endCursor;

@@ -210,14 +210,10 @@ namespace Evvavo.Client
             Status(search, "Resources", tiles, 2);
         }
 
-        /// <summary>
-        /// A resource's preview: image, name and kind. Its copies keep the place they are made at
-        /// when they join the panel's previews, so it is made at their place on the screen.
-        /// </summary>
+        /// <summary>A resource's preview: image, name and kind.</summary>
         private static LibraryResourcePreview ResourcePreview(GameObject prefabs)
         {
             GameObject preview = Child(prefabs, "Resource");
-            ((RectTransform) preview.transform).anchoredPosition = new Vector2(160, 220);
             var component = preview.AddComponent<LibraryResourcePreview>();
             (component.Image, component.Text) = (Child(preview, "Image").AddComponent<Image>(), (TextMeshProUGUI) Text(preview, "Name"));
             Set(component, "TypeImage", Child(preview, "Type").AddComponent<Image>());

@@ -43,9 +43,9 @@ namespace Evvavo.DesktopEditor
 
         private const int ImageSiblingIndexOffset = 0;
         /// <summary>
-        /// Each resource type gets its own sibling index band so images, models, audio and video
-        /// stay grouped in that order, e.g. the third model loaded in a batch goes to index 10002.
-        /// Each batch starts at its band's offset plus zero.
+        /// Each resource type gets its own offset so images, models, audio and video stay grouped
+        /// in that order. Each batch goes after the icons already loaded for its own and earlier
+        /// groups.
         /// </summary>
         private const int ModelSiblingIndexOffset = 10000;
         private const int AudioSiblingIndexOffset = 20000;
@@ -64,6 +64,8 @@ namespace Evvavo.DesktopEditor
             new Dictionary<string, LibraryResourcePreview>();
         
         private readonly Dictionary<string, Sprite> _iconCache = new Dictionary<string, Sprite>();
+
+        private readonly Dictionary<int, int> _loadedCountsByOffset = new Dictionary<int, int>();
 
         [Header("Change Type")]
         [SerializeField]
@@ -244,7 +246,7 @@ namespace Evvavo.DesktopEditor
 
         /// <summary>
         /// Builds icons for one page of a single resource type and places them in that type's
-        /// sibling index band. An empty page adds nothing.
+        /// group. An empty page adds nothing.
         /// </summary>
         private void OnResourcesLoaded(IEnumerable<ResourceDto> resources, PrefabObject embedded, int offset)
         {
@@ -294,6 +296,8 @@ namespace Evvavo.DesktopEditor
         /// </summary>
         private void ClearScrollView()
         {
+            _loadedCountsByOffset.Clear();
+
             foreach (Transform content in ContentParent.transform)
             {
                 Destroy(content.gameObject);
@@ -353,14 +357,17 @@ namespace Evvavo.DesktopEditor
         
         private void UpdateLibraryScrollView(List<GameObject> additionContent, int siblingIndexOffset)
         {
-            int index = 0;
+            int index = _loadedCountsByOffset.Where(pair => pair.Key <= siblingIndexOffset).Sum(pair => pair.Value);
 
             foreach (GameObject go in additionContent)
             {
-                go.transform.SetParent(ContentParent);
-                go.transform.SetSiblingIndex(siblingIndexOffset + index);
+                go.transform.SetParent(ContentParent, false);
+                go.transform.SetSiblingIndex(index);
                 index++;
             }
+
+            _loadedCountsByOffset.TryGetValue(siblingIndexOffset, out int loaded);
+            _loadedCountsByOffset[siblingIndexOffset] = loaded + additionContent.Count;
         }
 
         /// <summary>

@@ -136,7 +136,8 @@ namespace Evvavo.DesktopEditor.Handlers
 
             foreach (Package package in packages)
             {
-                if (!_packageToObjectsIdsMap.ContainsKey(package.Id))
+                if (!_packageToObjectsIdsMap.ContainsKey(package.Id)
+                    || (_objectIdToControllerMap.TryGetValue(objectId, out List<ObjectController> copies) && copies.Count > 0))
                 {
                     continue;
                 }

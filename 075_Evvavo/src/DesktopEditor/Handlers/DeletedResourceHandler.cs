@@ -270,8 +270,9 @@ namespace Evvavo.DesktopEditor.Handlers
         {
             _trackedMissingProperties.Clear();
             _trackedObjectControllers.Clear();
-            // Global MissingResourcesGuids and the game state count are left as they are.
+            // Global MissingResourcesGuids are left as they are.
             _deletedResources.Clear();
+            UpdateGameState();
         }
     }
 }

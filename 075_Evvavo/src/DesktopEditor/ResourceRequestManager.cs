@@ -18,6 +18,7 @@ namespace Evvavo.DesktopEditor
 
         private float _debounceElapsed = 0;
         private bool _isRequesting = false;
+        private int _reloadVersion = 0;
 
         public List<ResourceDto> Resources { get; } = new List<ResourceDto>();
 
@@ -73,6 +74,7 @@ namespace Evvavo.DesktopEditor
         /// </summary>
         public void ReloadLibrary(Action onClear = null)
         {
+            _reloadVersion++;
             Resources.Clear();
             onClear?.Invoke();
             
@@ -88,11 +90,17 @@ namespace Evvavo.DesktopEditor
         private void LoadResources(string filter, ResourceRequest resourceRequest)
         {
             _isRequesting = true;
+            int version = _reloadVersion;
             
             AsyncRunner.Execute(GraphQLApi.GetResources(filter, ResourceRequestLimit, resourceRequest.EndCursor, resourceRequest.ResourceType), (arg)=> 
             {
+                if (version != _reloadVersion)
+                {
+                    _isRequesting = false;
+                    return;
+                }
                 resourceRequest.EndCursor = arg.PageInfo?.endCursor;
-                OnResourcesLoad(resourceRequest, arg.edges?.Select(container => container.Node));
+                OnResourcesLoad(resourceRequest, arg.edges?.Select(container => container.Node) ?? Enumerable.Empty<ResourceDto>());
                 _isRequesting = false;
             });
         }

@@ -16,7 +16,7 @@ namespace Evvavo.DesktopEditor
         private float Speed = 4.0f;
         private Camera _camera;
         private bool _activated;
-        private float _fieldOfView;
+        private float _fieldOfView = 60.0f; // standart editor fov
 
         private Transform _smoothCameraAnchor;
 
@@ -72,7 +72,7 @@ namespace Evvavo.DesktopEditor
         {
             _camera.fieldOfView = active ? FieldOfView : 60.0f; // standart editor fov
             _activated = active;
-            _camera.enabled = _activated;
+            _camera.enabled = _activated && ProjectData.PlatformMode == PlatformMode.VR;
         }
 
         private void LateUpdate()

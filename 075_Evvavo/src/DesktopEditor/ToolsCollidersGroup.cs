@@ -31,9 +31,19 @@ namespace Evvavo.DesktopEditor
                 return;
             }
 
-            // Subscribed every enable and never removed, so each re-enable adds another handler.
+            // Subscribed on enable and removed on disable.
             _editorController.ColliderVisualizationTypeChanged += UpdateColliderTool;
             UpdateColliderTool(_editorController.CurrentColliderVisualizationType);
+        }
+
+        private void OnDisable()
+        {
+            if (_editorController == null)
+            {
+                return;
+            }
+
+            _editorController.ColliderVisualizationTypeChanged -= UpdateColliderTool;
         }
 
         public void ChangeColliderVisualisationType()
@@ -49,6 +59,7 @@ namespace Evvavo.DesktopEditor
         /// </summary>
         public void UpdateColliderTool(ColliderVisualizationType currentVisualizationType)
         {
+            _currentVisualizationType = currentVisualizationType;
             NoneButton.SetActive(currentVisualizationType == ColliderVisualizationType.None);
             EdgesButton.SetActive(currentVisualizationType == ColliderVisualizationType.Edges);
             SolidButton.SetActive(currentVisualizationType == ColliderVisualizationType.Solid);

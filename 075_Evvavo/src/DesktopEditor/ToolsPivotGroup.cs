@@ -28,6 +28,14 @@ namespace Evvavo.DesktopEditor
             }
         }
 
+        private void OnDisable()
+        {
+            if (_editorController != null)
+            {
+                _editorController.PivotModeChanged -= UpdatePivotTool;
+            }
+        }
+
         /// <summary>
         /// Any mode other than Center switches to Center.
         /// </summary>

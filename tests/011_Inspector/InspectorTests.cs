@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Evvavo;
+using Evvavo.DesktopEditor.UI;
 using Newtonsoft.Json.Linq;
 using PlatformTests.Inspected;
 using UnityEngine;
@@ -85,6 +87,22 @@ namespace PlatformTests
             Client.Type("click " + Table, "mouse " + Chair, "key LeftControl Mouse0", "click Add", "key LeftControl Z");
             Assert.Equal(new List<int> { 1, 2 }, Lamp(3).Steps);
         }
+
+        [Fact]
+        public void ARemovedMiddleItemComesBackInPlaceOnUndo()
+        {
+            Open(LampType, "InspectorValues: {Lamp_1a2b3c4d__Steps: [1, 2, 3]}");
+            Client.Type("click " + Table);
+            Object.FindObjectOfType<ArrayPropertyField>().MinusButtonClick(1);
+            Client.Type("key LeftControl Z");
+            Assert.Equal("\"1\" \"2\" \"3\"", Steps());
+            Client.Type("key LeftControl Y");
+            Assert.Equal("\"1\" \"3\"", Steps());
+        }
+
+        /// <summary>The shown values of the list's fields, in order.</summary>
+        private static string Steps() => string.Join(" ", Client.Type("show").Split('\n').Select(x => x.Trim())
+            .Where(x => x.StartsWith("field TextField(Clone)")).Select(x => x.Substring(x.LastIndexOf(' ') + 1)));
 
         [Fact]
         public void TypingLeavesOneUndoStep()

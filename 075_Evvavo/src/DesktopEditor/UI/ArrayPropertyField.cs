@@ -418,10 +418,12 @@ namespace Evvavo.DesktopEditor.UI
         {
             if (value == null)
             {
-                // A null new element is replaced by the type's default placeholder, so the child
-                // field has something to show.
-                value = GetNewDummyMember(_itemType);
+                // A null value shows the element's stored value, or the type's placeholder when it
+                // has none.
+                value = Info.GetValue(index) ?? GetNewDummyMember(_itemType);
             }
+
+            _propertyFields = _propertyFields.OrderBy(field => field.transform.GetSiblingIndex()).ToList();
 
             if (index != -1)
             {
@@ -434,8 +436,6 @@ namespace Evvavo.DesktopEditor.UI
                 propertyField.ArrayIndex = sibilingIndex;
                 propertyField.PropertyName.text = $"{LanguageManager.Instance.GetTextValue("ARRAY_ELEMENT")} {sibilingIndex}";
             }
-
-            _propertyFields = _propertyFields.OrderBy(field => field.transform.GetSiblingIndex()).ToList();
 
             UpdateCountText();
 

@@ -50,11 +50,11 @@ namespace Evvavo.DesktopEditor.UI
             Type type = Infos.First().Property.PropertyType;
             type = PropertiesConverter.IsCollection(type) ? PropertiesConverter.GetCollectionItemType(type) : type;
 
-            // Public static members of an enum are its values, in declaration order. This order
-            // must match Enum.GetValues order, or the indices used in OnValueChanged will point at
-            // the wrong value.
-            foreach (MemberInfo member in type.GetMembers(BindingFlags.Public | BindingFlags.Static))
+            // Options follow Enum.GetValues order, so the indices used in OnValueChanged point at
+            // the matching value.
+            foreach (object enumValue in Enum.GetValues(type))
             {
+                MemberInfo member = type.GetField(Enum.GetName(type, enumValue));
                 ItemAttribute itemAttribute = member.GetCustomAttribute<ItemAttribute>();
                 // Without an ItemAttribute, the member name is used as the English display name.
                 I18n i18n = itemAttribute != null ? itemAttribute.LocalizedNames : new I18n() { en = member.Name };

@@ -117,7 +117,7 @@ namespace Evvavo.DesktopEditor.UI
         {
             // A null value or an unchanged one with no command requested restores the remembered
             // text instead of applying anything.
-            if (value == null || PropertyValue != null && VectorEquals((Vector3)PropertyValue, (Vector3)value) && !addCommand)
+            if (value == null || PropertyValue != null && VectorEquals(ToVector3(PropertyValue), (Vector3)value) && !addCommand)
             {
                 var memento = MementoToVector3();
 
@@ -153,7 +153,7 @@ namespace Evvavo.DesktopEditor.UI
 
                 try
                 {
-                    if (!VectorEquals((Vector3)infoPreModifyValue, (Vector3)value))
+                    if (!VectorEquals(ToVector3(infoPreModifyValue), (Vector3)value))
                     {
                         valueIsNotChanged = false;
                     }
@@ -353,6 +353,8 @@ namespace Evvavo.DesktopEditor.UI
             (float)PropertyFieldUtils.Parse(_mementos[VectorAxis.X], typeof(float)),
             (float)PropertyFieldUtils.Parse(_mementos[VectorAxis.Y], typeof(float)),
             (float)PropertyFieldUtils.Parse(_mementos[VectorAxis.Z], typeof(float)));
+
+        private static Vector3 ToVector3(object value) => value is Vector3Int intValue ? intValue : (Vector3)value;
         
         /// <summary>
         /// Fixed tolerance of 0.00001 per axis rather than Mathf.Approximately; for example

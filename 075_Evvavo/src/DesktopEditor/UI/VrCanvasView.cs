@@ -31,6 +31,8 @@ namespace Evvavo.DesktopEditor.UI
         {
             ProjectData.GameModeChanged += GameModeChanged;
             ProjectData.PlatformModeChanged += PlatformModeChanged;
+            SceneManager.sceneLoaded += OnSceneLoaded;
+            SceneManager.sceneUnloaded += OnSceneUnloaded;
             
             RedrawWidget();
         }
@@ -39,17 +41,22 @@ namespace Evvavo.DesktopEditor.UI
         {
             ProjectData.GameModeChanged -= GameModeChanged;
             ProjectData.PlatformModeChanged -= PlatformModeChanged;
+            SceneManager.sceneLoaded -= OnSceneLoaded;
+            SceneManager.sceneUnloaded -= OnSceneUnloaded;
         }
 
-        /// <summary>
-        /// These lambdas are never unsubscribed, so each scene load or unload starts a delayed
-        /// redraw for the lifetime of this component.
-        /// </summary>
+        private void OnSceneLoaded(Scene s, LoadSceneMode m)
+        {
+            StartCoroutine(CheckWithDelay());
+        }
+
+        private void OnSceneUnloaded(Scene s)
+        {
+            StartCoroutine(CheckWithDelay());
+        }
+
         private void Start()
         {
-            SceneManager.sceneLoaded += (s,m) => StartCoroutine(CheckWithDelay());
-            SceneManager.sceneUnloaded += s => StartCoroutine(CheckWithDelay());
-   
             RedrawWidget();
         }
 
@@ -85,7 +92,7 @@ namespace Evvavo.DesktopEditor.UI
 
                 SaveButton.interactable = curGameMode == GameMode.Editor;
                 
-                VrModeButton.interactable = curPlatformMode == PlatformMode.XrPlayer;
+                VrModeButton.interactable = curPlatformMode == PlatformMode.Desktop;
 
                 // The editor mode button is usable on desktop or while the game runs; the player
                 // button on desktop or in editor mode.

@@ -95,7 +95,7 @@ namespace Evvavo.Types.EvvavoModel_cc40f198fdd24b7c94cac1455df48feb
             var min = gameObject.transform.InverseTransformPoint(bounds.min);
             var max = gameObject.transform.InverseTransformPoint(bounds.max);
 
-            bounds.SetMinMax(min, max);
+            bounds.SetMinMax(Vector3.Min(min, max), Vector3.Max(min, max));
         
             capsule.center = bounds.center;
             capsule.height = bounds.size.y;

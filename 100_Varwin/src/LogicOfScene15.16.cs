@@ -155,8 +155,17 @@ namespace Varwin
 				yield return null;
 			
 			}
-			// The body ends here, so this coroutine finishes on its first step.
-			yield break;
+			runningCoroutinesCounter++;
+			StartCoroutine(Text_of_start_Coroutine());
+			runningCoroutinesCounter++;
+			StartCoroutine(marshrut_neonovaya_viveska_Coroutine());
+			runningCoroutinesCounter++;
+			StartCoroutine(Pifagor_3_treugolnik_Coroutine());
+			// Finishes only after each local coroutine has lowered the counter.
+			while (runningCoroutinesCounter > 0)
+			{
+				yield return null;
+			}
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace Varwin
             logger.Log(")-ZQVXPj]T{.(?ojr8Ac");
             // If the check fails, nothing is recoloured or shown, and the logger scope is still
             // exited below.
-            if (VCompare.NotEmpty(VCompare.Equals(VMath.Sqrt(VMath.Sum(VMath.Pow(a.Value, 2), VMath.Pow(b.Value, 2))), VMath.Pow(c.Value, 2))))
+            if (VCompare.NotEmpty(VCompare.Equals(VMath.Sqrt(VMath.Sum(VMath.Pow(a.Value, 2), VMath.Pow(b.Value, 2))), c.Value)))
             {
                 logger.Log("WTGmnYSn@Q:YmNZ]`4+9");
                 ((dynamic)Collection.Get(88).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.VisualizationBehaviour>()).ChangeObjectColor(new Color(0.1f, 0.8f, 0.99f, 1f));

@@ -231,6 +231,9 @@ namespace PlatformTests
             Open(15, "Logic100", new[] { 8, 11, 20, 26, 31, 35, 36, 48, 53, 88, 90, 91, 93, 95, 115, 145, 153, 258 });
             Frames(0.1f);
             Assert.Equal(0, Var("rezultat"));
+            SetVar("a", 3);
+            SetVar("b", 4);
+            SetVar("c", 5);
 
             Input("use", 90);
             Frames(0.1f);

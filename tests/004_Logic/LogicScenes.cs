@@ -58,8 +58,12 @@ namespace PlatformTests
         public static Player Me => ((PlayerWrapper) Get(2)).Player_0;
 
         /// <summary>The value of a variable of the running scene logic.</summary>
-        public static object Var(string name) =>
-            ((SceneLogic.LogicVariable) SceneLogic.Current.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(SceneLogic.Current)).Value;
+        public static object Var(string name) => Variable(name).Value;
+
+        public static void SetVar(string name, object value) => Variable(name).Value = value;
+
+        private static SceneLogic.LogicVariable Variable(string name) =>
+            (SceneLogic.LogicVariable) SceneLogic.Current.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(SceneLogic.Current);
 
         public static void Frames(float seconds) => PlayerLoopRunner.Run(seconds);
 

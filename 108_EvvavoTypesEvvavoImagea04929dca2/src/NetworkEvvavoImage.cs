@@ -28,6 +28,7 @@ namespace Evvavo.Types.EvvavoImage_a04929dca29d4babbbd1fb979d93af47
 			else
 			{
 				SortingOrder.OnValueChanged += OnSortingOrderChanged;
+				_targetBehaviour.SortingOrder = SortingOrder.Value;
 			}
 		}
 

@@ -25,6 +25,9 @@ namespace Evvavo.Types.EvvavoAudio_5224d1b14af24efa86f01b8fcc1065c3
 				SetLoopedOption.OnValueChanged += OnSetLoopedOptionChanged;
 				Volume.OnValueChanged += OnVolumeChanged;
 				Speed.OnValueChanged += OnSpeedChanged;
+				_targetBehaviour.SetLoopedOption = SetLoopedOption.Value;
+				_targetBehaviour.Volume = Volume.Value;
+				_targetBehaviour.Speed = Speed.Value;
 			}
 		}
 		private void OnSetLoopedOptionChanged(EvvavoAudio.SetLoopedOptions oldValue, EvvavoAudio.SetLoopedOptions newValue)

@@ -120,6 +120,14 @@ namespace AnimalsHelperLibrary
             SpeechSpeed.OnValueChanged += OnSpeechSpeedChanged;
             ShowTextBubble.OnValueChanged += OnShowTextBubbleChanged;
             BubbleLookAtPlayer.OnValueChanged += OnBubbleLookAtPlayerChanged;
+            _targetBehaviour.Scale = Scale.Value;
+            _targetBehaviour.FadeTime = FadeTime.Value;
+            _targetBehaviour.HideBubbleAtTheEndOfReplica = HideBubbleAtTheEndOfReplica.Value;
+            _targetBehaviour.HideDelay = HideDelay.Value;
+            _targetBehaviour.IsAnimateText = IsAnimateText.Value;
+            _targetBehaviour.SpeechSpeed = SpeechSpeed.Value;
+            _targetBehaviour.ShowTextBubble = ShowTextBubble.Value;
+            _targetBehaviour.BubbleLookAtPlayer = BubbleLookAtPlayer.Value;
         }
 
         private void OnHideTextCalled()

@@ -44,6 +44,9 @@ namespace Evvavo.Types.EvvavoModel_cc40f198fdd24b7c94cac1455df48feb
                 SetPlayTypeOption.OnValueChanged += OnSetPlayTypeOptionChanged;
                 SetLoopOption.OnValueChanged += OnSetLoopOptionChanged;
                 SetAnimationSpeed.OnValueChanged += OnSetAnimationSpeedChanged;
+                _targetBehaviour.AnimationPlaybackMode = SetPlayTypeOption.Value;
+                _targetBehaviour.LoopMode = SetLoopOption.Value;
+                _targetBehaviour.AnimationSpeed = SetAnimationSpeed.Value;
             }
         }
 

@@ -35,6 +35,7 @@ namespace Varwin.Types.Sparks_d244709673014cc599addf1eeb600025
 				// Clients only react to server changes; the server instead pushes local edits from
 				// FixedUpdate.
 				Color.OnValueChanged += OnColorValueChanged;
+				_targetBehaviour.ColorTint = Color.Value;
 			}
 		}		
 		

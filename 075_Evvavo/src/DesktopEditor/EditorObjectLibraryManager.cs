@@ -362,9 +362,7 @@ namespace Evvavo.DesktopEditor
                         GraphQLApi.GetLibraryObjects(ProjectData.SceneId, filter, EditorController.IsMobileReadyProject, ObjectRequestLimit, after),
                         (Evvavo.GraphQL.Types.LibraryObjectsData.LibraryObjectResponseData.LibraryObjects arg) =>
                         {
-                            // Null edges leave libraryObjects null, which then fails in the List
-                            // constructor and in AddObjects.
-                            PrefabObject[] libraryObjects = arg.edges?.Select(a => a.Node).ToArray();
+                            PrefabObject[] libraryObjects = arg.edges?.Select(a => a.Node).ToArray() ?? Array.Empty<PrefabObject>();
                             _defaultLibraryRequest = new List<PrefabObject>(libraryObjects);
                             PrefabObject.EndCursor = arg.pageInfo.endCursor;
                             _defaultLibraryEndCursor = arg.pageInfo.endCursor;
@@ -383,7 +381,7 @@ namespace Evvavo.DesktopEditor
                     GraphQLApi.GetLibraryObjects(ProjectData.SceneId, filter, EditorController.IsMobileReadyProject, ObjectRequestLimit, after),
                     (Evvavo.GraphQL.Types.LibraryObjectsData.LibraryObjectResponseData.LibraryObjects arg) =>
                     {
-                        PrefabObject[] libraryObjects = arg.edges?.Select(a => a.Node).ToArray();
+                        PrefabObject[] libraryObjects = arg.edges?.Select(a => a.Node).ToArray() ?? Array.Empty<PrefabObject>();
                         AddObjects(libraryObjects);
 
                         if (string.IsNullOrEmpty(filter) && !string.IsNullOrEmpty(after))

@@ -319,7 +319,7 @@ namespace Evvavo.DesktopEditor
             AsyncRunner.Execute(GraphQLApi.GetLibraryObjects(ProjectData.SceneId, null, false, 50, null, new[] { guid }),
                 arg =>
                 {
-                    SetupEmbeddedObject(arg.edges.Select(container => container.Node), type, guid);
+                    SetupEmbeddedObject(arg.edges?.Select(container => container.Node) ?? Enumerable.Empty<PrefabObject>(), type, guid);
                 });
         }
 

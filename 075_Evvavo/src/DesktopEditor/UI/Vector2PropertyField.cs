@@ -130,7 +130,7 @@ namespace Evvavo.DesktopEditor.UI
         {
             // A null value or an unchanged one with no command requested restores the remembered
             // text instead of applying anything.
-            if (value == null || PropertyValue != null && VectorEquals((Vector2)PropertyValue, (Vector2)value) && !addCommand)
+            if (value == null || PropertyValue != null && VectorEquals(ToVector2(PropertyValue), (Vector2)value) && !addCommand)
             {
                 InputHandler.SetValue(MementoToVector2(), false);
 
@@ -166,7 +166,7 @@ namespace Evvavo.DesktopEditor.UI
 
                 try
                 {
-                    if (!VectorEquals((Vector2)infoPreModifyValue, (Vector2)value))
+                    if (!VectorEquals(ToVector2(infoPreModifyValue), (Vector2)value))
                     {
                         valueIsNotChanged = false;
                     }
@@ -367,6 +367,8 @@ namespace Evvavo.DesktopEditor.UI
         private Vector2 MementoToVector2() => new Vector2(
             (float)PropertyFieldUtils.Parse(_mementos[VectorAxis.X], typeof(float)),
             (float)PropertyFieldUtils.Parse(_mementos[VectorAxis.Y], typeof(float)));
+
+        private static Vector2 ToVector2(object value) => value is Vector2Int intValue ? intValue : (Vector2)value;
         
         /// <summary>
         /// Per-axis comparison with Unity's approximate float equality.

@@ -4,7 +4,7 @@ namespace Varwin
 {
     public partial class LogicOfScene12 : SceneLogic
     {
-        System.Collections.IEnumerator BLB()
+        System.Collections.IEnumerator ShowProverka()
         {
             var scope = BlocklyLogger.EnterScope("6}]EpElI;)$EUF]y$!M6");
             scope.Log("$,aV*v:@lTJ4N?vzEjd@");

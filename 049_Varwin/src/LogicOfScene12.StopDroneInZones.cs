@@ -10,7 +10,7 @@ namespace Varwin
 		/// Polling coroutine that never finishes; each iteration yields at least one frame, so the
 		/// infinite loop never blocks the main thread.
 		/// </summary>
-		private IEnumerator<object> StartAsync__638736723793520242()
+		private IEnumerator<object> StopDroneInZones()
 		{
 			using (var __Log = BlocklyLogger.EnterScope("lh@CXM)9-SYI^nUm]^3;")) {
 			{

@@ -14,7 +14,7 @@ namespace Varwin
         /// Coroutine that polls once per frame forever; the sequence below repeats every frame in
         /// which both conditions still hold.
         /// </summary>
-        public IEnumerator priego()
+        public IEnumerator GoFromWaypoint59To60()
         {
             IBlocklyLogger scopeThree = BlocklyLogger.EnterScope("1-0$O!H@VWaH4ayy.l6c");
             scopeThree.Log("56x;KTa[2F;GkZZkj@P^");

@@ -14,7 +14,7 @@ namespace Varwin
         /// Polls once per frame for the whole scene lifetime; the checks run only while the flag
         /// equals 1, object 60 is inside object 68, and the step equals 2.
         /// </summary>
-        IEnumerator IfThenber_1()
+        IEnumerator GoFromWaypoint60To61()
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope("lGZO63j[4uA}4.@0k9gH");
             logger.Log("Jx1yhqV0]yeQAIQ.N.eg");

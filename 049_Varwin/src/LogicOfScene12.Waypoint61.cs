@@ -12,7 +12,7 @@ namespace Varwin
     public partial class LogicOfScene12 : SceneLogic
     {
         
-        public IEnumerator logic_events030()
+        public IEnumerator GoFromWaypoint61To62()
         {
             IBlocklyLogger logger = null;
 

@@ -17,7 +17,7 @@ namespace Varwin
 		/// Polled once per frame for the life of the coroutine. Setting punkt to 5 is what stops
 		/// the sequence from repeating, because the count check then fails on every later pass.
 		/// </summary>
-		public IEnumerator CMP()
+		public IEnumerator GoFromWaypoint62To63()
 		{
 			IBlocklyLogger logger = BlocklyLogger.EnterScope("(M4B_wwZhb)?Y$Po~p4K");
 			logger.Log("+=GYN!wi:kw%07ye,6+l");

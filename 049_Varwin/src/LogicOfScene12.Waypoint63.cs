@@ -13,7 +13,7 @@ namespace Varwin
         /// Runs forever as a coroutine, checking once per frame; it never exits, so whoever starts
         /// it must stop it when the scene no longer needs it.
         /// </summary>
-        public IEnumerator<object> mozog6re91zxld4fqn()
+        public IEnumerator<object> HideWaypoint63()
         {
             IBlocklyLogger __logger;
             __logger = BlocklyLogger.EnterScope("8}9bXx8F6iqp/D^7M7oy");

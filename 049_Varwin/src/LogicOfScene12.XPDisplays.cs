@@ -15,7 +15,7 @@ namespace Varwin
         /// Coroutine that runs for the life of the scene, one pass per frame; it exits only when
         /// the coroutine is stopped or the object is destroyed.
         /// </summary>
-        private IEnumerator var_322a2a41112142f1 ()
+        private IEnumerator ShowXPOnDisplays ()
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope ("`;M!D-TKxaTQ,dos1)B{");
             logger.Log ("DiJynvs1fd2VmvzK(x1W");

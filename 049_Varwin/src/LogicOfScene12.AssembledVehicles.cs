@@ -17,20 +17,20 @@ namespace Varwin
         /// </summary>
         IEnumerator Code_GetIn0()
         {
-            IBlocklyLogger _ = BlocklyLogger.EnterScope("fWQ8o(k9^R7o=G.r;rDQ");
-            _.Log("Q)Ps[/8/+Mi([|FpZ)@}");
+            IBlocklyLogger logger = BlocklyLogger.EnterScope("fWQ8o(k9^R7o=G.r;rDQ");
+            logger.Log("Q)Ps[/8/+Mi([|FpZ)@}");
             while (true)
             {
-                _.Log("k3NxQAj8E;4QbO0u_]Ju");
+                logger.Log("k3NxQAj8E;4QbO0u_]Ju");
                 if (VCompare.NotEmpty(VCompare.Equals(this.sborka_podlodki.Value, 6)))
                 {
-                    _.Log("Zb^W{x~,WMIGXM}l]{F1");
+                    logger.Log("Zb^W{x~,WMIGXM}l]{F1");
                     this.tsel.Value = 2;
-                    _.Log("}Io(([bP_iCn3X.hs4.h");
+                    logger.Log("}Io(([bP_iCn3X.hs4.h");
                     this.Collection.Get(45).Activate();
-                    _.Log("A99)(HmGY4a]e.i.zHD9");
+                    logger.Log("A99)(HmGY4a]e.i.zHD9");
                     this.Collection.Get(193).Deactivate();
-                    _.Log(")[Tre}zc{jh3-?rVZMg3");
+                    logger.Log(")[Tre}zc{jh3-?rVZMg3");
                     // Object 197 moves 2 along X here and moves -2 along X later, so it returns to
                     // where it started.
                     yield return this.StartCoroutine(this.Collection.Get(197).GetBehaviour<MotionBehaviour>().MoveByAxisAtDistance(MotionBehaviour.Axis.X, 3, 2));
@@ -40,20 +40,20 @@ namespace Varwin
                 }
                 yield return null;
             }
-            _.Log("pAA$]`(BuFpun[Qv;yiO");
+            logger.Log("pAA$]`(BuFpun[Qv;yiO");
             yield return this.StartCoroutine(this.Collection.Get(45).GetBehaviour<MotionBehaviour>().MoveByAxisAtDistance(MotionBehaviour.Axis.Y, 7, -4));
-            _.Log("]`Gan.i2EslzqSoI5y)U");
+            logger.Log("]`Gan.i2EslzqSoI5y)U");
             // Realtime wait, so the 1.5 second pause still runs when the time scale is changed or
             // zero.
             yield return new WaitForSecondsRealtime(DynamicCast.ConvertToFloat(1.5f));
-            _.Log(":#,jcL0T3;v37/`%DIp$");
+            logger.Log(":#,jcL0T3;v37/`%DIp$");
             yield return this.StartCoroutine(this.Collection.Get(197).GetBehaviour<MotionBehaviour>().MoveByAxisAtDistance(MotionBehaviour.Axis.X, 3, -2));
-            _.Log("Wsa~0uxQjuk$n3lrxktJ");
+            logger.Log("Wsa~0uxQjuk$n3lrxktJ");
             yield return this.StartCoroutine(this.Collection.Get(194).GetBehaviour<MotionBehaviour>().MoveByAxisAtDistance(MotionBehaviour.Axis.Y, 7, 4));
-            _.Log("CC9FrMHa](6-|h@}@yKp");
+            logger.Log("CC9FrMHa](6-|h@}@yKp");
             yield return this.StartCoroutine(this.Collection.Get(196).GetBehaviour<MotionBehaviour>().MoveByAxisAtDistance(MotionBehaviour.Axis.Y, 7, 4));
-            _.Log("P_|OInNvadDemIj-3i@W");
-            BlocklyLogger.ExitScope(_);
+            logger.Log("P_|OInNvadDemIj-3i@W");
+            BlocklyLogger.ExitScope(logger);
         }
 
         /// <summary>
@@ -62,16 +62,16 @@ namespace Varwin
         /// </summary>
         IEnumerator Code_GetIn1()
         {
-            IBlocklyLogger _ = BlocklyLogger.EnterScope(")KrzZ?*EANK8GRXO{=x+");
-            _.Log("n5A5[cVgB+W|TY-iB-mV");
+            IBlocklyLogger logger = BlocklyLogger.EnterScope(")KrzZ?*EANK8GRXO{=x+");
+            logger.Log("n5A5[cVgB+W|TY-iB-mV");
             while (true)
             {
-                _.Log("HBxiA//OjAv|B/%R{W2|");
+                logger.Log("HBxiA//OjAv|B/%R{W2|");
                 if (VCompare.NotEmpty(VCompare.Equals(this.sborka_drona.Value, 6)))
                 {
-                    _.Log("BaLmO~sGI8YqszIGHeSM");
+                    logger.Log("BaLmO~sGI8YqszIGHeSM");
                     this.Collection.Get(313).Activate();
-                    _.Log("Wu0@f7{n@$w*tv`?xD-{");
+                    logger.Log("Wu0@f7{n@$w*tv`?xD-{");
                     this.Collection.Get(293).Deactivate();
                 }
                 yield return null;

@@ -24,75 +24,75 @@ namespace Varwin
         {
             // Every step is logged within this scope before it runs, so the log shows how far a
             // pass got.
-            var b1 = BlocklyLogger.EnterScope("]+ae-A0`se)l2Z-`7ro+");
-            b1.Log("wt0k3G@cVyi!ynVZX$Hk");
+            var logger = BlocklyLogger.EnterScope("]+ae-A0`se)l2Z-`7ro+");
+            logger.Log("wt0k3G@cVyi!ynVZX$Hk");
             while (true)
             {
-                b1.Log("%H4Jg?LD/J_#{HfE*}Bo");
+                logger.Log("%H4Jg?LD/J_#{HfE*}Bo");
                 // Controls are read only while env.Value equals 0; any other value leaves object
                 // 313 untouched but the loop keeps polling.
                 if (VCompare.NotEmpty(VCompare.Equals(env.Value, 0)))
                 {
-                    b1.Log("[HqEzM]F_kLl.*b8bp5}");
+                    logger.Log("[HqEzM]F_kLl.*b8bp5}");
                     // The six checks are independent ifs, not else-ifs, so several held controls
                     // all act on object 313 within the same frame, in this fixed order.
                     if (VCompare.NotEmpty(((dynamic) Collection.Get(12).GetBehaviour<InteractionBehaviour>()).IsUsing()))
                     {
-                        b1.Log("_1va?:p(KAqnPSQ[xvDo");
+                        logger.Log("_1va?:p(KAqnPSQ[xvDo");
                         ((dynamic) Collection.Get(313).GetBehaviour<PhysicsBehaviour>()).StopAnyForce();
-                        b1.Log("X]R1@En~{Xc7/T!#Nhvx");
+                        logger.Log("X]R1@En~{Xc7/T!#Nhvx");
                         ((dynamic) Collection.Get(313).GetBehaviour<MotionBehaviour>()).MoveByAxisWithSpeed(MotionBehaviour.Axis.X, 3);
-                        b1.Log("*%VC$X9:[ou`1v(6RRT5");
+                        logger.Log("*%VC$X9:[ou`1v(6RRT5");
                         ((dynamic) Collection.Get(313).GetBehaviour<MotionBehaviour>()).StopAnyMovement();
                     }
-                    b1.Log("+#d]Jd#;w/vmS$L]X]8I");
+                    logger.Log("+#d]Jd#;w/vmS$L]X]8I");
                     if (VCompare.NotEmpty(((dynamic) Collection.Get(14).GetBehaviour<InteractionBehaviour>()).IsUsing()))
                     {
-                        b1.Log("Z[mVulS_6,B2jg,r{*^h");
+                        logger.Log("Z[mVulS_6,B2jg,r{*^h");
                         ((dynamic) Collection.Get(313).GetBehaviour<PhysicsBehaviour>()).StopAnyForce();
-                        b1.Log("mjtK;Pomk8:sx:WsSczs");
+                        logger.Log("mjtK;Pomk8:sx:WsSczs");
                         ((dynamic) Collection.Get(313).GetBehaviour<MotionBehaviour>()).MoveByAxisWithSpeed(MotionBehaviour.Axis.X, -3);
-                        b1.Log("zrK1q.ud[}m_XtSKFM9z");
+                        logger.Log("zrK1q.ud[}m_XtSKFM9z");
                         ((dynamic) Collection.Get(313).GetBehaviour<MotionBehaviour>()).StopAnyMovement();
                     }
-                    b1.Log("}u%?$=Aj=eMNSm![%XyK");
+                    logger.Log("}u%?$=Aj=eMNSm![%XyK");
                     if (VCompare.NotEmpty(((dynamic) Collection.Get(10).GetBehaviour<InteractionBehaviour>()).IsUsing()))
                     {
-                        b1.Log("Hy0S-DCW}O)v},|,/5I1");
+                        logger.Log("Hy0S-DCW}O)v},|,/5I1");
                         ((dynamic) Collection.Get(313).GetBehaviour<PhysicsBehaviour>()).StopAnyForce();
-                        b1.Log("]f^uW4*oh8|NGV@!Pvo5");
+                        logger.Log("]f^uW4*oh8|NGV@!Pvo5");
                         ((dynamic) Collection.Get(313).GetBehaviour<RotateBehaviour>()).RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Y, 90);
-                        b1.Log("BcVTaOC)SLDD0kZ(RWyf");
+                        logger.Log("BcVTaOC)SLDD0kZ(RWyf");
                         ((dynamic) Collection.Get(313).GetBehaviour<RotateBehaviour>()).StopAnyRotation();
                     }
-                    b1.Log("CIKAfF8XN(8yF~2fL^~p");
+                    logger.Log("CIKAfF8XN(8yF~2fL^~p");
                     if (VCompare.NotEmpty(((dynamic) Collection.Get(7).GetBehaviour<InteractionBehaviour>()).IsUsing()))
                     {
-                        b1.Log("2a@Ki${E=r6:]*zMjZy6");
+                        logger.Log("2a@Ki${E=r6:]*zMjZy6");
                         ((dynamic) Collection.Get(313).GetBehaviour<PhysicsBehaviour>()).StopAnyForce();
-                        b1.Log("pQnJ+lG{w.JnQSUe;6Q5");
+                        logger.Log("pQnJ+lG{w.JnQSUe;6Q5");
                         ((dynamic) Collection.Get(313).GetBehaviour<RotateBehaviour>()).RotateAroundAxisWithSpeed(RotateBehaviour.Axis.Y, -90);
-                        b1.Log("i_hyM2=})/]Q?I8smT;5");
+                        logger.Log("i_hyM2=})/]Q?I8smT;5");
                         ((dynamic) Collection.Get(313).GetBehaviour<RotateBehaviour>()).StopAnyRotation();
                     }
-                    b1.Log("W5I=#CbIafi#-}yvNU;:");
+                    logger.Log("W5I=#CbIafi#-}yvNU;:");
                     if (VCompare.NotEmpty(((dynamic) Collection.Get(289).GetBehaviour<InteractionBehaviour>()).IsUsing()))
                     {
-                        b1.Log("^nBgA]-c:niw^bo:i[k@");
+                        logger.Log("^nBgA]-c:niw^bo:i[k@");
                         ((dynamic) Collection.Get(313).GetBehaviour<PhysicsBehaviour>()).StopAnyForce();
-                        b1.Log("A7r-i`k8S,lyki!y2ZsI");
+                        logger.Log("A7r-i`k8S,lyki!y2ZsI");
                         ((dynamic) Collection.Get(313).GetBehaviour<MotionBehaviour>()).MoveByAxisWithSpeed(MotionBehaviour.Axis.Y, 3);
-                        b1.Log("#N^aks:ohnI$t5SG[kC8");
+                        logger.Log("#N^aks:ohnI$t5SG[kC8");
                         ((dynamic) Collection.Get(313).GetBehaviour<MotionBehaviour>()).StopAnyMovement();
                     }
-                    b1.Log("SS}#FG_F*8D]N2KrVX/w");
+                    logger.Log("SS}#FG_F*8D]N2KrVX/w");
                     if (VCompare.NotEmpty(((dynamic) Collection.Get(290).GetBehaviour<InteractionBehaviour>()).IsUsing()))
                     {
-                        b1.Log("E;aoO+aEeCMe*?ht29Y@");
+                        logger.Log("E;aoO+aEeCMe*?ht29Y@");
                         ((dynamic) Collection.Get(313).GetBehaviour<PhysicsBehaviour>()).StopAnyForce();
-                        b1.Log("=Wyq.1jnQ)biiQbSA3=m");
+                        logger.Log("=Wyq.1jnQ)biiQbSA3=m");
                         ((dynamic) Collection.Get(313).GetBehaviour<MotionBehaviour>()).MoveByAxisWithSpeed(MotionBehaviour.Axis.Y, -3);
-                        b1.Log("LAV?`+)vf*JP`fxVgAG|");
+                        logger.Log("LAV?`+)vf*JP`fxVgAG|");
                         ((dynamic) Collection.Get(313).GetBehaviour<MotionBehaviour>()).StopAnyMovement();
                     }
                 }

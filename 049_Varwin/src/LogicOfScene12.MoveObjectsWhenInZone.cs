@@ -18,16 +18,16 @@ namespace Varwin
         {
             // The scope opened here is closed only after the loop exits, which happens only once
             // the object has been in the zone.
-            var _varContext = BlocklyLogger.EnterScope("-W3Wj)V9^D;+ZV-NyY5[");
-            _varContext.Log("^$`^=60Ehw|$lP|EX-!l");
+            var logger = BlocklyLogger.EnterScope("-W3Wj)V9^D;+ZV-NyY5[");
+            logger.Log("^$`^=60Ehw|$lP|EX-!l");
             while (true)
             {
-                _varContext.Log("7c(H1?-q1QJq/xhuQ.z:");
+                logger.Log("7c(H1?-q1QJq/xhuQ.z:");
                 // The zone check runs once per frame; until it reports object 219 inside, the
                 // object is stopped and the loop waits a frame.
                 if (VCompare.NotEmpty(Collection.Get("Varwin.Types.CustomZone_610793b3a89e405daa2ecf1527337d5a.CustomZoneWrapper").IsContainObject(Collection.Get(219))))
                 {
-                    _varContext.Log("Rf4I,TNC/.4M6.nvreD.");
+                    logger.Log("Rf4I,TNC/.4M6.nvreD.");
                     // Yielding the started coroutine suspends this routine until the 1.5-unit move
                     // along X finishes, so the exit log below runs only after the move completes.
                     yield return StartCoroutine((Collection.Get(219)).GetBehaviour<MotionBehaviour>().MoveByAxisAtDistance(MotionBehaviour.Axis.X, 1.5f, -1));
@@ -35,37 +35,37 @@ namespace Varwin
                     // zone again.
                     break;
                 }
-                _varContext.Log("L_-82Tx4Bty]bGleFlXt");
+                logger.Log("L_-82Tx4Bty]bGleFlXt");
                 (Collection.Get(219)).GetBehaviour<MotionBehaviour>().StopAnyMovement();
                 // Yielding null hands control back until the next frame; without it the loop would
                 // never yield and would block the frame.
                 yield return null;
             }
-            _varContext.Log(":[(5}VOt:$bfm6tK=NJl");
-            BlocklyLogger.ExitScope(_varContext);
+            logger.Log(":[(5}VOt:$bfm6tK=NJl");
+            BlocklyLogger.ExitScope(logger);
         }
 
         public IEnumerator<object> MoveObject221WhenInZone()
         {
-            var _varContext = BlocklyLogger.EnterScope("i5I=_K$]uH{/4-,G*gZ}");
-            _varContext.Log("wh#;ytZxlk{}{mom^;OQ");
+            var logger = BlocklyLogger.EnterScope("i5I=_K$]uH{/4-,G*gZ}");
+            logger.Log("wh#;ytZxlk{}{mom^;OQ");
             while (true)
             {
-                _varContext.Log("Y?[9`!Sl}ocoof+^T0AL");
+                logger.Log("Y?[9`!Sl}ocoof+^T0AL");
                 // Same per-frame watch as the routine above, applied to object 221 and the same
                 // zone.
                 if (VCompare.NotEmpty(Collection.Get("Varwin.Types.CustomZone_610793b3a89e405daa2ecf1527337d5a.CustomZoneWrapper").IsContainObject(Collection.Get(221))))
                 {
-                    _varContext.Log("9hlhQH78:c@dlO:/Q39:");
+                    logger.Log("9hlhQH78:c@dlO:/Q39:");
                     yield return StartCoroutine((Collection.Get(221)).GetBehaviour<MotionBehaviour>().MoveByAxisAtDistance(MotionBehaviour.Axis.X, 1.5f, -1));
                     break;
                 }
-                _varContext.Log("P1,o,7o|S$!/KqyA*@m~");
+                logger.Log("P1,o,7o|S$!/KqyA*@m~");
                 (Collection.Get(221)).GetBehaviour<MotionBehaviour>().StopAnyMovement();
                 yield return null;
             }
-            _varContext.Log("soQcrE{_ITg`/e),ll0;");
-            BlocklyLogger.ExitScope(_varContext);
+            logger.Log("soQcrE{_ITg`/e),ll0;");
+            BlocklyLogger.ExitScope(logger);
         }
     }
 }

@@ -78,12 +78,12 @@ namespace Varwin
 
         protected override void Events()
         {
-            var bl_id_9f73849ddb374b1bb2ec6bf6fa2ab751 = BlocklyLogger.EnterScope("9f73849ddb374b1bb2ec6bf6fa2ab751");
+            var logger = BlocklyLogger.EnterScope("9f73849ddb374b1bb2ec6bf6fa2ab751");
             // Both handlers watch object 11 against every object in the collection, so any contact
             // with it raises a start and a matching end.
             Varwin.Public.CollisionDispatcher.AddCollisionStartHandler(Collection.Get(11), Collection.All, new Varwin.Public.CollisionDispatcher.CollisionHandler(CollisionHandler1));
             Varwin.Public.CollisionDispatcher.AddCollisionEndHandler(Collection.Get(11), Collection.All, new Varwin.Public.CollisionDispatcher.CollisionHandler(CollisionHandler2));
-            BlocklyLogger.ExitScope(bl_id_9f73849ddb374b1bb2ec6bf6fa2ab751);
+            BlocklyLogger.ExitScope(logger);
         }
 
         #region EventRegion

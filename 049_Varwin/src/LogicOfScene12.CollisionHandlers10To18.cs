@@ -139,7 +139,7 @@ namespace Varwin
             scope.Log(@"omSuPJgb!RdXAJs83B#-");
             // Assigns XP outright rather than adding to it, so any points earned before this
             // contact are replaced by 5.
-            XP.Value = (object)5;
+            XP.Value = 5;
             scope.Log(@"YQ^S2)i[OavBBM=ttz$t");
             // Halts the motion of object 8 before object 45 is moved, so both changes take effect
             // in the same step.
@@ -147,7 +147,7 @@ namespace Varwin
             scope.Log(@"PxcGnhAJ=B=KG`9;R%;$");
             // The position is built from three untyped values converted to a Vector3, for example
             // (36, 0.5, 3.5).
-            SetPosition((dynamic)Collection.Get(45).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.MotionBehaviour>(), DynamicCast.ConvertToVector3((object)36, (object)0.5, (object)3.5));
+            SetPosition((dynamic)Collection.Get(45).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.MotionBehaviour>(), DynamicCast.ConvertToVector3(36, 0.5, 3.5));
             scope.Log(@"ZhUT7VpYq*:IyBimew0x");
             // Reveals three further items in order; each Activate is independent of the others.
             Collection.Get(217).Activate();

@@ -110,9 +110,9 @@ namespace Varwin
             // disappears and cannot trigger this handler again until it is activated.
             Deactivate(first);
             logService.Log("{$4@jIEIwhly4]8mpvLc");
-            // XP.Value is stored as object, so the sum goes through VMath.Sum and is boxed again.
+            // XP.Value is stored as object, so the sum goes through VMath.Sum.
             // For example, a score of 5 becomes 6 after one pickup.
-            XP.Value = (object)VMath.Sum(XP.Value, 1);
+            XP.Value = VMath.Sum(XP.Value, 1);
             
             BlocklyLogger.ExitScope(logService);
             
@@ -128,7 +128,7 @@ namespace Varwin
             Deactivate(first);
             logService.Log("VRU8K[#FW_Sk{!KD;?ED");
             // Handler 23 is the same as handler 22. Both add one point for each item picked up.
-            XP.Value = (object)VMath.Sum(XP.Value, 1);
+            XP.Value = VMath.Sum(XP.Value, 1);
             
             BlocklyLogger.ExitScope(logService);
             

@@ -24,7 +24,7 @@ namespace Varwin
                 if (VCompare.NotEmpty(VCompare.Equals(this.STOP.Value, 0)))
                 {
                     __logger.Log("uw#1?OF`F*[O6rV[7%=S");
-                    yield return new WaitForSecondsRealtime((float)DynamicCast.ConvertToFloat(1));
+                    yield return new WaitForSecondsRealtime(DynamicCast.ConvertToFloat(1));
                     __logger.Log(".M/d]/wpIC-IO`bse{Kb");
                     this.vremya_prokhozhdeniya.Value = VMath.Sum(this.vremya_prokhozhdeniya.Value, 1);
                     __logger.Log(":yo(q`dbPcYO(x%;xTHV");
@@ -53,7 +53,7 @@ namespace Varwin
                     __logger.Log("H.p.S[SKopI;]#59},zE");
                     // Waits for the move to finish before showing object 58 and playing 436, so
                     // they follow the motion.
-                    yield return StartCoroutine(Collection.Get(364).GetBehaviour<MotionBehaviour>().MoveByAxisAtDistance(MotionBehaviour.Axis.Y, (int)3, (int)3));
+                    yield return StartCoroutine(Collection.Get(364).GetBehaviour<MotionBehaviour>().MoveByAxisAtDistance(MotionBehaviour.Axis.Y, 3, 3));
                     __logger.Log("|~{v6L5II]_`L6g$Th}@");
                     Collection.Get(58).Activate();
                     __logger.Log("itX=27jbi89$q9T?4i-G");

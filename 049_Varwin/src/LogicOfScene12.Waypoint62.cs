@@ -39,7 +39,7 @@ namespace Varwin
 							logger.Log("uSBzA8DI:ld4JOM6;S^C");
 							Collection.Get(62).Deactivate();
 							logger.Log("`3MM~?jq.:@(=@M7c{P*");
-							punkt.Value = (System.Object)5;
+							punkt.Value = 5;
 							logger.Log("%MTcHi+aFuDz6[;/k;H^");
 							// The move starts only after the rotation coroutine finishes.
 							// Meanwhile this loop is suspended, so no conditions are checked.

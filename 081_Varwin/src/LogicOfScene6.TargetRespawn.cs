@@ -16,28 +16,28 @@ namespace Varwin
         /// </summary>
         private IEnumerator _VObjectFixedUpdateCoroutine(PropertyObject item)
         {
-            var _L = BlocklyLogger.EnterScope("Ms.xQd:wKDS=r?n2(W2,");
-            _L.Log("mZkhdIVO+#}S+k8VKIxu");
+            var logger = BlocklyLogger.EnterScope("Ms.xQd:wKDS=r?n2(W2,");
+            logger.Log("mZkhdIVO+#}S+k8VKIxu");
             while (true)
             {
-                _L.Log("BPy37A9r]RW[WlBvua}*");
+                logger.Log("BPy37A9r]RW[WlBvua}*");
                 if (VCompare.NotEmpty(Collection.Get(11).IsInactive()))
                 {
-                    _L.Log("+U]*|jvntj8blumXhK=v");
+                    logger.Log("+U]*|jvntj8blumXhK=v");
                     // Real-time wait, so the one-second delay still passes when time scale is zero
                     // or slowed.
                     yield return new WaitForSecondsRealtime(DynamicCast.ConvertToFloat(1));
-                    _L.Log(":SRU:]PPz}%GLyCQpG48");
+                    logger.Log(":SRU:]PPz}%GLyCQpG48");
                     ((dynamic) Collection.Get(73)).TurnOn();
-                    _L.Log("8YO?9:W#Z;$B`w7_bq,G");
+                    logger.Log("8YO?9:W#Z;$B`w7_bq,G");
                     ((dynamic) Collection.Get(73)).SetTarget(Collection.Get(11));
-                    _L.Log("W6e^8;iU*dSzN;Dutd7o");
+                    logger.Log("W6e^8;iU*dSzN;Dutd7o");
                     // RandomInt(1, 10) minus one gives a zero-based index from 0 to 9, so the
                     // spawn list needs at least ten entries.
                     Collection.Get(11).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.MotionBehaviour>().SetPosition(
                         VList.GetItem(tochkiRaspolozheniyaMoneti.Value, (dynamic) VMath.RandomInt((object)1, (object)10) - 1,
                         false).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.MotionBehaviour>().Position);
-                    _L.Log("1-$n-pu,|LYCd$0K1}%2");
+                    logger.Log("1-$n-pu,|LYCd$0K1}%2");
                     Collection.Get(11).Activate();
                 }
 

@@ -13,10 +13,10 @@ namespace Varwin
             /// </summary>
             internal IEnumerator _LogicWrapper_3354434458_15_bisector_3()
             {
-                IBlocklyLogger _c = BlocklyLogger.EnterScope(".=PN_uB{pSJ,O)`WGFd3");
-                _c.Log("#8+W4-FHPiUlK(1K$#_)");
+                IBlocklyLogger logger = BlocklyLogger.EnterScope(".=PN_uB{pSJ,O)`WGFd3");
+                logger.Log("#8+W4-FHPiUlK(1K$#_)");
 
-                _c.Log("Q}%5w]XaGJiZ_@5|-{!h");
+                logger.Log("Q}%5w]XaGJiZ_@5|-{!h");
                 // The list ends with an empty string, so the panel receives one more entry than
                 // there are text lines.
                 adh.Pifagor_7.Value = new List<object>{
@@ -29,14 +29,14 @@ namespace Varwin
                 "На данный момент в современном научном мире существует уже более 300 доказательств теоремы Пифагора, которая приняла основополагающее значение для геометрии.",
                 ""
                 };
-                _c.Log("I@Ca`I2?X!=r^@n?}B#(");
+                logger.Log("I@Ca`I2?X!=r^@n?}B#(");
                 ((dynamic)(adh.Collection.Get(2))).PointerSettings_0_PointerLenght = 20;
-                _c.Log("VA#.Y$)rZllrAXT.`Ri?");
+                logger.Log("VA#.Y$)rZllrAXT.`Ri?");
                 ((dynamic)(adh.Collection.Get(53).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).UsingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Using.Usable;
-                _c.Log("=~QIA;g,VpjU]g%Y%OhJ");
+                logger.Log("=~QIA;g,VpjU]g%Y%OhJ");
                 ((dynamic)(adh.Collection.Get(53).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).TouchingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Touching.Touchable;
 
-                BlocklyLogger.ExitScope(_c);
+                BlocklyLogger.ExitScope(logger);
                 // The counter is decremented before the final yield, so whatever reads it sees
                 // this coroutine as finished once the body has run, even though the enumerator has
                 // one step left.
@@ -50,10 +50,10 @@ namespace Varwin
             /// </summary>
             internal IEnumerator _LogicWrapper_3364362567_15_pifagor_4()
             {
-                IBlocklyLogger _c = BlocklyLogger.EnterScope("QN-]ylD+#.m@s5LKY+Dn");
-                _c.Log("_@sNUO6g*FgPg||s|;*t");
+                IBlocklyLogger logger = BlocklyLogger.EnterScope("QN-]ylD+#.m@s5LKY+Dn");
+                logger.Log("_@sNUO6g*FgPg||s|;*t");
 
-                _c.Log("@hMvlCHp{nJb*W5;D$J[");
+                logger.Log("@hMvlCHp{nJb*W5;D$J[");
                 adh.Pifagor_4_tekst.Value = new List<object>{
                 // Пифагор Самосский
                 "Пифагор Самосский",
@@ -68,24 +68,24 @@ namespace Varwin
                 // С некоторой осторожностью и скептицизмом жизнь и  достижения великого мыслителя  можно восстановить
                 "С некоторой осторожностью и скептицизмом жизнь и  достижения великого мыслителя  можно восстановить",
                 ""};
-                _c.Log("7)pxwCtG7iax.mUB;4bB");
+                logger.Log("7)pxwCtG7iax.mUB;4bB");
                 ((dynamic)(adh.Collection.Get(2))).PointerSettings_0_PointerLenght = 20;
-                _c.Log("4ULw((*NG68aCgSA^Ts4");
+                logger.Log("4ULw((*NG68aCgSA^Ts4");
                 ((dynamic)(adh.Collection.Get(31).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).UsingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Using.Usable;
-                _c.Log(",gu5-}t)+7G+srsD]a_O");
+                logger.Log(",gu5-}t)+7G+srsD]a_O");
                 ((dynamic)(adh.Collection.Get(31).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).TouchingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Touching.Touchable;
 
-                BlocklyLogger.ExitScope(_c);
+                BlocklyLogger.ExitScope(logger);
                 runningCoroutinesCounter--;
                 yield return null;
             }
 
             internal IEnumerator BuildBallPathAlongCylinders()
             {
-                IBlocklyLogger _c = BlocklyLogger.EnterScope("x_MDw#.H}u.%Br^^5zp;");
-                _c.Log(".Io1qU[k4|gAxcD0#xFA");
+                IBlocklyLogger logger = BlocklyLogger.EnterScope("x_MDw#.H}u.%Br^^5zp;");
+                logger.Log(".Io1qU[k4|gAxcD0#xFA");
 
-                _c.Log("iJg?T#[Ir+GevHf[W#1u");
+                logger.Log("iJg?T#[Ir+GevHf[W#1u");
                 // The order of adds is the order of waypoints, so the ball visits point 1 through
                 // point 5 in sequence; reordering these lines reorders the path.
                 List<object> pathOfDrag = new List<object>();
@@ -98,7 +98,7 @@ namespace Varwin
                 // exactly these five points rather than accumulating entries from earlier runs.
                 adh.dvizhenie_shara_po_tsilindram.Value = pathOfDrag;
 
-                BlocklyLogger.ExitScope(_c);
+                BlocklyLogger.ExitScope(logger);
                 runningCoroutinesCounter--;
                 yield return null;
             }

@@ -16,11 +16,11 @@ namespace Varwin
 	{
 		public IEnumerator MoveNeonSignAlongRoute()
 		{
-			var __local_blocklyLogger4 = BlocklyLogger.EnterScope("xV:O-etlc69HQTFIFzn1");
-			__local_blocklyLogger4.Log("rGqKt2DXP!eVk9f7,TIE");
+			var logger = BlocklyLogger.EnterScope("xV:O-etlc69HQTFIFzn1");
+			logger.Log("rGqKt2DXP!eVk9f7,TIE");
 			while (true)
 			{
-				__local_blocklyLogger4.Log("*(UD:E~%j{C4@y7Ic2D`");
+				logger.Log("*(UD:E~%j{C4@y7Ic2D`");
 				// Waits for the whole path to finish before looping, so passes never overlap on
 				// object 36.
 				yield return StartCoroutine(((dynamic)Collection.Get(36).GetBehaviour<MotionBehaviour>()).MoveAlongPath(marshrut_neonovaya_viveska.Value, 3));
@@ -37,33 +37,33 @@ namespace Varwin
 		/// </summary>
 		public IEnumerator MoveBetweenWaypoints()
 		{
-			var __local_blocklyLogger7 = BlocklyLogger.EnterScope("rFjw00OBt~~:Bz0l`m}u");
-			__local_blocklyLogger7.Log("3_DOQ8V]ZXkN@)WMntkd");
+			var logger = BlocklyLogger.EnterScope("rFjw00OBt~~:Bz0l`m}u");
+			logger.Log("3_DOQ8V]ZXkN@)WMntkd");
 			while (true)
 			{
-				__local_blocklyLogger7.Log("976rHDD^`cB|*V|/d~r$");
+				logger.Log("976rHDD^`cB|*V|/d~r$");
 				{
 					// Each move finishes before the next starts; a waypoint sequence 43, 41, 39,
 					// 37, 43 returns to its start, so every cycle begins and ends at object 43.
 					yield return StartCoroutine(((dynamic)Collection.Get(36).GetBehaviour<MotionBehaviour>()).MoveToObjectAtSpeed(Collection.Get(43), 4));
 				}
 
-				__local_blocklyLogger7.Log("2lm,@siNx|$nrDLGh(Cp");
+				logger.Log("2lm,@siNx|$nrDLGh(Cp");
 				{
 					yield return StartCoroutine(((dynamic)Collection.Get(36).GetBehaviour<MotionBehaviour>()).MoveToObjectAtSpeed(Collection.Get(41), 4));
 				}
 
-				__local_blocklyLogger7.Log("3RYdIot]F@0mKXw?zEIk");
+				logger.Log("3RYdIot]F@0mKXw?zEIk");
 				{
 					yield return StartCoroutine(((dynamic)Collection.Get(36).GetBehaviour<MotionBehaviour>()).MoveToObjectAtSpeed(Collection.Get(39), 4));
 				}
 
-				__local_blocklyLogger7.Log("8nr!z38uY[gPU0T34LIU");
+				logger.Log("8nr!z38uY[gPU0T34LIU");
 				{
 					yield return StartCoroutine(((dynamic)Collection.Get(36).GetBehaviour<MotionBehaviour>()).MoveToObjectAtSpeed(Collection.Get(37), 4));
 				}
 
-				__local_blocklyLogger7.Log("RZnbaW#gtXI#({z68W1M");
+				logger.Log("RZnbaW#gtXI#({z68W1M");
 				{
 					yield return StartCoroutine(((dynamic)Collection.Get(36).GetBehaviour<MotionBehaviour>()).MoveToObjectAtSpeed(Collection.Get(43), 4));
 				}

@@ -16,7 +16,7 @@ namespace Varwin
 		/// (193, 194, 195, 196, 199, 195, 196, 194), ending where the next pass can begin again at
 		/// 193.
 		/// </summary>
-		public IEnumerator CoStart()
+		public IEnumerator MoveBallLooped()
 		{
 			var blocklyLogger = BlocklyLogger.EnterScope("z.}+T;K2;::Ex_NfFM{,");
 			blocklyLogger.Log("C-{C]x7_4L`sd`OfEO#+");

@@ -42,7 +42,7 @@ namespace Varwin
         /// units from objects, speaks each entry of Erika, then is hidden and object 2 turns toward
         /// object 177.
         /// </summary>
-        System.Collections.IEnumerator fi()
+        System.Collections.IEnumerator GuideTour()
         {
             Varwin.IBlocklyLogger logger = Varwin.BlocklyLogger.EnterScope("m8,DbVbx*o;N6Pzz*ApV");
 
@@ -82,7 +82,7 @@ namespace Varwin
             yield return null;
         }
 
-        System.Collections.IEnumerator fj()
+        System.Collections.IEnumerator SpinObject26()
         {
             Varwin.IBlocklyLogger logger = Varwin.BlocklyLogger.EnterScope("QgslYL%9PBv3Ia2^Nk{6");
 
@@ -93,7 +93,7 @@ namespace Varwin
             yield return null;
         }
 
-        System.Collections.IEnumerator fk()
+        System.Collections.IEnumerator OrbitObject26()
         {
             Varwin.IBlocklyLogger logger = Varwin.BlocklyLogger.EnterScope("~9p-9!U(,_i3=6A{*?^V");
 
@@ -108,7 +108,7 @@ namespace Varwin
         /// Object 66 spins on its own Y axis at speed 2 and also circles object 67 at speed 30, so
         /// both motions run together.
         /// </summary>
-        System.Collections.IEnumerator fo()
+        System.Collections.IEnumerator SpinAndOrbitObject66()
         {
             Varwin.IBlocklyLogger logger = Varwin.BlocklyLogger.EnterScope("vH%.xcF7=e}oQBR!12-]");
 
@@ -126,7 +126,7 @@ namespace Varwin
         /// Object 59 spins at 15 and circles object 55 at 3, so it turns on its own axis much
         /// faster than it moves around 55.
         /// </summary>
-        System.Collections.IEnumerator fp()
+        System.Collections.IEnumerator SpinAndOrbitObject59()
         {
             Varwin.IBlocklyLogger logger = Varwin.BlocklyLogger.EnterScope("}FF%gsE^:d_HA0+M#,sP");
 
@@ -140,7 +140,7 @@ namespace Varwin
             yield return null;
         }
 
-        System.Collections.IEnumerator fq()
+        System.Collections.IEnumerator OrbitObject62()
         {
             Varwin.IBlocklyLogger logger = Varwin.BlocklyLogger.EnterScope("yPg8C.3YhhR`/zZb6Lw;");
 

@@ -11,7 +11,7 @@ namespace Varwin
             /// Fills the panel text with facts about the theorem, sets the pointer length, and
             /// makes object 53 both usable and touchable.
             /// </summary>
-            internal IEnumerator _LogicWrapper_3354434458_15_bisector_3()
+            internal IEnumerator SetUpFactsPanel()
             {
                 IBlocklyLogger logger = BlocklyLogger.EnterScope(".=PN_uB{pSJ,O)`WGFd3");
                 logger.Log("#8+W4-FHPiUlK(1K$#_)");
@@ -48,7 +48,7 @@ namespace Varwin
             /// Same steps as the routine above, with the biography text and object 31 in place of
             /// object 53.
             /// </summary>
-            internal IEnumerator _LogicWrapper_3364362567_15_pifagor_4()
+            internal IEnumerator SetUpBiographyPanel()
             {
                 IBlocklyLogger logger = BlocklyLogger.EnterScope("QN-]ylD+#.m@s5LKY+Dn");
                 logger.Log("_@sNUO6g*FgPg||s|;*t");

@@ -5,7 +5,7 @@ namespace Varwin
 {
     public partial class LogicOfScene15 : SceneLogic
     {
-        private sealed partial class eb
+        private sealed partial class ListSetupRoutines
         {
             /// <summary>
             /// Fills the panel text with facts about the theorem, sets the pointer length, and
@@ -19,7 +19,7 @@ namespace Varwin
                 logger.Log("Q}%5w]XaGJiZ_@5|-{!h");
                 // The list ends with an empty string, so the panel receives one more entry than
                 // there are text lines.
-                adh.Pifagor_7.Value = new List<object>{
+                logic.Pifagor_7.Value = new List<object>{
                 "Пифагор считал, что в основе любой вещи лежит число, и изучить мир ",
                 "– значит изучить управляющие им числа.",
                 "Он был великим математиком и создал одну из самых известных теорем:",
@@ -30,11 +30,11 @@ namespace Varwin
                 ""
                 };
                 logger.Log("I@Ca`I2?X!=r^@n?}B#(");
-                ((dynamic)(adh.Collection.Get(2))).PointerSettings_0_PointerLenght = 20;
+                ((dynamic)(logic.Collection.Get(2))).PointerSettings_0_PointerLenght = 20;
                 logger.Log("VA#.Y$)rZllrAXT.`Ri?");
-                ((dynamic)(adh.Collection.Get(53).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).UsingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Using.Usable;
+                ((dynamic)(logic.Collection.Get(53).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).UsingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Using.Usable;
                 logger.Log("=~QIA;g,VpjU]g%Y%OhJ");
-                ((dynamic)(adh.Collection.Get(53).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).TouchingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Touching.Touchable;
+                ((dynamic)(logic.Collection.Get(53).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).TouchingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Touching.Touchable;
 
                 BlocklyLogger.ExitScope(logger);
                 // The counter is decremented before the final yield, so whatever reads it sees
@@ -54,7 +54,7 @@ namespace Varwin
                 logger.Log("_@sNUO6g*FgPg||s|;*t");
 
                 logger.Log("@hMvlCHp{nJb*W5;D$J[");
-                adh.Pifagor_4_tekst.Value = new List<object>{
+                logic.Pifagor_4_tekst.Value = new List<object>{
                 // Пифагор Самосский
                 "Пифагор Самосский",
                 // - великий античный ученый, оказавший существенное влияние на развитие  математики, астрономии,
@@ -69,11 +69,11 @@ namespace Varwin
                 "С некоторой осторожностью и скептицизмом жизнь и  достижения великого мыслителя  можно восстановить",
                 ""};
                 logger.Log("7)pxwCtG7iax.mUB;4bB");
-                ((dynamic)(adh.Collection.Get(2))).PointerSettings_0_PointerLenght = 20;
+                ((dynamic)(logic.Collection.Get(2))).PointerSettings_0_PointerLenght = 20;
                 logger.Log("4ULw((*NG68aCgSA^Ts4");
-                ((dynamic)(adh.Collection.Get(31).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).UsingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Using.Usable;
+                ((dynamic)(logic.Collection.Get(31).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).UsingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Using.Usable;
                 logger.Log(",gu5-}t)+7G+srsD]a_O");
-                ((dynamic)(adh.Collection.Get(31).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).TouchingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Touching.Touchable;
+                ((dynamic)(logic.Collection.Get(31).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>())).TouchingSetter = Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour.Touching.Touchable;
 
                 BlocklyLogger.ExitScope(logger);
                 runningCoroutinesCounter--;
@@ -89,14 +89,14 @@ namespace Varwin
                 // The order of adds is the order of waypoints, so the ball visits point 1 through
                 // point 5 in sequence; reordering these lines reorders the path.
                 List<object> pathOfDrag = new List<object>();
-                pathOfDrag.Add(adh.Tochka_shar_1.Value);
-                pathOfDrag.Add(adh.Tochka_shar_2.Value);
-                pathOfDrag.Add(adh.Tochka_shar_3.Value);
-                pathOfDrag.Add(adh.Tochka_shar_4.Value);
-                pathOfDrag.Add(adh.Tochka_shar_5.Value);
+                pathOfDrag.Add(logic.Tochka_shar_1.Value);
+                pathOfDrag.Add(logic.Tochka_shar_2.Value);
+                pathOfDrag.Add(logic.Tochka_shar_3.Value);
+                pathOfDrag.Add(logic.Tochka_shar_4.Value);
+                pathOfDrag.Add(logic.Tochka_shar_5.Value);
                 // A fresh list is built on every run and assigned whole, so the variable holds
                 // exactly these five points rather than accumulating entries from earlier runs.
-                adh.dvizhenie_shara_po_tsilindram.Value = pathOfDrag;
+                logic.dvizhenie_shara_po_tsilindram.Value = pathOfDrag;
 
                 BlocklyLogger.ExitScope(logger);
                 runningCoroutinesCounter--;

@@ -5,14 +5,14 @@ namespace Varwin
 {
     public partial class LogicOfScene6 : SceneLogic
     {
-        private IEnumerator CollisionEnterHandler1(Wrapper w, Wrapper sender)
+        private IEnumerator CollisionEnterHandler1(Wrapper other, Wrapper sender)
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope("gvhYX1ANPFH2ULuc.B(x");
             logger.Log("FX,tO:G$|@jiW_(R2v_5");
             // Only the first list position is excluded: an object found at index 0 is ignored like
             // one not in the list at all, so the turn-off, scoring and effects below never run for
             // it.
-            if (VCompare.NotEmpty(VCompare.NotEquals(VList.GetItemIndexOf(spisokPatronov.Value, w), 0)))
+            if (VCompare.NotEmpty(VCompare.NotEquals(VList.GetItemIndexOf(spisokPatronov.Value, other), 0)))
             {
                 logger.Log("xzEssQR3}#3@+VGu1[#h");
                 ((dynamic)Collection.Get(73)).TurnOff();

@@ -24,25 +24,25 @@ namespace Varwin
         // same point.
         knopka.GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.MotionBehaviour>().TeleportTo(VList.GetRandomItem(Spisok_sluchainikh_tochek_poyavleniya.Value, true));
         logger.Log(",iCR|c^-d%tom]^QQz$H");
-        dynamic antnext = 1;
-        int antrange = 3;
-        int antdir = System.Math.Abs(1);
-        if (antnext is float)
+        dynamic start = 1;
+        int end = 3;
+        int step = System.Math.Abs(1);
+        if (start is float)
         {
-            antnext = (float) antnext;
+            start = (float) start;
         }
-        if (antnext > antrange)
+        if (start > end)
         {
-            antdir = -antdir;
+            step = -step;
         }
-        dynamic ant = antnext;
+        dynamic index = start;
         // The loop fills the first three buttons from the first three addends, with zero-based
-        // indexes from ant - 1.
-        while (ant * antdir <= antrange * antdir)
+        // indexes from index - 1.
+        while (index * step <= end * step)
         {
             logger.Log("5%(G+^3#ME]*]=v:+Knf");
-            VList.GetItem(Spisok_knopok.Value, ant - 1, false).SetTextBlockly(VList.GetItem(Spisok_slagaemikh.Value, ant - 1, false));
-            ant = ant + 1 * antdir;
+            VList.GetItem(Spisok_knopok.Value, index - 1, false).SetTextBlockly(VList.GetItem(Spisok_slagaemikh.Value, index - 1, false));
+            index = index + 1 * step;
         }
     }
     logger.Log("!*g1$!]j|)o!UPlK!Jka");

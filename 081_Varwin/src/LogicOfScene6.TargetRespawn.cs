@@ -35,7 +35,7 @@ namespace Varwin
                     // RandomInt(1, 10) minus one gives a zero-based index from 0 to 9, so the
                     // spawn list needs at least ten entries.
                     Collection.Get(11).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.MotionBehaviour>().SetPosition(
-                        VList.GetItem(tochkiRaspolozheniyaMoneti.Value, (dynamic) VMath.RandomInt((object)1, (object)10) - 1,
+                        VList.GetItem(tochkiRaspolozheniyaMoneti.Value, VMath.RandomInt(1, 10) - 1,
                         false).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.MotionBehaviour>().Position);
                     logger.Log("1-$n-pu,|LYCd$0K1}%2");
                     Collection.Get(11).Activate();

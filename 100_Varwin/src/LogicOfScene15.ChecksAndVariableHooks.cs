@@ -68,7 +68,7 @@ namespace Varwin
 			logger.Log("+cPkng4rl95~Pbe_PV,g");
 			// Each list element is called through dynamic binding, so an element without a
 			// Deactivate method fails only at run time; an empty list deactivates nothing.
-			foreach (dynamic element_in_list in (IEnumerable) Spisok_knopok.Value)
+			foreach (dynamic element_in_list in Spisok_knopok.Value)
 			{
 				logger.Log("}o;gq7-%K6,4bU#Y6_{e");
 				element_in_list.Deactivate();

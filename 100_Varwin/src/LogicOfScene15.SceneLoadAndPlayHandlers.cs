@@ -93,7 +93,7 @@ namespace Varwin
             logger.Log("Gj9KI]ZOA#3HXt/4R4`-");
             // WaitForSecondsRealtime ignores Time.timeScale, so the 3-second pause still runs in
             // real time if the scene is slowed or paused.
-            yield return new WaitForSecondsRealtime(DynamicCast.ConvertToFloat((object)3));
+            yield return new WaitForSecondsRealtime(DynamicCast.ConvertToFloat(3));
             logger.Log("n2vG^3pS,{g[o//[!V3g");
             yield return StartCoroutine(((dynamic)Collection.Get(108).GetBehaviour<MotionBehaviour>()).MoveToObjectAtSpeed(Collection.Get(109), 4));
             logger.Log("=G66ylJVf@x8OL``-mI}");

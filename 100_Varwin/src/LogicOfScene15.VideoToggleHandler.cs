@@ -5,8 +5,7 @@ public partial class LogicOfScene15 : SceneLogic
 {
 	private System.Collections.IEnumerator OnObjectUsedHandler10(System.Object hand, Wrapper sender)
 	{
-		IBlocklyLogger logger = null;
-		logger = Varwin.BlocklyLogger.EnterScope("eckNXa%g*VLxu{uZw#pN");
+		IBlocklyLogger logger = Varwin.BlocklyLogger.EnterScope("eckNXa%g*VLxu{uZw#pN");
 		logger.Log(":0AM1p(mD)x(*E.bgW[^");
 		// Any non-empty IsPlaying result pauses the media; otherwise it is loaded and played.
 		if (Varwin.VCompare.NotEmpty(Collection.Get(121).IsPlaying()))

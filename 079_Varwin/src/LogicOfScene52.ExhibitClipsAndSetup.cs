@@ -196,16 +196,16 @@ namespace Varwin
             otvet_4.ValueChanged += OnValueChanged__otvet_4;
             otvet_5.ValueChanged += OnValueChanged__otvet_5;
             Vremya_testa.ValueChanged += OnValueChanged__Vremya_testa;
-            StartCoroutine(dr());
-            StartCoroutine(ds());
-            StartCoroutine(dt());
+            StartCoroutine(OrbitTheBalls());
+            StartCoroutine(ErikaSaysHerLines());
+            StartCoroutine(SubscribeZoneEntered1());
             // Setup starts every coroutine in the same frame, so each one runs up to its first
             // yield before Setup returns; they run side by side, not one after another.
         }
         protected override void Events()
         {
         }
-        private System.Collections.IEnumerator dr()
+        private System.Collections.IEnumerator OrbitTheBalls()
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope("LSW]$#:1=2;.:#F3=jwg");
             logger.Log("g`E_J4=~Bn=uvn3W2M($");
@@ -218,7 +218,7 @@ namespace Varwin
             BlocklyLogger.ExitScope(logger);
             yield return null;
         }
-        private System.Collections.IEnumerator ds()
+        private System.Collections.IEnumerator ErikaSaysHerLines()
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope("44SJFt_y4)C:(}6nf4]/");
             logger.Log("UWUD3}R;l@;39wo@B2+m");
@@ -244,7 +244,7 @@ namespace Varwin
             BlocklyLogger.ExitScope(logger);
             yield return null;
         }
-        private System.Collections.IEnumerator dt()
+        private System.Collections.IEnumerator SubscribeZoneEntered1()
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope("d#2C`+0^lpR,,ezfM~jF");
             logger.Log("4zn/SoS!D0V5!odu2hm@");

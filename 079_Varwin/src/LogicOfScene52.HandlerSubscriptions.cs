@@ -5,7 +5,7 @@ namespace Varwin
 {
 	public partial class LogicOfScene52 : SceneLogic
 	{
-		private IEnumerator VarwinBot_15f542bd_Start()
+		private IEnumerator SubscribeZoneEntered2()
 		{
 			// Each EnterScope is paired with the ExitScope at the end of the method. Keep new
 			// steps between the two so the pair stays balanced.
@@ -22,7 +22,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_71212a3d_Start()
+		private IEnumerator ResetBallCount()
 		{
 			var NewBlock = BlocklyLogger.EnterScope(".P^eyyje%zFwouk+wzL!");
 			NewBlock.Log("=eO;(qkdD]1o`x;B{R{n");
@@ -36,11 +36,11 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_50d57de5_Start()
+		private IEnumerator SubscribeZoneEntered3()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("HXxn[pIT~h97KSQQ~V9/");
 			NewBlock.Log("n37ee_q$}%J.TWy`Pdh6");
-			// This is the same zone event as in VarwinBot_15f542bd_Start, but on object 109, and
+			// This is the same zone event as in SubscribeZoneEntered2, but on object 109, and
 			// it goes to a separate handler.
 			LogicUtils.AddEventHandler(this, Collection.Get(109), "Zone_0_ObjectEntered", "Zone_0_ObjectEnteredHandler3");
 
@@ -48,7 +48,7 @@ namespace Varwin
 
 			yield return null;
 		}
-		private IEnumerator Generated_1_MoveTowards()
+		private IEnumerator SubscribePathFinished1()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("5PHuAuOX[OaeY_bU59wT");
 			NewBlock.Log("99nPr9`~E^d{~eA?+sW|");
@@ -61,7 +61,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_cc59e70f_Start()
+		private IEnumerator SubscribePathFinished2()
 		{
 			var NewBlock = BlocklyLogger.EnterScope(":L+!oxv_8ZQ7Ggev/.Y}");
 			NewBlock.Log("0dP~wdn!6LJM`QwqexY6");
@@ -73,7 +73,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_7255b2e6_Start()
+		private IEnumerator SubscribeButtonPressed1()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("VT;JJp|Q|NH*4$@{XMaX");
 			NewBlock.Log("xc-zywZA_JLFu;rq;vk0");
@@ -85,7 +85,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_32d556e0_Start()
+		private IEnumerator SubscribeButtonPressed2()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("-uF,Rw(%bkL}@Do4hNT(");
 			NewBlock.Log("N/Vg^[B{g%=2G^)I8Wse");
@@ -96,7 +96,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_69b6f9c6_Start()
+		private IEnumerator SubscribeButtonPressed3()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("WE]e{L=_Oab%ag+qtO*7");
 			NewBlock.Log("~b]/FY1;Ue3#!vr4pDq=");
@@ -107,12 +107,12 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_aead0e4f_Start()
+		private IEnumerator SubscribeObjectUsed1()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("cmqC?g^2t2RF]sEXYEwe");
 			NewBlock.Log("jd01B}K3z_Gww+83mY%D");
 			// Object 186 gets two OnObjectUsed handlers, one here and one in
-			// VarwinBot_af5d322d_Start. A single use of it therefore runs both handlers.
+			// SubscribeObjectUsed2. A single use of it therefore runs both handlers.
 			LogicUtils.AddEventHandler(this, Collection.Get(186).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.InteractionBehaviour>(), "OnObjectUsed", "OnObjectUsedHandler1");
 
 			BlocklyLogger.ExitScope(NewBlock);
@@ -120,7 +120,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_af5d322d_Start()
+		private IEnumerator SubscribeObjectUsed2()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("-t=Z;O7{INv;-]Ioct+[");
 			NewBlock.Log("F?]aQDZnk%TTHrhOshO|");
@@ -133,7 +133,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_f306c58e_Start()
+		private IEnumerator SubscribeObjectUsed3()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("zy*GJl)3U1L[0p?ZneX`");
 			NewBlock.Log("6%ES6E#P/:{$._d2`)F.");
@@ -144,7 +144,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_549d9428_Start()
+		private IEnumerator SubscribeObjectUsed4()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("weLz,FgYSH9_=8KDw#-d");
 			NewBlock.Log("dk2[AH+A=9kib@JLcFI@");
@@ -155,7 +155,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_12894e93_Start()
+		private IEnumerator SubscribeObjectUsed5()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("D9SRFrW!+%|oJ/k1;E)n");
 			NewBlock.Log("PQpzOH[??7pWze}p9j^.");
@@ -166,7 +166,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_d0f07840_Start()
+		private IEnumerator SubscribeObjectUsed6()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("a+_Jd;{|tn1DhN+Nx@cI");
 			NewBlock.Log("24:ymrvOC:+p$J*H`j^a");
@@ -177,7 +177,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_3dc87bed_Start()
+		private IEnumerator SubscribeObjectUsed7()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("*t#rffJ_}4m)5Fsl|g1)");
 			NewBlock.Log(";w#iUTN#PX~d%4@TQqYk");
@@ -188,7 +188,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_6a909349_Start()
+		private IEnumerator SubscribeObjectUsed8()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("1bb8+t9phy2uLQX5jE|}");
 			NewBlock.Log("x75lu=j:;*h+xyrFZ/bC");
@@ -199,7 +199,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_dfc72345_Start()
+		private IEnumerator SubscribeObjectUsed9()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("bCp1ou#Qx7VJA$tGp3H{");
 			NewBlock.Log("opwg)?C%g.7,#;_1Cu%*");
@@ -210,7 +210,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_82aabdde_Start()
+		private IEnumerator SubscribeObjectUsed10()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("e@503i10v3QWT0)B_SSJ");
 			NewBlock.Log("%vhfp1VZ)xf5K;}jIyzY");
@@ -221,7 +221,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_802e8ab6_Start()
+		private IEnumerator SubscribeObjectUsed11()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("]~l9i=0j=e.^vg0KqNX(");
 			NewBlock.Log("A7,u#Zmg#zVDA.kK%.*R");
@@ -232,7 +232,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_f36a4731_Start()
+		private IEnumerator SubscribeObjectUsed12()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("D^EtxTa_2(^)U/5lv,/6");
 			NewBlock.Log("F[v1UNCRg0HWH*p50kc6");
@@ -243,7 +243,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_b759b2b3_Start()
+		private IEnumerator SubscribeObjectUsed13()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("=[}Be2]IY:;VUy0]pW{!");
 			NewBlock.Log("fz.+Oub-Zp@QsK~jZ6!K");
@@ -254,7 +254,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_b778899b_Start()
+		private IEnumerator SubscribeObjectUsed14()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("88q#Ef{IjJ:@u[MXJyNg");
 			NewBlock.Log("Do;Bh,II|p*4=w]s:aXe");
@@ -265,7 +265,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_09292c6f_Start()
+		private IEnumerator SubscribeObjectUsed15()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("@{(wQzK4#w{dK_DddD`F");
 			NewBlock.Log("YlN(on|srm9j@sFrZ(}e");
@@ -276,7 +276,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_59596cd9_Start()
+		private IEnumerator SubscribeObjectUsed16()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("[~gk@4?bz^Q^f{$/~o9)");
 			NewBlock.Log("s`9JJWSx*=5YxlE~6:dI");
@@ -287,7 +287,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_4a498d4b_Start()
+		private IEnumerator SubscribeObjectUsed17()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("zia;wD*D2Iip^Dv;tE}#");
 			NewBlock.Log(",xs1CLOK2N0k0FU!CM-r");
@@ -298,7 +298,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private IEnumerator VarwinBot_c3f7be19_Start()
+		private IEnumerator SubscribeObjectUsed18()
 		{
 			var NewBlock = BlocklyLogger.EnterScope("tyaT@C6!A@4rcMU[#rRU");
 			NewBlock.Log("g@~Mv#-hcF:DBXB,lKqA");
@@ -318,7 +318,7 @@ namespace Varwin
 			public LogicOfScene52 Owner;
 			public int runningCoroutinesCounter;
 
-			internal IEnumerator Generated_0_MoveTowardsObject()
+			internal IEnumerator ErikaRunsToPlayer()
 			{
 				var NewBlock = BlocklyLogger.EnterScope("17i1+2PX%wJ`3*Tvqv..");
 				NewBlock.Log("Or)q63oAozN1TzRD=51r");
@@ -337,7 +337,7 @@ namespace Varwin
 				yield return null;
 			}
 
-			internal IEnumerator Generated_1_MoveTowardsObject()
+			internal IEnumerator BuildLabirint()
 			{
 				var NewBlock = BlocklyLogger.EnterScope("B=eqKbT6?fvHB#S95qdR");
 				NewBlock.Log("SsBdjSllS5q9G0FF*F?l");

@@ -11,7 +11,7 @@ namespace Varwin
 {
     public partial class LogicOfScene52 : SceneLogic
     {
-        private IEnumerator BlocklyCoroutine()
+        private IEnumerator LoopRoute130()
         {
             using (var blocklyLogger = BlocklyLogger.EnterScope("171867590"))
             {

@@ -12,7 +12,7 @@ namespace Varwin
         /// Scene coroutine: moves object 159 through waypoints 133 to 147, odd ids only, then
         /// starts the round again, with no exit condition.
         /// </summary>
-        private IEnumerator Logic()
+        private IEnumerator LoopRoute159()
         {
             // The scope and log strings are kept exactly as given; the logger receives them
             // unchanged.

@@ -6,7 +6,7 @@ namespace Varwin
 { 
 	public partial class LogicOfScene52 : SceneLogic 
 	{ 
-		public IEnumerator StartLogic() 
+		public IEnumerator LoopRoute178() 
 		{ 
 			#region test
 			// Scope and log calls feed the visual-script debugger and do not affect motion.

@@ -2,7 +2,7 @@ namespace Varwin
 {
     public partial class LogicOfScene52 : SceneLogic
     {
-    System.Collections.Generic.IEnumerator<object> func_1mSkK58EoLaLp37Tbepv()
+    System.Collections.Generic.IEnumerator<object> CountDownTestTimer()
     {
         IBlocklyLogger _b_logger = BlocklyLogger.EnterScope("aRl_,,JG=LM8[%(L~kq/");
         _b_logger.Log(";0SE1}eeq!c@kH6x_fZ[");

@@ -13,7 +13,7 @@ namespace Varwin
 {
     public partial class LogicOfScene10: SceneLogic
     {
-        private IEnumerator er()
+        private IEnumerator SubscribeObjectGrabbed1()
         {
             IBlocklyLogger spatiality = BlocklyLogger.EnterScope(")u{GJCbk/YGqi%q-iQb?");
             spatiality.Log("qa_3:S[CqE_e_,)@$wuM");
@@ -27,7 +27,7 @@ namespace Varwin
             yield return null;
         }
         
-        private IEnumerator es()
+        private IEnumerator SubscribeObjectUsed20()
         {
             IBlocklyLogger spatiality = BlocklyLogger.EnterScope("~@NhT/dE@/Ju739jg`k}");
             spatiality.Log("MK_EZP#~%j7ih+II#zgr");
@@ -36,7 +36,7 @@ namespace Varwin
             yield return null;
         }
         
-        private IEnumerator et()
+        private IEnumerator SubscribeObjectUsed21()
         {
             IBlocklyLogger spatiality = BlocklyLogger.EnterScope("|_3Y}0TN2m=3Hm9.Vpnm");
             spatiality.Log("0u%N.eqSp9uc~NP+l!/W");
@@ -45,7 +45,7 @@ namespace Varwin
             yield return null;
         }
         
-        private IEnumerator eu()
+        private IEnumerator StartStory()
         {
             IBlocklyLogger spatiality = BlocklyLogger.EnterScope("U9Es8aNXKrR2k(YgLSBI");
             spatiality.Log("qyiPABiqvIC0YpuWUyZk");

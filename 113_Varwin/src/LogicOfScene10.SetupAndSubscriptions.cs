@@ -157,10 +157,10 @@ namespace Varwin
 			base.StartCoroutine(this.SubscribeObjectUsed17());
 			base.StartCoroutine(this.SubscribeObjectUsed18());
 			base.StartCoroutine(this.SubscribeObjectUsed19());
-			base.StartCoroutine(this.er());
-			base.StartCoroutine(this.es());
-			base.StartCoroutine(this.et());
-			base.StartCoroutine(this.eu());
+			base.StartCoroutine(this.SubscribeObjectGrabbed1());
+			base.StartCoroutine(this.SubscribeObjectUsed20());
+			base.StartCoroutine(this.SubscribeObjectUsed21());
+			base.StartCoroutine(this.StartStory());
 		}
 
 		/// <summary>

@@ -227,10 +227,10 @@ namespace Varwin
             logger.Log("KOnokX#im!NMv(*)NfsK");
             // Erika.Value must hold an enumerable; if it is null, the "as" cast yields null and
             // the foreach throws before any phrase is spoken and before the bot is deactivated.
-            foreach (object number in Erika.Value as System.Collections.IEnumerable)
+            foreach (object phrase in Erika.Value as System.Collections.IEnumerable)
             {
                 logger.Log("=p*PWw+zj@f7*1};#H;B");
-                ((dynamic)Collection.Get(194)).VarwinBot_bdf38dd8_SayTextWith("Эрика", number);
+                ((dynamic)Collection.Get(194)).VarwinBot_bdf38dd8_SayTextWith("Эрика", phrase);
                 logger.Log("*MG.tU$0Ij+V:-BIc1Dj");
                 // Each phrase gets a fixed 3 seconds whatever its length, and real time is used so
                 // pausing or scaling game time does not stretch the gaps; four phrases keep the

@@ -14,11 +14,11 @@ namespace Varwin
         /// </summary>
         private IEnumerator OnObjectUsedHandler6(object hand, Wrapper sender)
         {
-            IBlocklyLogger BlocklyLogger_v12 = BlocklyLogger.EnterScope("h!_fxO$lH`Xx93f+yNNK");
-            BlocklyLogger_v12.Log("J8na%y9W;_@5S^{5U(zs");
+            IBlocklyLogger logger = BlocklyLogger.EnterScope("h!_fxO$lH`Xx93f+yNNK");
+            logger.Log("J8na%y9W;_@5S^{5U(zs");
             if (VCompare.NotEmpty(VCompare.Equals("Вопрос  4. Какое географическое прозвище у Пифагора", otvet_4.Value)))
             {
-                BlocklyLogger_v12.Log("F$V-.,/@?les?mLYf*+:");
+                logger.Log("F$V-.,/@?les?mLYf*+:");
                 Collection.Get(193).SetTextBlockly("замечательно");
             }
             else
@@ -27,31 +27,31 @@ namespace Varwin
                 // question text; any other mix leaves the message unchanged here.
                 if (VCompare.NotEmpty(VCompare.NotEmpty(VCompare.Equals("Вопрос  4. Какое географическое прозвище у Пифагора", otvet_1.Value)) && VCompare.NotEmpty(VCompare.NotEmpty(VCompare.Equals("Вопрос  4. Какое географическое прозвище у Пифагора", otvet_3.Value)) && VCompare.NotEmpty(VCompare.Equals("Вопрос  4. Какое географическое прозвище у Пифагора", otvet_2.Value)))))
                 {
-                    BlocklyLogger_v12.Log("`S?{]]45**zj|1cf:vxj");
+                    logger.Log("`S?{]]45**zj|1cf:vxj");
                     Collection.Get(193).SetTextBlockly("начни заново");
                 }
             }
-            BlocklyLogger_v12.Log("(9??@=%qaQKS-RTChly!");
+            logger.Log("(9??@=%qaQKS-RTChly!");
             // Runs after the branch whatever its outcome, so object 193 always ends up showing
             // "замечательно" and the text set above is replaced.
             Collection.Get(193).SetTextBlockly("замечательно");
-            BlocklyLogger_v12.Log("LA`Q^ieI4yC+RO:gCD[E");
+            logger.Log("LA`Q^ieI4yC+RO:gCD[E");
             Collection.Get(179).SetTextBlockly("Вопрос  5. Дополните знаменитую фразу: «Пифагоровы … — во все стороны равны»:");
-            BlocklyLogger_v12.Log("no$EBQk|+J+m3xNWjHu8");
+            logger.Log("no$EBQk|+J+m3xNWjHu8");
             // Object 192 is switched on before its text is set; it is the fifth answer option.
             Collection.Get(192).Activate();
-            BlocklyLogger_v12.Log("vM(s5d4c_pifuHT8b?[!");
+            logger.Log("vM(s5d4c_pifuHT8b?[!");
             Collection.Get(180).SetTextBlockly("шорты");
-            BlocklyLogger_v12.Log("3]lY*w/qBQxkHXjNOE,i");
+            logger.Log("3]lY*w/qBQxkHXjNOE,i");
             Collection.Get(182).SetTextBlockly("стороны");
-            BlocklyLogger_v12.Log("3)-`U}*~)l`FJ8N:Nv6|");
+            logger.Log("3)-`U}*~)l`FJ8N:Nv6|");
             Collection.Get(184).SetTextBlockly("углы");
-            BlocklyLogger_v12.Log("1`._/(~w?EbPK%us?4U|");
+            logger.Log("1`._/(~w?EbPK%us?4U|");
             Collection.Get(190).SetTextBlockly("носки");
-            BlocklyLogger_v12.Log("Yq+eylqmYROE6(!g,:AK");
+            logger.Log("Yq+eylqmYROE6(!g,:AK");
             Collection.Get(192).SetTextBlockly("штаны");
             // Must pair with EnterScope above before the coroutine ends.
-            BlocklyLogger.ExitScope(BlocklyLogger_v12);
+            BlocklyLogger.ExitScope(logger);
             yield break;
         }
     }

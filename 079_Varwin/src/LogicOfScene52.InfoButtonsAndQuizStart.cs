@@ -88,14 +88,14 @@ namespace Varwin
             // Activates object 33 before the question text is filled in.
             Collection.Get(33).Activate();
             _logger.Log("!I8:bE.EZX4Sar8Ns-[[");
-            Collection.Get(179).SetTextBlockly(((string)("Вопрос 1. Пифагор родился:")));
+            Collection.Get(179).SetTextBlockly("Вопрос 1. Пифагор родился:");
             _logger.Log("n{,gGQGZw.mP,@fi^;^z");
             // The three answer panels are 180, 182 and 184.
-            Collection.Get(180).SetTextBlockly(((string)("не ранее 586 до н. э.")));
+            Collection.Get(180).SetTextBlockly("не ранее 586 до н. э.");
             _logger.Log("]Cvf@cQ^_g!Sb-Lhg45h");
-            Collection.Get(182).SetTextBlockly(((string)("не ранее 596 до н. э.")));
+            Collection.Get(182).SetTextBlockly("не ранее 596 до н. э.");
             _logger.Log("KnL6{j*~$AXa4NP8;Auw");
-            Collection.Get(184).SetTextBlockly(((string)("не ранее 606 до н. э.")));
+            Collection.Get(184).SetTextBlockly("не ранее 606 до н. э.");
             BlocklyLogger.ExitScope(_logger);
             yield break;
         }

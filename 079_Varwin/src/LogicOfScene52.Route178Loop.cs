@@ -35,8 +35,7 @@ namespace Varwin
 				// next lap.
 				yield return StartCoroutine(Collection.Get(178).GetBehaviour<MotionBehaviour>().MoveToObjectAtSpeed(Collection.Get(133), 2));
 				logger.Log("t/`K$Vd|NjQp6?g@$*z5");
-				dynamic ___temp793 = Collection.Get(178).GetBehaviour<VisualizationBehaviour>();
-				___temp793.ChangeObjectColor(new Color(0.1f, 0.8f, 0.99f, 1));
+				Collection.Get(178).GetBehaviour<VisualizationBehaviour>().ChangeObjectColor(new Color(0.1f, 0.8f, 0.99f, 1));
 				// Yielding one frame per lap keeps the endless loop from spinning within a single
 				// frame if every move finishes at once.
 				yield return null;

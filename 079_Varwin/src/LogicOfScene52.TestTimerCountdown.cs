@@ -20,14 +20,14 @@ namespace Varwin
                 _b_logger.Log("4jyAR5m,5Q=H7(Q;7g5~");
                 // The text is "Время" with the count on the next line. For example, a value of 5
                 // shows as two lines.
-                Collection.Get((int) (33)).SetTextBlockly(VString.Concat("Время", System.Environment.NewLine, Taimer_test.Value));
+                Collection.Get(33).SetTextBlockly(VString.Concat("Время", System.Environment.NewLine, Taimer_test.Value));
             }
             else if (VCompare.NotEmpty(VCompare.Equals(Taimer_zapushchen.Value, VCompare.NotEmpty(true) && VCompare.NotEmpty(VCompare.Less(Vremya_testa.Value, 0)))))
             {
                 _b_logger.Log("NT$9wb[Stb9|8q$bSJ(f");
                 // This branch needs Vremya_testa below zero. A value of exactly zero takes neither
                 // branch.
-                Collection.Get((int) (33)).Deactivate();
+                Collection.Get(33).Deactivate();
             }
         }
     }

@@ -147,31 +147,31 @@ namespace Varwin
 			logger.Log("M.~{n*m!3S{fZatZo+9q");
 			// VCompare returns a wrapped result, so NotEmpty turns it into a bool; the else-if
 			// uses NotEquals, so a result that tests empty for both runs neither branch.
-			if (VCompare.NotEmpty(VCompare.Equals(zoneTarget, Collection.Get((long)(83)))))
+			if (VCompare.NotEmpty(VCompare.Equals(zoneTarget, Collection.Get(83))))
 			{
 				logger.Log("!gB,^oKVmY|/}}]wfA6q");
 				// Waits for the drop coroutine to finish before text, colour and motion change, so
 				// the item leaves the hand first.
-				yield return StartCoroutine(ForceDropObjectInLeftHand((Collection.Get((long)(2)))));
+				yield return StartCoroutine(ForceDropObjectInLeftHand((Collection.Get(2))));
 				logger.Log("A3LX(~Py$*p[RVPXl)=q");
-				SetTextBlockly((Collection.Get((long)(103))), "Молодец! Благодарю!");
+				SetTextBlockly((Collection.Get(103)), "Молодец! Благодарю!");
 				logger.Log("Czpue5hjueck9$(;9F=C");
 				// Success recolours the matching zone 83; alpha 0.73 keeps it see-through, as in
 				// every colour below.
-				ChangeObjectColor(((Collection.Get((long)(83)))).GetBehaviour<VisualizationBehaviour>(), new UnityEngine.Color((float)(0.07f), (float)(0.84f), (float)(0.79f), (float)(0.73f)));
+				ChangeObjectColor(((Collection.Get(83))).GetBehaviour<VisualizationBehaviour>(), new UnityEngine.Color(0.07f, 0.84f, 0.79f, 0.73f));
 				logger.Log(",wOo2^G?k24+q!{yl2~z");
 				// Slides item 105 along Y at speed 4; the call is not awaited, so the handler
 				// exits while it moves.
-				MoveByAxisWithSpeed((((Collection.Get((long)(105)))).GetBehaviour<MotionBehaviour>()), MotionBehaviour.Axis.Y, 4);
+				MoveByAxisWithSpeed((((Collection.Get(105))).GetBehaviour<MotionBehaviour>()), MotionBehaviour.Axis.Y, 4);
 			}
-			else if (VCompare.NotEmpty(VCompare.NotEquals(zoneTarget, Collection.Get((long)(83)))))
+			else if (VCompare.NotEmpty(VCompare.NotEquals(zoneTarget, Collection.Get(83))))
 			{
 				logger.Log("fPG]7m,mC!HJ0(MXh:4|");
-				SetTextBlockly((Collection.Get((long)(103))), "Попробуй еще раз!");
+				SetTextBlockly((Collection.Get(103)), "Попробуй еще раз!");
 				logger.Log("6hX;7Vnyrwfd62~dTgEU");
 				// On a miss the other zone, 85, is tinted rather than the entered one, so the two
 				// handlers mark each other's zone.
-				ChangeObjectColor(((Collection.Get((long)(85)))).GetBehaviour<VisualizationBehaviour>(), new UnityEngine.Color((float)(0.99f), (float)(0.1f), (float)(0.87f), (float)(0.73f)));
+				ChangeObjectColor(((Collection.Get(85))).GetBehaviour<VisualizationBehaviour>(), new UnityEngine.Color(0.99f, 0.1f, 0.87f, 0.73f));
 			}
 			// Reached on every path, including when neither branch runs, so each EnterScope is
 			// matched by an ExitScope.
@@ -186,29 +186,29 @@ namespace Varwin
 		{
 			var logger = BlocklyLogger.EnterScope("on7=9c,s^RoP1TpDRmY}");
 			logger.Log("Q.jm}iX4WrZd}jR[?:$u");
-			if (VCompare.NotEmpty(VCompare.Equals(zoneTarget, Collection.Get((long)(85)))))
+			if (VCompare.NotEmpty(VCompare.Equals(zoneTarget, Collection.Get(85))))
 			{
 				logger.Log("xU]FR(F-fH0OB!}~s9W3");
 				// Also drops what item 2 holds in the left hand, so both zones expect the object
 				// to arrive in that hand.
-				yield return StartCoroutine(ForceDropObjectInLeftHand((Collection.Get((long)(2)))));
+				yield return StartCoroutine(ForceDropObjectInLeftHand((Collection.Get(2))));
 				logger.Log("fp,;+Tcwx@0B0sPhu315");
-				SetTextBlockly((Collection.Get((long)(103))), "Ты молодец! Спасибо!");
+				SetTextBlockly((Collection.Get(103)), "Ты молодец! Спасибо!");
 				logger.Log("T[aK+ifM[RYV2yhFd=mD");
-				ChangeObjectColor(((Collection.Get((long)(85)))).GetBehaviour<VisualizationBehaviour>(), new UnityEngine.Color((float)(0.1f), (float)(0.99f), (float)(0.22f), (float)(0.73f)));
+				ChangeObjectColor(((Collection.Get(85))).GetBehaviour<VisualizationBehaviour>(), new UnityEngine.Color(0.1f, 0.99f, 0.22f, 0.73f));
 				logger.Log("820A/2;g@9Q,h:?OWQe~");
-				MoveByAxisWithSpeed((((Collection.Get((long)(106)))).GetBehaviour<MotionBehaviour>()), MotionBehaviour.Axis.Y, 4);
+				MoveByAxisWithSpeed((((Collection.Get(106))).GetBehaviour<MotionBehaviour>()), MotionBehaviour.Axis.Y, 4);
 			}
-			else if (VCompare.NotEmpty(VCompare.NotEquals(zoneTarget, Collection.Get((long)(85)))))
+			else if (VCompare.NotEmpty(VCompare.NotEquals(zoneTarget, Collection.Get(85))))
 			{
 				logger.Log("L*CT1PT/E6Z_mq^Snzo]");
 				// Both handlers write to panel 103, so the last zone entered decides the text
 				// shown.
-				SetTextBlockly((Collection.Get((long)(103))), "Давай еще раз!");
+				SetTextBlockly((Collection.Get(103)), "Давай еще раз!");
 				logger.Log("#@lhp=Y`6m,UM(ezZ,N6");
 				// Red tint on zone 83; a later success in the first handler replaces it, since
 				// both set the same object's colour.
-				ChangeObjectColor(((Collection.Get((long)(83)))).GetBehaviour<VisualizationBehaviour>(), new UnityEngine.Color((float)(0.84f), (float)(0.06f), (float)(0.32f), (float)(0.73f)));
+				ChangeObjectColor(((Collection.Get(83))).GetBehaviour<VisualizationBehaviour>(), new UnityEngine.Color(0.84f, 0.06f, 0.32f, 0.73f));
 			}
 			BlocklyLogger.ExitScope(logger);
 		}

@@ -24,24 +24,24 @@ namespace Varwin
             if (VCompare.NotEmpty(VCompare.Equals(0, vklvikl.Value)))
             {
                 blockLogger.Log("f2Vf|oSy4(X$I@-gBCGy");
-                Collection.Get(185).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.LightBehaviour>().ChangeIntensity((int)0);
+                Collection.Get(185).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.LightBehaviour>().ChangeIntensity(0);
             }
             else if (VCompare.NotEmpty(VCompare.Equals(1, vklvikl.Value)))
             {
                 blockLogger.Log("p$EO$Se=4n{[[:M5NAye");
-                // 0.5 is cast to float because it is the only fractional level; the other levels
+                // 0.5 is a float because it is the only fractional level; the other levels
                 // are passed as ints.
-                Collection.Get(185).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.LightBehaviour>().ChangeIntensity((float)0.5);
+                Collection.Get(185).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.LightBehaviour>().ChangeIntensity(0.5f);
             }
             else if (VCompare.NotEmpty(VCompare.Equals(2, vklvikl.Value)))
             {
                 blockLogger.Log("x!tw^B$v/u#+1uhcbw4T");
-                Collection.Get(185).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.LightBehaviour>().ChangeIntensity((int)1);
+                Collection.Get(185).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.LightBehaviour>().ChangeIntensity(1);
             }
             else if (VCompare.NotEmpty(VCompare.Equals(3, vklvikl.Value)))
             {
                 blockLogger.Log("H:M=*bgOwMv7^4}NjJ/F");
-                Collection.Get(185).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.LightBehaviour>().ChangeIntensity((int)2);
+                Collection.Get(185).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.LightBehaviour>().ChangeIntensity(2);
             }
             blockLogger.Log("wTkU8f4WDS8{++l~E(J(");
             // svet 1 to 3 selects white, amber or blue; any other value, including 0, keeps the

@@ -106,8 +106,7 @@ namespace OutlineLibrary
                 vt.position = position;
 
                 //Задаём новым вершинам цвет контура
-                var newColor = color;
-                vt.color = newColor;
+                vt.color = color;
                 verts[i] = vt;
             }
         }

@@ -223,13 +223,11 @@ namespace Assimp
                 {
                     foreach (var color in colors)
                     {
-                        var newCol = (Color)color;
-
-                        colours.Add((Color)color);
+                        colours.Add(color);
 
                         // An all-zero colour is counted as absent; if every vertex colour is zero,
                         // no colours are written at all.
-                        var isInvalidCol = (newCol.r == 0 && newCol.g == 0 && newCol.b == 0 && newCol.a == 0);
+                        var isInvalidCol = (color.r == 0 && color.g == 0 && color.b == 0 && color.a == 0);
 
                         if (isInvalidCol)
                         {

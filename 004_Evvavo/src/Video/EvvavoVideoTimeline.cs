@@ -144,8 +144,7 @@ namespace Evvavo.Video
 
                 // The hit point is moved into the bar's local space. With a centred pivot, x runs
                 // from -width/2 to +width/2.
-                var point = transform.worldToLocalMatrix.MultiplyPoint(_raycastResults[i].point);
-                var localPointerPosition = point;
+                var localPointerPosition = transform.worldToLocalMatrix.MultiplyPoint(_raycastResults[i].point);
                 var width = _rect.rect.width;
 
                 // This maps local x to 0..1. For a width of 400, x = -100 gives (200 - 100) / 400
@@ -171,8 +170,7 @@ namespace Evvavo.Video
                     continue;
                 }
 
-                var point = transform.worldToLocalMatrix.MultiplyPoint(_raycastResults[i].point);
-                var localPointerPosition = point;
+                var localPointerPosition = transform.worldToLocalMatrix.MultiplyPoint(_raycastResults[i].point);
                 var width = _rect.rect.width;
 
                 percentage = (width / 2 + localPointerPosition.x) / width;

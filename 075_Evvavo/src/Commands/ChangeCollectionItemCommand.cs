@@ -48,10 +48,8 @@ namespace Evvavo.Commands
 
         protected override void Execute()
         {
-            string propertyName;
-            foreach ((int controllerId, string property) in _properties)
+            foreach ((int controllerId, string propertyName) in _properties)
             {
-                propertyName = property;
                 GameStateData.GetObjectControllerInSceneById(controllerId).SetArrayFromInspector(propertyName, _value, _arrayIndex);
             }
 
@@ -63,10 +61,9 @@ namespace Evvavo.Commands
 
         protected override void Undo()
         {
-            foreach ((int controllerId, string property) in _properties)
+            foreach ((int controllerId, string propertyName) in _properties)
             {
                 var controller = GameStateData.GetObjectControllerInSceneById(controllerId);
-                string propertyName = property;
                 if (_oldValues.TryGetValue(controllerId, out object value)) 
                 {
                     controller.SetArrayFromInspector(propertyName, value, _arrayIndex);

@@ -44,9 +44,8 @@ namespace Evvavo.Commands
 
         protected override void Execute()
         {
-            foreach ((int controllerId, string propName) in _controlledIdToPropertyName)
+            foreach ((int controllerId, string propertyName) in _controlledIdToPropertyName)
             {
-                string propertyName = propName;
                 ObjectController controller = GameStateData.GetObjectControllerInSceneById(controllerId);
                 if (!TrySetResource(controller, propertyName, _value))
                 {
@@ -63,9 +62,8 @@ namespace Evvavo.Commands
 
         protected override void Undo()
         {
-            foreach ((int controllerId, string propName) in _controlledIdToPropertyName)
+            foreach ((int controllerId, string propertyName) in _controlledIdToPropertyName)
             {
-                string propertyName = propName;
                 ObjectController controller = GameStateData.GetObjectControllerInSceneById(controllerId);
                 object oldValue = _oldValues[controllerId];
                 if (!TrySetResource(controller, propertyName, oldValue))

@@ -16,7 +16,7 @@ namespace Varwin.Types.Sparks_d244709673014cc599addf1eeb600025
 		/// Default read/write permissions, so only the server writes this value and clients read
 		/// it.
 		/// </summary>
-		public NetworkVariable<Color> Color = new((Color)default,  NetworkVariableBase.DefaultReadPerm,  NetworkVariableBase.DefaultWritePerm);
+		public NetworkVariable<Color> Color = new(default,  NetworkVariableBase.DefaultReadPerm,  NetworkVariableBase.DefaultWritePerm);
 
 		private Sparks _targetBehaviour;
 

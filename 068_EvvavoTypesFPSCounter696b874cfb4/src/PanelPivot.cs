@@ -78,9 +78,8 @@ namespace Evvavo.Types.FPSCounter_696b874cfb4c49a5a21cede04ada330c
 
         private float GetXCorrection()
         {
-            var height = _interactiveCanvasRect.rect.width * _interactiveCanvasRect.localScale.x;
-            var correction = height / 2f;
-            return correction;
+            var width = _interactiveCanvasRect.rect.width * _interactiveCanvasRect.localScale.x;
+            return width / 2f;
         }
 
         private float GetYCorrection()
@@ -88,17 +87,13 @@ namespace Evvavo.Types.FPSCounter_696b874cfb4c49a5a21cede04ada330c
             var height = _interactiveCanvasRect.rect.height * _interactiveCanvasRect.localScale.y;
             // The vertical shift depends on alignment: none for Top, half the height for Center
             // and the full height for Bottom, all measured in scaled world units.
-            var correction = 0f;
-            
-            var offsetY = _verticalAlignment switch
+            return _verticalAlignment switch
             {
-                VerticalAlignment.Top => correction,
+                VerticalAlignment.Top => 0f,
                 VerticalAlignment.Center => height / 2f,
                 VerticalAlignment.Bottom => height,
-                _ => correction
+                _ => 0f
             };
-
-            return offsetY;
         }
 
         private void RotateToPlayer()

@@ -57,12 +57,12 @@ namespace Evvavo.Cef
             int port,
             string realm,
             string scheme,
-            CefAuthCallbackHandler callbackHandlerPtr)
+            CefAuthCallbackHandler callbackHandler)
         {
             // The panel is placed next to this image under the same parent, so it shows in the
             // same canvas.
             var panel = Instantiate(_authPanel, transform.parent);
-            panel.Initialize(url, callbackHandlerPtr);
+            panel.Initialize(url, callbackHandler);
         }
 
         public void Resize(int width, int height)

@@ -17,7 +17,7 @@ namespace Evvavo.Cef
             int port,
             string realm,
             string scheme,
-            CefAuthCallbackHandler callbackHandlerPtr);
+            CefAuthCallbackHandler callbackHandler);
 
         public event AuthCredentialsEventHandler AuthCredentialsRequested;
 

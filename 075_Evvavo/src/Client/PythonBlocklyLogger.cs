@@ -108,8 +108,8 @@ namespace Evvavo.Client
             
             // Tags become apostrophes before entities are decoded, so "<b>x</b>" gives "'x'",
             // while "&lt;i&gt;" decodes to text "<i>" and stays.
-            var html2 = System.Web.HttpUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", "'"));
-            return Regex.Replace(html2, "\\s+", " ").Trim();
+            var text = System.Web.HttpUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", "'"));
+            return Regex.Replace(text, "\\s+", " ").Trim();
         }
     }
 }

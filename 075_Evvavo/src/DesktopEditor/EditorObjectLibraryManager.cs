@@ -300,7 +300,7 @@ namespace Evvavo.DesktopEditor
 
         private void ReloadLibrary()
         {
-            _lastResourcesLoaded = false;
+            _lastPageLoaded = false;
 
             if (_cachedIcons.Count > MaxCachedIcons)
             {
@@ -427,7 +427,7 @@ namespace Evvavo.DesktopEditor
 
             // A page shorter than the request limit means the server has no more, which stops
             // further scroll-triggered loads.
-            _lastResourcesLoaded = objects.Count() < ObjectRequestLimit;
+            _lastPageLoaded = objects.Count() < ObjectRequestLimit;
 
             if (content.Count > 0)
             {
@@ -497,13 +497,13 @@ namespace Evvavo.DesktopEditor
         }
 
         private bool _wantReloadObjects, _wantLoadObjects;
-        private bool _lastResourcesLoaded;
+        private bool _lastPageLoaded;
 
         private void OnScrollViewChange(Vector2 change)
         {
             // Asks for the next page once the view is scrolled within 10% of the bottom; Update
             // sends the request after the debounce.
-            if (!_lastResourcesLoaded && change.y <= 0.1f && _prefabObjects.Count > 0)
+            if (!_lastPageLoaded && change.y <= 0.1f && _prefabObjects.Count > 0)
             {
                 _wantLoadObjects = true;
             }

@@ -108,10 +108,10 @@ namespace Evvavo.DesktopEditor
             var offsetWidth = System.Math.Abs(rightx - leftx);
             // World width is divided by the canvas scale; gap 800 at scale 2 gives width 400.
             var newWidth = offsetWidth / CanvasDPIScaler.ScaleFactor;
-            var originalWidth = rect.height;
+            var originalHeight = rect.height;
             var originalPos = rect.position;
 
-            rectTransform.sizeDelta = new Vector2(newWidth, originalWidth); 
+            rectTransform.sizeDelta = new Vector2(newWidth, originalHeight); 
             rectTransform.anchoredPosition = new Vector2(originalPos.x, rectTransform.anchoredPosition.y);
         }
 

@@ -66,9 +66,9 @@ namespace Evvavo.DesktopEditor.UI
 
             // A temporary undo entry is saved at most once every 0.66 s of unscaled time while
             // typing.
-            bool temp = (Time.unscaledTime - _timeSinceLastTempCommandSave > 0.66F);
+            bool addCommand = (Time.unscaledTime - _timeSinceLastTempCommandSave > 0.66F);
 
-            SetFieldValue(resultValue, temp, true);
+            SetFieldValue(resultValue, addCommand, true);
             UpdateInfosStartValues();
         }
 

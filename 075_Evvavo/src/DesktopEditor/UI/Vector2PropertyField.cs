@@ -252,14 +252,14 @@ namespace Evvavo.DesktopEditor.UI
                     // Per-axis comparison of the array element from each object; an axis shows its
                     // value only when all objects agree, otherwise a dash.
                     var values = Infos.Select(info => info.GetValue(NonArrayIndex)).Cast<IList<UnityEngine.Vector2>>().ToList().Select(
-                        vector3Array => vector3Array.ElementAtOrDefault(ArrayIndex)).ToList();
+                        vector2Array => vector2Array.ElementAtOrDefault(ArrayIndex)).ToList();
 
-                    var firstVector3 = values.First();
+                    var firstVector2 = values.First();
 
                     // Invariant culture plus the comma swap keeps a "." decimal separator whatever
                     // the system locale.
-                    var x = values.All(vector => Mathf.Approximately(vector.x, firstVector3.x)) ? firstVector3.x.ToString(CultureInfo.InvariantCulture).Replace(",", ".") : "-";
-                    var y = values.All(vector => Mathf.Approximately(vector.y, firstVector3.y)) ? firstVector3.y.ToString(CultureInfo.InvariantCulture).Replace(",", ".") : "-";
+                    var x = values.All(vector => Mathf.Approximately(vector.x, firstVector2.x)) ? firstVector2.x.ToString(CultureInfo.InvariantCulture).Replace(",", ".") : "-";
+                    var y = values.All(vector => Mathf.Approximately(vector.y, firstVector2.y)) ? firstVector2.y.ToString(CultureInfo.InvariantCulture).Replace(",", ".") : "-";
                     InputHandler.ShowGroupValue(x, y);
 
                     _mementos[VectorAxis.X] = x;

@@ -109,8 +109,8 @@ namespace Evvavo.DesktopEditor
             }
 
             ProjectData.SceneLoaded += Setup;
-            // The stored int is cast straight to the enum; 0 is the default when nothing is saved.
-            ContentViewMode viewMode = (ContentViewMode)(PlayerPrefs.HasKey(SaveViewKey) ? PlayerPrefs.GetInt(SaveViewKey) : 0);
+            // The stored int is cast straight to the enum; Tiles is the default when nothing is saved.
+            ContentViewMode viewMode = PlayerPrefs.HasKey(SaveViewKey) ? (ContentViewMode)PlayerPrefs.GetInt(SaveViewKey) : ContentViewMode.Tiles;
             SetViewMode(viewMode);
         }
 

@@ -76,8 +76,8 @@ namespace Evvavo.DesktopEditor.UI
         private void Start()
         {
             _editorLibraryManager = EditorController.Instance.GetComponent<EditorLibraryManager>();
-            // With no saved preference, mode 0 of ContentViewMode is used.
-            ContentViewMode savedMode = (ContentViewMode) (PlayerPrefs.HasKey(SaveViewKey) ? PlayerPrefs.GetInt(SaveViewKey) : 0);
+            // With no saved preference, the Tiles view is used.
+            ContentViewMode savedMode = PlayerPrefs.HasKey(SaveViewKey) ? (ContentViewMode) PlayerPrefs.GetInt(SaveViewKey) : ContentViewMode.Tiles;
             SetViewMode(savedMode);
         }
 

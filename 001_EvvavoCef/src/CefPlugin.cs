@@ -30,11 +30,11 @@ namespace Evvavo.Cef
             }
 
             var cefLogPath = Path.Combine(Path.GetDirectoryName(Application.consoleLogPath), "cef.log");
-            var cefExectutablePath = CefPaths.GetExecutablePath();
+            var cefExecutablePath = CefPaths.GetExecutablePath();
             // A null variable becomes empty, which leaves a trailing ':' in the new
             // LD_LIBRARY_PATH.
             var currentLDPath = Environment.GetEnvironmentVariable("LD_LIBRARY_PATH") ?? "";
-            var cefPlatformPath = Path.GetDirectoryName(cefExectutablePath);
+            var cefPlatformPath = Path.GetDirectoryName(cefExecutablePath);
             // The plugin folder is put first, so libraries next to the executable are found before
             // system ones.
             Environment.SetEnvironmentVariable("LD_LIBRARY_PATH", cefPlatformPath + ":" + currentLDPath);
@@ -45,9 +45,9 @@ namespace Evvavo.Cef
 
             Debug.Log($"Initialize cef. \n" +
                       $"Log path: {cefLogPath}\n" +
-                      $"Executable path: {cefExectutablePath}\n" +
+                      $"Executable path: {cefExecutablePath}\n" +
                       $"Cache path: {_fullCachePath}");
-            CefInterop.Initialize(cefExectutablePath, cefLogPath, _cachePath, _fullCachePath);
+            CefInterop.Initialize(cefExecutablePath, cefLogPath, _cachePath, _fullCachePath);
 
             Debug.Log("Cef is initialized");
         }

@@ -29,7 +29,7 @@ namespace Evvavo.DesktopEditor
         private CameraTool _lastTool;
         private bool _isIdle = true;
         private bool _isFocusedOnObject;
-        private Coroutine _smoothMoveCorutine;
+        private Coroutine _smoothMoveCoroutine;
 
         private void Awake()
         {
@@ -107,7 +107,7 @@ namespace Evvavo.DesktopEditor
                 // Stops any running smooth move first so two coroutines never drive the camera at
                 // once.
                 StopFocusing();
-                _focusOnObjectTool.SmoothMoveToTarget(_editorController.SelectedObjectsTransform, Camera, this, ref _smoothMoveCorutine);
+                _focusOnObjectTool.SmoothMoveToTarget(_editorController.SelectedObjectsTransform, Camera, this, ref _smoothMoveCoroutine);
                 _isFocusedOnObject = true;
                 // Clears the UI-origin flag so input after focusing is treated as scene input.
                 _editorController.InputManager.IsStartOverUI = false;
@@ -116,9 +116,9 @@ namespace Evvavo.DesktopEditor
 
         private void StopFocusing()
         {
-            if (_smoothMoveCorutine != null)
+            if (_smoothMoveCoroutine != null)
             {
-                StopCoroutine(_smoothMoveCorutine);
+                StopCoroutine(_smoothMoveCoroutine);
             }
         }
 

@@ -262,8 +262,8 @@ namespace Evvavo.DesktopEditor.UI
 
             foreach (InspectorPropertyField propertyField in _propertyFields)
             {
-                int sibilingIndex = propertyField.transform.GetSiblingIndex();
-                propertyField.ArrayIndex = sibilingIndex;
+                int siblingIndex = propertyField.transform.GetSiblingIndex();
+                propertyField.ArrayIndex = siblingIndex;
             }
 
             UpdateCountText();
@@ -432,9 +432,9 @@ namespace Evvavo.DesktopEditor.UI
 
             foreach (InspectorPropertyField propertyField in _propertyFields)
             {
-                int sibilingIndex = propertyField.transform.GetSiblingIndex();
-                propertyField.ArrayIndex = sibilingIndex;
-                propertyField.PropertyName.text = $"{LanguageManager.Instance.GetTextValue("ARRAY_ELEMENT")} {sibilingIndex}";
+                int siblingIndex = propertyField.transform.GetSiblingIndex();
+                propertyField.ArrayIndex = siblingIndex;
+                propertyField.PropertyName.text = $"{LanguageManager.Instance.GetTextValue("ARRAY_ELEMENT")} {siblingIndex}";
             }
 
             UpdateCountText();

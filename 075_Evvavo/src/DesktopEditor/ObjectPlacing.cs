@@ -64,7 +64,7 @@ namespace Evvavo.DesktopEditor
 
         private void ResetObject()
         {
-            _currentObject.gameObject.layer = (int)_objectLayer;
+            _currentObject.gameObject.layer = _objectLayer;
         }
     }
 }

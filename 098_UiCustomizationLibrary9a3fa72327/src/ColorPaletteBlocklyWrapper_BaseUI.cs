@@ -41,7 +41,7 @@ namespace UiCustomizationLibrary_9a3fa72327ac4546b440602f36f2ada1
             // Assigns the fields directly, not through the properties, so construction recolors no
             // elements; the defaults take effect on elements only once Main or Additional is set.
             _main = new Color(0f, 0.6392157f, 0.8862745f, 1f);
-            _additional = new Color(1f, 1f, 1f, 1f);
+            _additional = Color.white;
         }
     }
 }

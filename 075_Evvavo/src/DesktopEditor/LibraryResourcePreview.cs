@@ -108,7 +108,7 @@ namespace Evvavo.DesktopEditor
                                                    texture.width,
                                                    texture.height
                                                   ),
-                                          new Vector2(0f, 0f),
+                                          Vector2.zero,
                                           PixelsPerUnit
                                          );
 

@@ -86,7 +86,7 @@ namespace Evvavo.DesktopEditor.UI
             }
 
             // The sprite covers the whole texture with its pivot at the bottom-left corner.
-            var sprite = Sprite.Create(_texture2D, new Rect(0, 0, _texture2D.width, _texture2D.height), new Vector2(0, 0), PixelsPerUnit);
+            var sprite = Sprite.Create(_texture2D, new Rect(0, 0, _texture2D.width, _texture2D.height), Vector2.zero, PixelsPerUnit);
             Image.sprite = sprite;
             Image.color = Color.white;
         }

@@ -113,7 +113,7 @@ namespace Assimp
 				}
 
 				// Ticks become seconds, e.g. tick 48 at 24 ticks per second is a key at 2.0 s.
-				float time = (float)(key.Time / aiAnimation.TicksPerSeconds);
+				float time = (float)(key.Time / aiAnimation.TicksPerSecond);
 				curveX.AddKey(time, value.x);
 				curveY.AddKey(time, value.y);
 				curveZ.AddKey(time, value.z);
@@ -142,7 +142,7 @@ namespace Assimp
 					haveAnyKeys = false;
 				}
 
-				float time = (float)(key.Time / aiAnimation.TicksPerSeconds);
+				float time = (float)(key.Time / aiAnimation.TicksPerSecond);
 				curveX.AddKey(time, value.x);
 				curveY.AddKey(time, value.y);
 				curveZ.AddKey(time, value.z);
@@ -172,7 +172,7 @@ namespace Assimp
 					haveAnyKeys = false;
 				}
 
-				float time = (float)(key.Time / aiAnimation.TicksPerSeconds);
+				float time = (float)(key.Time / aiAnimation.TicksPerSecond);
 				curveX.AddKey(time, value.x);
 				curveY.AddKey(time, value.y);
 				curveZ.AddKey(time, value.z);

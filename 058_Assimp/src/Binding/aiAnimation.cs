@@ -17,7 +17,7 @@ namespace Assimp
         }
 
         public string Name { get; }
-        public double TicksPerSeconds { get; }
+        public double TicksPerSecond { get; }
         /// <summary>One channel per animated node; empty when only meshes are animated.</summary>
         public List<aiNodeAnim> Channels { get; }
 
@@ -25,7 +25,7 @@ namespace Assimp
         {
             var n = (Native*)ptr;
             Name = n->Name.ToString();
-            TicksPerSeconds = n->TicksPerSecond;
+            TicksPerSecond = n->TicksPerSecond;
             Channels = Marshalling.Read(n->Channels, n->NumChannels, p => new aiNodeAnim(p)) ?? new List<aiNodeAnim>();
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in of the platform's native browser library "CefLibrary" (its flat C layer over a browser
-// engine, bound in 001's CefInterop.cs): a browser keeps its URL, history, loading state, zoom, mute
+// engine, bound in CefInterop.cs): a browser keeps its URL, history, loading state, zoom, mute
 // and focus; its frame is blank; a URL with user info asks the auth handler. Nothing is rendered.
 // Bools are four-byte ints, as the bindings marshal them. Called from the main thread only.
 #include <stdlib.h>

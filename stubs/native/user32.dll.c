@@ -1,5 +1,5 @@
 // Stand-in of the Windows library user32's window-title calls, for the desktop editor's title
-// (075's WinAPIBind): the application has one window, which FindWindow finds by its title and
+// (the editor's WinAPIBind): the application has one window, which FindWindow finds by its title and
 // SetWindowText retitles. Called from the main thread only.
 #include <string.h>
 

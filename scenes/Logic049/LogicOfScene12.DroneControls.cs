@@ -20,7 +20,7 @@ namespace Varwin
         /// Coroutine that never finishes: each pass checks the mode and the six controls, then
         /// yields one frame, so it runs until the scene logic stops it.
         /// </summary>
-        private IEnumerator InitializationLogic()
+        private IEnumerator DriveDroneFromControls()
         {
             // Every step is logged within this scope before it runs, so the log shows how far a
             // pass got.

@@ -13,7 +13,7 @@ namespace Varwin
         /// Runs for the scene's lifetime and never ends on its own; each frame it re-aims object 58
         /// so the pointer follows later changes of tsel.
         /// </summary>
-        IEnumerator OnConfigurationLoadFinished()
+        IEnumerator AimPointerAtTarget()
         {
             var __blocklyLog = BlocklyLogger.EnterScope("(^BiS_bgivxS.Et8*,u/");
             __blocklyLog.Log(".G*O%t$D8c]u+T09|hi3");

@@ -15,7 +15,7 @@ namespace Varwin
         /// Counts whole seconds while STOP is 0. The 1 s realtime wait ignores time scale, so
         /// pausing by time scale does not pause the count.
         /// </summary>
-        private IEnumerator spawnTimer()
+        private IEnumerator CountElapsedSeconds()
         {	        IBlocklyLogger __logger = BlocklyLogger.EnterScope("#X7aCJm@2B]qrN}T}6!#");
             __logger.Log("e=,Zk.yD84TxPYYBK:1*");
             while (true)
@@ -46,7 +46,7 @@ namespace Varwin
                 if (VCompare.NotEmpty(VCompare.Equals(this.XP.Value, 13)))
                 {
                     __logger.Log("_3l0PMWZyTApDX/}`BH@");
-                    // Setting STOP to 1 freezes the elapsed-time counter in spawnTimer.
+                    // Setting STOP to 1 freezes the elapsed-time counter in CountElapsedSeconds.
                     this.STOP.Value = 1;
                     __logger.Log("1I3T]{MHlpuwi$DqK;bf");
                     this.tsel.Value = 4;

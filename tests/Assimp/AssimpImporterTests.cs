@@ -7,7 +7,7 @@ using Assimp;
 using UnityEngine;
 using Xunit;
 
-namespace Program.Tests.Part058
+namespace PlatformTests.ModelImport
 {
     public class AssimpImporterTests : IDisposable
     {

@@ -185,9 +185,9 @@ namespace Varwin
         {
             // The three coroutines start in the same frame and run independently; none waits for
             // another, so greeting, gravity change and rotation all begin together.
-            StartCoroutine(DEF_1());
-            StartCoroutine(DEF_2());
-            StartCoroutine(DEF_3());
+            StartCoroutine(BotGreetsThePlayer());
+            StartCoroutine(TurnOffPlayerGravity());
+            StartCoroutine(SpinStandsAndPlayIntroSound());
         }
 
         protected override void Events()
@@ -229,7 +229,7 @@ namespace Varwin
             BlocklyLogger.ExitScope(logger);
         }
 
-        private IEnumerator DEF_1()
+        private IEnumerator BotGreetsThePlayer()
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope("_|),XUU;t!83WF)@[{[o");
             logger.Log("}YE%Z%:hdkTreQc4hJxi");
@@ -240,7 +240,7 @@ namespace Varwin
             yield return null;
         }
 
-        private IEnumerator DEF_2()
+        private IEnumerator TurnOffPlayerGravity()
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope("YxxJOT1C)(T15w6)}*m}");
             logger.Log("fm~Y-^@0!:MdajCwb0-2");
@@ -250,7 +250,7 @@ namespace Varwin
             yield return null;
         }
 
-        private IEnumerator DEF_3()
+        private IEnumerator SpinStandsAndPlayIntroSound()
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope("8vMxiAHUpqGGr@SVHb+(");
             logger.Log("{p2g3*n1v+%dSk^xiUi~");

@@ -51,8 +51,8 @@ public class LogicOfScene191 : SceneLogic
             // Both setup coroutines start in the same frame and run independently. Neither waits
             // for the other, so the order of the rotation and gravity effects within that frame is
             // not guaranteed.
-            StartCoroutine(objectsSetupCoroutine1());
-            StartCoroutine(globalObjectsSetupCoroutine());
+            StartCoroutine(SpinRotatorsAndPlayIntroSound());
+            StartCoroutine(TurnOffPlayerGravity());
         }
 
         protected override void Events()
@@ -212,7 +212,7 @@ yield return StartCoroutine(Collection.Get(44).StopCoroutine());
 BlocklyLogger.ExitScope(logger);
         }
 
-        private IEnumerator objectsSetupCoroutine1()
+        private IEnumerator SpinRotatorsAndPlayIntroSound()
         {
 var logger = BlocklyLogger.EnterScope("|eX$qp7z$gNlaaC70)lv");
 logger.Log("#vAlo~zMqP?fcbZ8G+)X");
@@ -241,7 +241,7 @@ BlocklyLogger.ExitScope(logger);
             yield return null;
         }
 
-        private IEnumerator globalObjectsSetupCoroutine()
+        private IEnumerator TurnOffPlayerGravity()
         {
 var logger = BlocklyLogger.EnterScope("UiQK;ST0S2;6yvDG5BF7");
 logger.Log("`|7^+X`oZ~UXqa{(Sx3/");

@@ -79,11 +79,11 @@ namespace Varwin
 
         protected override void Setup()
         {
-            // The handler is subscribed here, before the bootstrap coroutines start, so the
+            // The handler is subscribed here, before the coroutines below start, so the
             // handler is in place before the story can advance.
             this.story.ValueChanged += OnValueChanged__story;
-            StartCoroutine(__bootstrap__());
-            StartCoroutine(__bootstrap1__());
+            StartCoroutine(SubscribeObjectUsed1());
+            StartCoroutine(LockPlayer());
         }
 
         protected override void Events()
@@ -91,7 +91,7 @@ namespace Varwin
 
         }
 
-        IEnumerator __bootstrap__()
+        IEnumerator SubscribeObjectUsed1()
         {
             IBlocklyLogger blocklyLogger = Varwin.Public.BlocklyLogger.EnterScope("jLoH80-o~U!{dbZI^I.]");
             blocklyLogger.Log("I{6gJMDBI/Y:r#OjP:]j");
@@ -102,7 +102,7 @@ namespace Varwin
             yield return null;
         }
 
-        IEnumerator __bootstrap1__()
+        IEnumerator LockPlayer()
         {
             IBlocklyLogger blocklyLogger = Varwin.Public.BlocklyLogger.EnterScope("~QwhvCI`?Ca-o1G;`FmH");
             blocklyLogger.Log("+4=KxrpU`(tANWB-w#.p");

@@ -194,7 +194,7 @@ namespace Varwin
 
 		#region EventHandlersMethods
 
-		private IEnumerator OnTimerTimerFinishedHandler()
+		private IEnumerator HoldPlayerAtObject4()
 		{
 			IBlocklyLogger blocklyLogger = BlocklyLogger.EnterScope("(WHv~#NDvkQEz$/m!RX@");
 			blocklyLogger.Log("5kAmU$P%0TPzo*{+Fe*C");
@@ -208,7 +208,7 @@ namespace Varwin
 			}
 		}
 
-		private IEnumerator OnAxisButtonPushHandler()
+		private IEnumerator StepLauncherAlongX()
 		{
 			IBlocklyLogger blocklyLogger = BlocklyLogger.EnterScope("(6tp(V!vv2$=P@ZMt+Wn");
 			blocklyLogger.Log("Z/q@Cbfz_JCC{w!cEjoQ");
@@ -227,7 +227,7 @@ namespace Varwin
 			}
 		}
 
-		private IEnumerator OnRotateButtonPushHandler()
+		private IEnumerator TurnLauncherWithHead()
 		{
 			IBlocklyLogger blocklyLogger = BlocklyLogger.EnterScope("79)WFc_??z]MB1(!Qe!N");
 			blocklyLogger.Log("Y4kK_t*uQ^2Zw}a!bFa:");
@@ -273,19 +273,19 @@ namespace Varwin
 
 			// The three follow loops are started once from Setup and are never stopped by this
 			// class.
-			StartCoroutine(OnTimerTimerFinishedHandler());
+			StartCoroutine(HoldPlayerAtObject4());
 
 			#endregion
 
 			#region Axis
 
-			StartCoroutine(OnAxisButtonPushHandler());
+			StartCoroutine(StepLauncherAlongX());
 
 			#endregion
 
 			#region Rotate
 
-			StartCoroutine(OnRotateButtonPushHandler());
+			StartCoroutine(TurnLauncherWithHead());
 
 			#endregion
 

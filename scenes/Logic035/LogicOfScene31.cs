@@ -187,7 +187,7 @@ namespace Varwin
                 da.Value = 1;
                 logger.Log("0(rC+2+wJ2q=ud0R~.qF");
                 // All tour buttons and the two choice buttons 212 and 213 start hidden;
-                // OnObjectUsedSetupCoroutine4 reveals 212 and 213 after the intro text, and each
+                // ShowIntroAndChoiceButtons reveals 212 and 213 after the intro text, and each
                 // handler reveals the next button.
                 Collection.Get(221).Deactivate();
                 logger.Log("cN)6Y3p63L[@VN5UjWb1");
@@ -238,9 +238,9 @@ namespace Varwin
             StartCoroutine(OnObjectUsedSetupCoroutine1());
             StartCoroutine(OnObjectUsedSetupCoroutine2());
             StartCoroutine(OnObjectUsedSetupCoroutine3());
-            // Not a handler binding despite its name: this one runs the intro text sequence and
-            // reveals the choice buttons.
-            StartCoroutine(OnObjectUsedSetupCoroutine4());
+            // Not a handler binding: this one runs the intro text sequence and reveals the choice
+            // buttons.
+            StartCoroutine(ShowIntroAndChoiceButtons());
             StartCoroutine(OnObjectUsedSetupCoroutine5());
             StartCoroutine(OnObjectUsedSetupCoroutine6());
             StartCoroutine(OnObjectUsedSetupCoroutine7());
@@ -280,7 +280,7 @@ namespace Varwin
             yield return null;
         }
 
-        IEnumerator OnObjectUsedSetupCoroutine4()
+        IEnumerator ShowIntroAndChoiceButtons()
         {
             var logger = BlocklyLogger.EnterScope("MGlAvsjM@SMtw8cr%;=X");
             logger.Log("lU~EQ6XFL(/Nj4v[$AXh");

@@ -16,10 +16,10 @@ namespace Varwin
 		private SceneLogic.LogicVariable tekst_kolvo_musora;
 
 		/// <summary>
-		/// This hides the six panel buttons and plays sound 75. iPress2 shows the same six buttons
-		/// again, so the two lists must be kept identical.
+		/// This hides the six panel buttons and plays sound 75. ShowPanelButtonsAndHide shows the
+		/// same six buttons again, so the two lists must be kept identical.
 		/// </summary>
-		private System.Collections.IEnumerator isStartButtonPress()
+		private System.Collections.IEnumerator HidePanelButtons()
 		{
 			var __logger = BlocklyLogger.EnterScope("F^@ANxlI79K|*zZa]a4,");
 			__logger.Log("^Y!QY+mN2t*!Pz2W)zZA");
@@ -205,16 +205,16 @@ namespace Varwin
 		{
 			var __logger = BlocklyLogger.EnterScope("*f}7Hmc8P_9aX`FvybL}");
 			__logger.Log("#_^W37]7x*p.t,Qot2Nf");
-			yield return StartCoroutine(iPress2( sender));
+			yield return StartCoroutine(ShowPanelButtonsAndHide( sender));
 			BlocklyLogger.ExitScope(__logger);
 		}
 
 		/// <summary>
-		/// The reverse of isStartButtonPress. It shows the six panel buttons again, hides the
+		/// The reverse of HidePanelButtons. It shows the six panel buttons again, hides the
 		/// object passed in, and plays sound 75. The object passed in is used through dynamic
 		/// dispatch, so its Deactivate call is bound at run time.
 		/// </summary>
-		private System.Collections.IEnumerator iPress2(dynamic Nazhatii)
+		private System.Collections.IEnumerator ShowPanelButtonsAndHide(dynamic Nazhatii)
 		{
 			var __logger = BlocklyLogger.EnterScope("sfG};.#N0H`RIZ/su*gb");
 			__logger.Log("-:;E+jE5dF]zHVs#i;P=");
@@ -251,7 +251,7 @@ namespace Varwin
 			__logger.Log("Jd?lu7/wBxC~hHGP2tZt");
 			// Objects 39 and 124 are shown before the panel buttons are hidden, so they take over
 			// the panel. Their handlers, 4 and 5, bring the buttons back.
-			yield return StartCoroutine(isStartButtonPress());
+			yield return StartCoroutine(HidePanelButtons());
 			BlocklyLogger.ExitScope(__logger);
 		}
 		private System.Collections.IEnumerator OnObjectUsedHandler4(object hand, Wrapper sender)
@@ -260,20 +260,20 @@ namespace Varwin
 			__logger.Log("R#b9i=`yw%)Q]i7/]z7O");
 			// The pressed button hides itself, then object 124 is hidden too. Each call is
 			// awaited, so sound 75 plays twice in turn.
-			yield return StartCoroutine(iPress2( sender));
+			yield return StartCoroutine(ShowPanelButtonsAndHide( sender));
 			__logger.Log(")ZXgYMb5j(s{=hvuT+|l");
-			yield return StartCoroutine(iPress2( Collection.Get(124)));
+			yield return StartCoroutine(ShowPanelButtonsAndHide( Collection.Get(124)));
 			BlocklyLogger.ExitScope(__logger);
 		}
 		private System.Collections.IEnumerator OnObjectUsedHandler5(object hand, Wrapper sender)
 		{
 			var __logger = BlocklyLogger.EnterScope("8J3Hw8$p!A*2LRM{x)}s");
 			__logger.Log("x~LpSDm9.L8OI+-v+,li");
-			yield return StartCoroutine(iPress2( sender));
+			yield return StartCoroutine(ShowPanelButtonsAndHide( sender));
 			__logger.Log("x2l8ypRBq:izu)0A(qTt");
 			// This is the same as OnObjectUsedHandler4 but with object 39 as the second hidden
 			// object, and it then plays sound 125.
-			yield return StartCoroutine(iPress2( Collection.Get(39)));
+			yield return StartCoroutine(ShowPanelButtonsAndHide( Collection.Get(39)));
 			__logger.Log("T+1C?$/6cUa{EJE@xVe3");
 			((dynamic)Collection.Get(125)).Play();
 			BlocklyLogger.ExitScope(__logger);
@@ -283,8 +283,8 @@ namespace Varwin
 			var __logger = BlocklyLogger.EnterScope("2C/TS=0lQAx]?6lcRns6");
 			__logger.Log("]-t6KVr^D:F;uY:Ig5o`");
 			// Each info button first hides the panel, then shows its own display object. That
-			// object's handler calls iPress2 with itself to return to the panel.
-			yield return StartCoroutine(isStartButtonPress());
+			// object's handler calls ShowPanelButtonsAndHide with itself to return to the panel.
+			yield return StartCoroutine(HidePanelButtons());
 			__logger.Log(";%v^vCgJPaf(h$wfL*w:");
 			Collection.Get(41).Activate();
 			__logger.Log("rWR+[O-sq-w7ph@$Oz))");
@@ -307,21 +307,21 @@ namespace Varwin
 		{
 			var __logger = BlocklyLogger.EnterScope("VM$y}x*KJj{J2B;J`y6(");
 			__logger.Log("{~4mEP(~(=lwcRC*P;dh");
-			yield return StartCoroutine(iPress2( sender));
+			yield return StartCoroutine(ShowPanelButtonsAndHide( sender));
 			BlocklyLogger.ExitScope(__logger);
 		}
 		private System.Collections.IEnumerator OnObjectUsedHandler8(object hand, Wrapper sender)
 		{
 			var __logger = BlocklyLogger.EnterScope("r@h4_wCV,Ye*n1Tv+rh^");
 			__logger.Log("_Lw64_y1l6:JRK){n@:X");
-			yield return StartCoroutine(iPress2( sender));
+			yield return StartCoroutine(ShowPanelButtonsAndHide( sender));
 			BlocklyLogger.ExitScope(__logger);
 		}
 		private System.Collections.IEnumerator OnObjectUsedHandler9(object hand, Wrapper sender)
 		{
 			var __logger = BlocklyLogger.EnterScope("(o_5(QeJ4~tJ21mb0=e;");
 			__logger.Log("TQxy[S5lkk8{wH]q.z4s");
-			yield return StartCoroutine(isStartButtonPress());
+			yield return StartCoroutine(HidePanelButtons());
 			__logger.Log("77+VyU~Y,dbbL5QZd@,o");
 			Collection.Get(43).Activate();
 			__logger.Log("$Mc:|;a~E!2FN4#a?WKo");
@@ -356,28 +356,28 @@ namespace Varwin
 		{
 			var __logger = BlocklyLogger.EnterScope("QSg4%wF.zkr]@k`QP!$y");
 			__logger.Log("nf16TA02`skgS#|4oVNq");
-			yield return StartCoroutine(iPress2( sender));
+			yield return StartCoroutine(ShowPanelButtonsAndHide( sender));
 			BlocklyLogger.ExitScope(__logger);
 		}
 		private System.Collections.IEnumerator OnObjectUsedHandler11(object hand, Wrapper sender)
 		{
 			var __logger = BlocklyLogger.EnterScope("#awf22(WD7ynL$f0w3Wi");
 			__logger.Log("q93nl=xo%`8XQ($$.DW8");
-			yield return StartCoroutine(iPress2( sender));
+			yield return StartCoroutine(ShowPanelButtonsAndHide( sender));
 			BlocklyLogger.ExitScope(__logger);
 		}
 		private System.Collections.IEnumerator OnObjectUsedHandler12(object hand, Wrapper sender)
 		{
 			var __logger = BlocklyLogger.EnterScope("@2GL6qG;c(H[@/4?G?^5");
 			__logger.Log("X@?78_j]b(s1}YYcC-hO");
-			yield return StartCoroutine(iPress2( sender));
+			yield return StartCoroutine(ShowPanelButtonsAndHide( sender));
 			BlocklyLogger.ExitScope(__logger);
 		}
 		private System.Collections.IEnumerator OnObjectUsedHandler13(object hand, Wrapper sender)
 		{
 			var __logger = BlocklyLogger.EnterScope("yWh^a/%kdqm6ph9:UaY+");
 			__logger.Log("c@+jg/GAJ@hD#D#RROIp");
-			yield return StartCoroutine(isStartButtonPress());
+			yield return StartCoroutine(HidePanelButtons());
 			__logger.Log("nM1sv~:1Gj@Jc(nXA5+H");
 			Collection.Get(45).Activate();
 			__logger.Log("Zv7|Ew_oQ%rZ/9=!}-Li");
@@ -388,7 +388,7 @@ namespace Varwin
 		{
 			var __logger = BlocklyLogger.EnterScope("6}vdG?Fe*8l4wpiME4]9");
 			__logger.Log(":A?`=8#V]~!(B@^xC^JH");
-			yield return StartCoroutine(isStartButtonPress());
+			yield return StartCoroutine(HidePanelButtons());
 			__logger.Log("6RS-G0X^al4]pcjAYz|E");
 			Collection.Get(47).Activate();
 			__logger.Log("{Oe;ZrMLOiu/.t0-_Mzb");
@@ -401,7 +401,7 @@ namespace Varwin
 		{
 			var __logger = BlocklyLogger.EnterScope("Jxlqb0N,r=u](,CPAu7,");
 			__logger.Log("2,R/mJ/T_^hc}q:)M^.r");
-			yield return StartCoroutine(isStartButtonPress());
+			yield return StartCoroutine(HidePanelButtons());
 			__logger.Log("W[tASao#/xM63llQ3Q(^");
 			Collection.Get(49).Activate();
 			__logger.Log("UXT0WHnj-S;]3B|=E*ap");
@@ -457,8 +457,8 @@ namespace Varwin
 			StartCoroutine(OnObjectUsedSubscription13());
 			StartCoroutine(OnObjectUsedSubscription14());
 			StartCoroutine(OnObjectUsedSubscription15());
-			StartCoroutine(ApplyVisualSettings());
-			StartCoroutine(ApplyDataSetup());
+			StartCoroutine(StartStory());
+			StartCoroutine(StartVehicle());
 		}
 		protected override void Events()
 		{
@@ -620,7 +620,7 @@ namespace Varwin
 			BlocklyLogger.ExitScope(__logger);
 			yield return null;
 		}
-		private System.Collections.IEnumerator ApplyVisualSettings()
+		private System.Collections.IEnumerator StartStory()
 		{
 			var __logger = BlocklyLogger.EnterScope("z?6^hRu?p%hxFG@~mqfT");
 			__logger.Log("?hVHA$GyfXd^AuUVLmi%");
@@ -632,7 +632,7 @@ namespace Varwin
 			yield return null;
 		}
 
-		private System.Collections.IEnumerator ApplyDataSetup()
+		private System.Collections.IEnumerator StartVehicle()
 		{
 			var __logger = BlocklyLogger.EnterScope("BCH[$+.sf75GE6N;gi1,");
 			__logger.Log("reN@XJzJ,o~_nxC:5yiX");

@@ -107,10 +107,10 @@ namespace Varwin
             logger.Log(")d`z63XL([tuks0eaG}W");
             // Iterates the list built at start: 221, 219, 218, 223, 217, so every tour button is
             // hidden before the next one appears.
-            foreach (var da in (dynamic) prod.Value)
+            foreach (var button in (dynamic) prod.Value)
             {
                 logger.Log("V8hzATlkI58z@x_E!Xl2");
-                da.Deactivate();
+                button.Deactivate();
             }
 
             logger.Log("z!2nu{ah/4fRjC_POf*#");

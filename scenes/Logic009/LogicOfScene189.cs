@@ -245,7 +245,7 @@ namespace Varwin
             IBlocklyLogger logger = BlocklyLogger.EnterScope("YxxJOT1C)(T15w6)}*m}");
             logger.Log("fm~Y-^@0!:MdajCwb0-2");
             // Зафиксироватиь значение поля (Gravity) узла (GravitySetter) на (${da12093ec2aea4fafbf0a0c5edb6c764})
-            Collection.Get(2).GravitySetter = (object)DynamicValueDictionary.Get("Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.Gravity.GravityOff");
+            Collection.Get(2).GravitySetter = DynamicValueDictionary.Get("Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.Gravity.GravityOff");
             BlocklyLogger.ExitScope(logger);
             yield return null;
         }

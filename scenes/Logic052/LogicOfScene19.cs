@@ -26,27 +26,27 @@ namespace Varwin
         }
         IEnumerator OnObjectUsedHandler1(object hand, Wrapper sender)
         {
-            IBlocklyLogger a8 = BlocklyLogger.EnterScope("YAlgcM0_;D:-WV2]{bNB");
-            a8.Log("%jK1vRg%=-e/N0^CJ3l(");
+            IBlocklyLogger logger = BlocklyLogger.EnterScope("YAlgcM0_;D:-WV2]{bNB");
+            logger.Log("%jK1vRg%=-e/N0^CJ3l(");
             // story starts at 0, so the first use shows the first line; each branch matches
             // exactly one counter value, 0 through 6.
             if (VCompare.NotEmpty(VCompare.Equals(story.Value, 0)))
             {
-                a8.Log("Rqs;`n?<}y+LZe5P#`CN");
+                logger.Log("Rqs;`n?<}y+LZe5P#`CN");
                 Collection.Get(13).SetTextBlockly("Лесник: Да, вот держи");
             }
             else
             {
                 if (VCompare.NotEmpty(VCompare.Equals(story.Value, 1)))
                 {
-                    a8.Log("R)F(L=aSX:Ggl[xRP.)_");
+                    logger.Log("R)F(L=aSX:Ggl[xRP.)_");
                     Collection.Get(13).SetTextBlockly("Шут: Теперь то я отомщу этому королю!");
                 }
                 else
                 {
                     if (VCompare.NotEmpty(VCompare.Equals(story.Value, 2)))
                     {
-                        a8.Log("v^?+5RO76@:e^BVKC,/V");
+                        logger.Log("v^?+5RO76@:e^BVKC,/V");
                         Collection.Get(13).SetTextBlockly("Лесник: СТОП, ЧТО ТО НЕ ТАК!");
                     }
                     else
@@ -55,41 +55,41 @@ namespace Varwin
                         // and 20 in that order.
                         if (VCompare.NotEmpty(VCompare.Equals(story.Value, 3)))
                         {
-                            a8.Log("Qu0Km`T+@>s7Eb4S{{b.");
+                            logger.Log("Qu0Km`T+@>s7Eb4S{{b.");
                             Collection.Get(13).SetTextBlockly("Шут: Ты мог проболтаться!");
-                            a8.Log("HDHMo4f{E#Hd+5njX2k=");
+                            logger.Log("HDHMo4f{E#Hd+5njX2k=");
                             Collection.Get(18).Activate();
-                            a8.Log("G/J#[^sbuUl!uT{}65-&");
+                            logger.Log("G/J#[^sbuUl!uT{}65-&");
                             Collection.Get(17).Activate();
-                            a8.Log("t$C^[-nO`sF_JyB-2)ty");
+                            logger.Log("t$C^[-nO`sF_JyB-2)ty");
                             Collection.Get(19).Activate();
-                            a8.Log("^xLC@MvPU*E`6q.URq,I");
+                            logger.Log("^xLC@MvPU*E`6q.URq,I");
                             Collection.Get(21).Activate();
-                            a8.Log(".Fsf;Hx4B1UB*@izAb|7");
+                            logger.Log(".Fsf;Hx4B1UB*@izAb|7");
                             Collection.Get(20).Activate();
                         }
                         else
                         {
                             if (VCompare.NotEmpty(VCompare.Equals(story.Value, 4)))
                             {
-                                a8.Log("$RR~ht0gU^5fD2k@`AG<");
+                                logger.Log("$RR~ht0gU^5fD2k@`AG<");
                                 // Step 4 hides object 16 before showing its line.
                                 Collection.Get(16).Deactivate();
-                                a8.Log("C0_$_0MH++wyM`lk+4hM");
+                                logger.Log("C0_$_0MH++wyM`lk+4hM");
                                 Collection.Get(13).SetTextBlockly("Город заполонили монстры");
                             }
                             else
                             {
                                 if (VCompare.NotEmpty(VCompare.Equals(story.Value, 5)))
                                 {
-                                    a8.Log("_S!>bgX2.{R6O=vI{%Es");
+                                    logger.Log("_S!>bgX2.{R6O=vI{%Es");
                                     Collection.Get(13).SetTextBlockly("Король отправил вас на их расчищение...");
                                 }
                                 else
                                 {
                                     if (VCompare.NotEmpty(VCompare.Equals(story.Value, 6)))
                                     {
-                                        a8.Log("M=#L|@gcz4%FbgVnKH<y");
+                                        logger.Log("M=#L|@gcz4%FbgVnKH<y");
                                         // Step 6 shows no text; it leaves this scene by loading
                                         // the scene with this identifier.
                                         Scene.Load("71730396-a3b4-4afa-bd65-a51db09da118");
@@ -100,12 +100,12 @@ namespace Varwin
                     }
                 }
             }
-            a8.Log("Iysh2U&6iXxU?w6:T$");
+            logger.Log("Iysh2U&6iXxU?w6:T$");
             // The counter is incremented after every use, including once it has passed 6, so later
             // uses match no branch and do nothing; the scene load at step 6 is therefore reached
             // only once.
             story.Value = VMath.Sum(story.Value, 1);
-            BlocklyLogger.ExitScope(a8);
+            BlocklyLogger.ExitScope(logger);
             yield break;
         }
         /// <summary>
@@ -148,12 +148,12 @@ namespace Varwin
 
         private IEnumerator __fn_Main_0()
         {
-            IBlocklyLogger a8 = BlocklyLogger.EnterScope("DWv`0c3@>5((t~L+/3+N");
-            a8.Log("[U6OKkX0~imqL3W<ANT5");
+            IBlocklyLogger logger = BlocklyLogger.EnterScope("DWv`0c3@>5((t~L+/3+N");
+            logger.Log("[U6OKkX0~imqL3W<ANT5");
             // The event and handler are given by name as strings, so renaming OnObjectUsedHandler1
             // requires changing this string too.
             LogicUtils.AddEventHandler(this, Collection.Get(15).GetBehaviour<InteractionBehaviour>(), "OnObjectUsed", "OnObjectUsedHandler1");
-            BlocklyLogger.ExitScope(a8);
+            BlocklyLogger.ExitScope(logger);
             yield return null;
 
         }
@@ -162,20 +162,20 @@ namespace Varwin
         {
             // Locks the player (object 2) in place: no WASD movement, no gravity, no mouse look
             // and no teleport.
-            IBlocklyLogger a8 = BlocklyLogger.EnterScope("k)=U{SA%s.ur[R@dQY,E");
-            a8.Log("zS&z6nOS]GF*gs+F6p%r");
-            a8.Log("_S>uA[w)u7]8vn|Obobt");
+            IBlocklyLogger logger = BlocklyLogger.EnterScope("k)=U{SA%s.ur[R@dQY,E");
+            logger.Log("zS&z6nOS]GF*gs+F6p%r");
+            logger.Log("_S>uA[w)u7]8vn|Obobt");
             Collection.Get(2).IsWasdMovementAllowed = DynamicValueDictionary.Get("Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.AllowedStates.Prohibited");
-            a8.Log("K5Hu1U]sX%N[]-=}@_K!");
+            logger.Log("K5Hu1U]sX%N[]-=}@_K!");
             Collection.Get(2).GravitySetter = DynamicValueDictionary.Get("Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.Gravity.GravityOff");
-            a8.Log("QLAsFKD#wC:Oo!VPtS[=");
+            logger.Log("QLAsFKD#wC:Oo!VPtS[=");
             Collection.Get(2).IsMouseLookEnabled = DynamicValueDictionary.Get("Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.AllowedStates.Prohibited");
-            a8.Log("/l,nd_@v=|c3S`u2P,`@");
+            logger.Log("/l,nd_@v=|c3S`u2P,`@");
             Collection.Get(2).IsTeleportationAllowed = DynamicValueDictionary.Get("Varwin.Types.Player_02ee52372e1f4808989462dffbeee1a2.Player.AllowedStates.Prohibited");
-            a8.Log("#I-@#AVaa5}jH-vu;w-D");
+            logger.Log("#I-@#AVaa5}jH-vu;w-D");
             // With teleport prohibited, this hides the teleport arc as well.
             Collection.Get(2).IsArcIsHiddenOnDisabledTeleport = true;
-            BlocklyLogger.ExitScope(a8);
+            BlocklyLogger.ExitScope(logger);
             yield return null;
 
         }

@@ -129,7 +129,7 @@ namespace Varwin
         {
             // Both setup coroutines start in the same frame and do not wait for each other, so
             // spinning, background sound and gravity change begin together.
-            StartCoroutine(ChildRotationSettingBlock()); 
+            StartCoroutine(SpinAndPlayBackgroundSound()); 
             StartCoroutine(BlockGravity()); 
         }
 
@@ -162,7 +162,7 @@ namespace Varwin
             BlocklyLogger.ExitScope(logger);
         }
 
-        private System.Collections.IEnumerator ChildRotationSettingBlock()
+        private System.Collections.IEnumerator SpinAndPlayBackgroundSound()
         {
             var logger = BlocklyLogger.EnterScope("//o*widouP%UND*Q7fl4");
             logger.Log("#0eILN(?CkY$Mt3Cd%/,");

@@ -138,15 +138,15 @@ namespace Varwin
         protected override void Setup()
         {
             story.ValueChanged += OnValueChanged__story;
-            StartCoroutine(__fn_Main_0());
-            StartCoroutine(__fn_Main_1());
+            StartCoroutine(SubscribeUsedHandler1());
+            StartCoroutine(LockPlayerControls());
         }
 
         protected override void Events()
         {
         }
 
-        private IEnumerator __fn_Main_0()
+        private IEnumerator SubscribeUsedHandler1()
         {
             IBlocklyLogger logger = BlocklyLogger.EnterScope("DWv`0c3@>5((t~L+/3+N");
             logger.Log("[U6OKkX0~imqL3W<ANT5");
@@ -158,7 +158,7 @@ namespace Varwin
 
         }
 
-        private IEnumerator __fn_Main_1()
+        private IEnumerator LockPlayerControls()
         {
             // Locks the player (object 2) in place: no WASD movement, no gravity, no mouse look
             // and no teleport.

@@ -548,11 +548,11 @@ namespace Varwin
 
             // Three waves, each preceded by three blinks of the warning text (one second on, one
             // second off).
-            for (int i0 = 0; i0 < 3; i0++)
+            for (int wave = 0; wave < 3; wave++)
             {
                 logger.Log("(0$wXwOI-2=3IW=s@M?B");
 
-                for (int i1 = 0; i1 < 3; i1++)
+                for (int blink = 0; blink < 3; blink++)
                 {
                     logger.Log("Wwuo)hDn)9Oh!{Ti!_Xt");
 
@@ -629,7 +629,7 @@ namespace Varwin
 
                 logger.Log("{`Hw%_,,s!FS;z{88Um@");
 
-                foreach (dynamic i2 in (dynamic) Otveti.Value)
+                foreach (dynamic answerButton in (dynamic) Otveti.Value)
                 {
                     logger.Log("LDdnkCUA8@x0Y2d,0=,I");
 
@@ -640,7 +640,7 @@ namespace Varwin
 
                     logger.Log("`P-r(Sa!yTDG!Sc3dzG]");
 
-                    i2.SetTextBlockly(Neprav.Value);
+                    answerButton.SetTextBlockly(Neprav.Value);
                 }
 
                 logger.Log("1MOi{Y!j@xH%xI)lHoyW");

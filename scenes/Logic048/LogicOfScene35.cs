@@ -215,7 +215,7 @@ namespace Varwin
 
             // Only object 13, the meteor, triggers failure; any other object entering this zone is
             // ignored.
-            if (VCompare.NotEmpty(VCompare.Equals(zoneTarget, (Wrapper) Collection.Get(13))))
+            if (VCompare.NotEmpty(VCompare.Equals(zoneTarget, Collection.Get(13))))
             {
                 logger.Log("M|]5swGVz/Kmh:3f_hD6");
 

@@ -58,7 +58,7 @@ namespace Varwin
 			
 			logger.Log("A^`U+~ZS47Fa]M+q{8S_");
 			
-			((dynamic)el_iz_spiska_reagentov.Value).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.PhysicsBehaviour>().KinematicSetter = default(Varwin.Core.Behaviours.ConstructorLib.PhysicsBehaviour.Kinematic);
+			((dynamic)el_iz_spiska_reagentov.Value).GetBehaviour<Varwin.Core.Behaviours.ConstructorLib.PhysicsBehaviour>().KinematicSetter = Varwin.Core.Behaviours.ConstructorLib.PhysicsBehaviour.Kinematic.Enabled;
 			
 			logger.Log("tDFoVaXINH5Q*%y{26B-");
 			

@@ -16,7 +16,7 @@ namespace Varwin
         private LogicVariable list;
         private LogicVariable v_1;
 
-        private IEnumerator Function_Name()
+        private IEnumerator HideGroupObjects()
         {
             IBlocklyLogger __logger = BlocklyLogger.EnterScope(@"1f1a8e53-2d89-4381-a449-4265f5edc751");
 __logger.Log(@"aa06731b-1a68-4e20-a99b-c696ab42b389");
@@ -46,21 +46,21 @@ Collection.Get(22),
             BlocklyLogger.ExitScope(__logger);
             yield return null;
         }
-        private IEnumerator Function_Name2()
+        private IEnumerator ShowGroupObjects()
         {
             IBlocklyLogger __logger = BlocklyLogger.EnterScope(@"984eb74b-239d-4e7f-bc93-8aa3cf258f60");
 __logger.Log(@"e8552cf6-ec9a-4e20-a817-ea7a134fc0e5");
 for (int i = 0; i < (6); i++) {
 __logger.Log(@"98683618-a8bc-42e3-bb81-8d46bf1ccf47");
-            // This is the same random pick as in Function_Name, but the chosen object is shown
+            // This is the same random pick as in HideGroupObjects, but the chosen object is shown
             // instead of hidden.
             v_1.Value = VList.GetRandomItem(list.Value, true);
 __logger.Log(@"381a1eef-08e5-481a-852f-9758346fff15");
 v_1.Value.Activate();
 }
 __logger.Log(@"29ca428a-d489-4f62-b65c-7c43ecf9e75b");
-            // This must stay identical to the list in Function_Name and PrepareScene, because any
-            // handler may run next and relies on the group being complete.
+            // This must stay identical to the list in HideGroupObjects and PrepareScene, because
+            // any handler may run next and relies on the group being complete.
             list.Value = new List<object>()
 {
 Collection.Get(5),
@@ -88,8 +88,8 @@ Collection.Get(22),
                 IBlocklyLogger __logger = BlocklyLogger.EnterScope(@"00000000-0000-0000-0000-000000000000");
 __logger.Log(@"f9be11dd-0102-462e-9105-b32d8e29ee08");
 __logger.Log(@"00000000-0000-0000-0000-000000000000");
-                // The group must be set before any handler runs, because Function_Name and
-                // Function_Name2 read list.Value straight away.
+                // The group must be set before any handler runs, because HideGroupObjects and
+                // ShowGroupObjects read list.Value straight away.
                 list.Value = new List<object>()
 {
 Collection.Get(5),
@@ -166,8 +166,9 @@ v_1.ValueChanged += OnValueChanged__v_1;
 
         /// <summary>
         /// The twelve objects form six pairs. Using the first object of a pair shows its partner
-        /// and a second item, hides an indicator, and calls Function_Name. Using the partner undoes
-        /// this and calls Function_Name2. The pairs are 5/7, 22/24, 10/12, 26/28, 18/20 and 14/16.
+        /// and a second item, hides an indicator, and calls HideGroupObjects. Using the partner
+        /// undoes this and calls ShowGroupObjects. The pairs are 5/7, 22/24, 10/12, 26/28, 18/20
+        /// and 14/16.
         /// </summary>
         protected override void Events()
         {
@@ -215,7 +216,7 @@ Collection.Get(33).Deactivate();
 __logger.Log(@"678418af-a571-4f0e-9f70-9b520c0cee1d");
             // The handler waits for the random hide pass to finish before it closes its logger
             // scope.
-            yield return StartCoroutine(Function_Name());
+            yield return StartCoroutine(HideGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
 
@@ -233,7 +234,7 @@ Collection.Get(23).Activate();
 __logger.Log(@"557e1da9-25ce-4d15-8f86-6fe3548c1e27");
 Collection.Get(31).Deactivate();
 __logger.Log(@"0bf05612-f1a5-4c2b-91f1-6f839a9abd65");
-            yield return StartCoroutine(Function_Name());
+            yield return StartCoroutine(HideGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
 
@@ -251,7 +252,7 @@ Collection.Get(11).Activate();
 __logger.Log(@"8b574ecc-c0ec-4a33-94ac-57efec8e72a0");
 Collection.Get(32).Deactivate();
 __logger.Log(@"69f06193-f593-4a9c-ab7e-82f35a1ec92c");
-            yield return StartCoroutine(Function_Name());
+            yield return StartCoroutine(HideGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
 
@@ -269,7 +270,7 @@ Collection.Get(23).Deactivate();
 __logger.Log(@"d981ac29-e818-478c-ae29-2f23eab70c85");
 Collection.Get(31).Activate();
 __logger.Log(@"5ea7d9b6-5b9c-4b9b-bbe5-0bb55bca8512");
-            yield return StartCoroutine(Function_Name2());
+            yield return StartCoroutine(ShowGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
 
@@ -286,7 +287,7 @@ Collection.Get(11).Deactivate();
 __logger.Log(@"6af23c95-3fde-44c4-bd1c-a4099c7630b2");
 Collection.Get(32).Activate();
 __logger.Log(@"30a83bc3-6be2-422a-a2f6-6dc6141da964");
-            yield return StartCoroutine(Function_Name2());
+            yield return StartCoroutine(ShowGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
 
@@ -303,7 +304,7 @@ Collection.Get(8).Deactivate();
 __logger.Log(@"557052c1-da94-4557-9be3-d276fe5b18de");
 Collection.Get(33).Activate();
 __logger.Log(@"8f60c4f5-143d-4852-9b85-bdc7fe123fcd");
-            yield return StartCoroutine(Function_Name2());
+            yield return StartCoroutine(ShowGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
 
@@ -321,7 +322,7 @@ Collection.Get(27).Activate();
 __logger.Log(@"28b5b974-84d3-41fc-b563-015c787626bc");
 Collection.Get(30).Deactivate();
 __logger.Log(@"a2f49c24-3df8-4489-8dfb-e2be846998b8");
-            yield return StartCoroutine(Function_Name());
+            yield return StartCoroutine(HideGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
 
@@ -339,7 +340,7 @@ Collection.Get(19).Activate();
 __logger.Log(@"5a46eaf0-5b7a-47e7-9e37-7b57f095d057");
 Collection.Get(35).Deactivate();
 __logger.Log(@"86e715f2-47e4-46f3-8298-bbdbbb5cae03");
-            yield return StartCoroutine(Function_Name());
+            yield return StartCoroutine(HideGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
 
@@ -357,7 +358,7 @@ Collection.Get(15).Activate();
 __logger.Log(@"817a9e56-9b00-4c3b-8b2c-cf51eed96bdf");
 Collection.Get(34).Deactivate();
 __logger.Log(@"1ebf4a4c-4c66-4e7f-8d9f-96dc75cae513");
-            yield return StartCoroutine(Function_Name());
+            yield return StartCoroutine(HideGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
 
@@ -374,7 +375,7 @@ Collection.Get(27).Deactivate();
 __logger.Log(@"f8ed2dc4-6b14-43e9-a3e9-54fede797ffa");
 Collection.Get(30).Activate();
 __logger.Log(@"afa4f9a7-884c-4c3b-820b-710219f59158");
-            yield return StartCoroutine(Function_Name2());
+            yield return StartCoroutine(ShowGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
 
@@ -391,7 +392,7 @@ Collection.Get(15).Deactivate();
 __logger.Log(@"6b5351c6-0cf1-425d-93d3-62ab34c9c750");
 Collection.Get(34).Activate();
 __logger.Log(@"4f5521a8-27ac-418c-be85-2aa200e12027");
-            yield return StartCoroutine(Function_Name2());
+            yield return StartCoroutine(ShowGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
 
@@ -408,7 +409,7 @@ Collection.Get(19).Deactivate();
 __logger.Log(@"fe9ea289-c442-43ad-bf14-cb034a2f7524");
 Collection.Get(35).Activate();
 __logger.Log(@"813b833d-fb92-46b7-8760-1dd82bf20415");
-            yield return StartCoroutine(Function_Name2());
+            yield return StartCoroutine(ShowGroupObjects());
             BlocklyLogger.ExitScope(__logger);
         }
     }

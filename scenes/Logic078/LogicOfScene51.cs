@@ -42,20 +42,20 @@ namespace Varwin
 		/// </summary>
 		protected override void Setup()
         {
-            StartCoroutine(BlockAsync1());
-            StartCoroutine(BlockAsync2());
-            StartCoroutine(BlockAsync3());
-            StartCoroutine(BlockAsync4());
-            StartCoroutine(BlockAsync5());
-            StartCoroutine(BlockAsync6());
-            StartCoroutine(BlockAsync7());
-            StartCoroutine(BlockAsync8());
+            StartCoroutine(OrbitObject9());
+            StartCoroutine(OrbitObject5());
+            StartCoroutine(OrbitObject12());
+            StartCoroutine(OrbitObject11());
+            StartCoroutine(OrbitObject14());
+            StartCoroutine(OrbitObject7());
+            StartCoroutine(OrbitObject13());
+            StartCoroutine(OrbitObject10());
         }
         protected override void Events()
         {
         }
 
-        private IEnumerator BlockAsync1()
+        private IEnumerator OrbitObject9()
         {
             // The scope opened here groups the log entry under this block for the editor;
             // ExitScope must run after the action so the scope closes.
@@ -70,7 +70,7 @@ namespace Varwin
             // ends after this single yield instead of looping each frame.
             yield return null;
         }
-        private IEnumerator BlockAsync2()
+        private IEnumerator OrbitObject5()
         {
             IBlocklyLogger blocklyLogger = BlocklyLogger.EnterScope("MH|Xr+!QHBpNZU*z_XiW");
             blocklyLogger.Log("Ud)ID_Qtd7mM(2C+Toj,");
@@ -78,7 +78,7 @@ namespace Varwin
             BlocklyLogger.ExitScope(blocklyLogger);
             yield return null;
         }
-        private IEnumerator BlockAsync3()
+        private IEnumerator OrbitObject12()
         {
             IBlocklyLogger blocklyLogger = BlocklyLogger.EnterScope("TmF!W`z@]cJxWK=eix?-");
             blocklyLogger.Log("59..he%lsTe%K6Dp|hP(");
@@ -86,7 +86,7 @@ namespace Varwin
             BlocklyLogger.ExitScope(blocklyLogger);
             yield return null;
         }
-        private IEnumerator BlockAsync4()
+        private IEnumerator OrbitObject11()
         {
             IBlocklyLogger blocklyLogger = BlocklyLogger.EnterScope("/RVP.aHWONA3,yZ?IJ0?");
             blocklyLogger.Log("_.[C8Ouxh}CB?[}G)eC0");
@@ -94,7 +94,7 @@ namespace Varwin
             BlocklyLogger.ExitScope(blocklyLogger);
             yield return null;
         }
-        private IEnumerator BlockAsync5()
+        private IEnumerator OrbitObject14()
         {
             IBlocklyLogger blocklyLogger = BlocklyLogger.EnterScope("oF:ngdch6koN|XXQEror");
             blocklyLogger.Log("K}C09lhMJ$g%QhjSfC9T");
@@ -102,7 +102,7 @@ namespace Varwin
             BlocklyLogger.ExitScope(blocklyLogger);
             yield return null;
         }
-        private IEnumerator BlockAsync6()
+        private IEnumerator OrbitObject7()
         {
             IBlocklyLogger blocklyLogger = BlocklyLogger.EnterScope("V}+^nm~4c2:%{=H=JMA$");
             blocklyLogger.Log("=c]JSLO5zN$W`L45*D|T");
@@ -110,7 +110,7 @@ namespace Varwin
             BlocklyLogger.ExitScope(blocklyLogger);
             yield return null;
         }
-        private IEnumerator BlockAsync7()
+        private IEnumerator OrbitObject13()
         {
             IBlocklyLogger blocklyLogger = BlocklyLogger.EnterScope("~7m-:,*6Hg,8fm}%4:cq");
             blocklyLogger.Log("1/+/D(Sy{WrtA]!*CGO]");
@@ -118,7 +118,7 @@ namespace Varwin
             BlocklyLogger.ExitScope(blocklyLogger);
             yield return null;
         }
-        private IEnumerator BlockAsync8()
+        private IEnumerator OrbitObject10()
         {
             IBlocklyLogger blocklyLogger = BlocklyLogger.EnterScope("C8ef%=aS~1Z-_A%6{LOR");
             blocklyLogger.Log("u_T%.mQie#zBK@mWf-lY");

@@ -46,13 +46,13 @@ namespace Varwin
 
             // Started as a coroutine so the timed waits and rover moves can yield without blocking
             // the frame.
-            StartCoroutine(run());
+            StartCoroutine(GreetAndLeadToBase());
         }
 
         protected override void Events()
         {
         }
-        IEnumerator run()
+        IEnumerator GreetAndLeadToBase()
         {
                         IBlocklyLogger logger = BlocklyLogger.EnterScope("jchj:(RO?%5?T^%;Jg7}");
             logger.Log("p7@N?ypu{^Y=?Om%Zi(a");

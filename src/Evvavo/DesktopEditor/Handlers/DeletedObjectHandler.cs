@@ -129,6 +129,12 @@ namespace Evvavo.DesktopEditor.Handlers
                 MissingObjectDeletedFromScene?.Invoke(_deletedObjects);
             }
 
+            // Another copy of the object still uses its packages.
+            if (_objectIdToControllerMap.TryGetValue(objectId, out List<ObjectController> copies) && copies.Count > 0)
+            {
+                return;
+            }
+
             if (!TryGetPackages(objectId, out Package[] packages))
             {
                 return;
@@ -136,8 +142,7 @@ namespace Evvavo.DesktopEditor.Handlers
 
             foreach (Package package in packages)
             {
-                if (!_packageToObjectsIdsMap.ContainsKey(package.Id)
-                    || (_objectIdToControllerMap.TryGetValue(objectId, out List<ObjectController> copies) && copies.Count > 0))
+                if (!_packageToObjectsIdsMap.ContainsKey(package.Id))
                 {
                     continue;
                 }

@@ -137,7 +137,11 @@ namespace Assimp
                             aiBones[j] = boneTargetObject.transform;
                         }
 
-                        bindPoses[j] = LeftHandedSystem.GetMatrix(aiBone.OffsetMatrix);
+                        // Bind poses, like the bone transforms, come from the first mesh alone.
+                        if (i == 0)
+                        {
+                            bindPoses[j] = LeftHandedSystem.GetMatrix(aiBone.OffsetMatrix);
+                        }
                     }
 
                     vertexIndexOffset += meshInstance.Vertices.Count;

@@ -94,6 +94,26 @@ namespace PlatformTests.ModelImport
         }
 
         [Fact]
+        public void AMergedMeshWithMoreBonesKeepsTheFirstMeshsBindPoses()
+        {
+            // Body holds two skinned copies of one triangle: the first on joint J1, the second on J1 and J2.
+            var container = AssimpImporter.Load(Write("skinned.dae", "<COLLADA xmlns=\"http://www.collada.org/2005/11/COLLADASchema\" version=\"1.4.1\">"
+                + "<library_geometries><geometry id=\"g\"><mesh><source id=\"p\"><float_array id=\"pa\" count=\"9\">0 0 0 1 0 0 0 1 0</float_array>"
+                + "<technique_common><accessor source=\"#pa\" count=\"3\" stride=\"3\"><param name=\"X\" type=\"float\"/><param name=\"Y\" type=\"float\"/><param name=\"Z\" type=\"float\"/></accessor></technique_common></source>"
+                + "<vertices id=\"v\"><input semantic=\"POSITION\" source=\"#p\"/></vertices><triangles count=\"1\"><input semantic=\"VERTEX\" source=\"#v\" offset=\"0\"/><p>0 1 2</p></triangles></mesh></geometry></library_geometries>"
+                + "<library_controllers>" + Skin("c1", "J1", 1, "0 0 0 0 0 0") + Skin("c2", "J1 J2", 4, "0 0 1 0 1 0") + "</library_controllers>"
+                + "<library_visual_scenes><visual_scene id=\"s\"><node id=\"Body\" name=\"Body\"><instance_controller url=\"#c1\"/><instance_controller url=\"#c2\"/></node>"
+                + "<node id=\"J1\" name=\"J1\" type=\"JOINT\"/><node id=\"J2\" name=\"J2\" type=\"JOINT\"/></visual_scene></library_visual_scenes>"
+                + "<scene><instance_visual_scene url=\"#s\"/></scene></COLLADA>"));
+
+            var renderer = container.Objects["Body"].GetComponent<SkinnedMeshRenderer>();
+            Assert.Same(container.Objects["J1"].transform, renderer.bones.Single());
+            Assert.Equal(6, renderer.sharedMesh.vertexCount);
+            // J1's inverse bind matrix in c1 moves by (1, 2, 3), in c2 by (4, 2, 3); X is mirrored into the engine's space.
+            Assert.Equal(Matrix4x4.Translate(new Vector3(-1f, 2f, 3f)), renderer.sharedMesh.bindposes.Single());
+        }
+
+        [Fact]
         public void MissingFileReturnsNullAndLeavesNoLogStream()
         {
             var warnings = new List<string>();
@@ -146,6 +166,20 @@ namespace PlatformTests.ModelImport
             string path = Path.Combine(_dir, name);
             File.WriteAllText(path, text);
             return path;
+        }
+
+        /// <summary>A skin of geometry g on the named joints, each vertex on one joint (v pairs joint and weight index; weight 0 is 1);
+        /// joint k's inverse bind matrix is a move by (move + k, 2, 3), k counting the joints from 0.</summary>
+        private static string Skin(string id, string joints, int move, string v)
+        {
+            var names = joints.Split(' ');
+            var matrices = string.Join(" ", names.Select((_, k) => $"1 0 0 {move + k} 0 1 0 2 0 0 1 3 0 0 0 1"));
+            return $"<controller id=\"{id}\"><skin source=\"#g\"><bind_shape_matrix>1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1</bind_shape_matrix>"
+                + $"<source id=\"{id}j\"><Name_array id=\"{id}ja\" count=\"{names.Length}\">{joints}</Name_array><technique_common><accessor source=\"#{id}ja\" count=\"{names.Length}\"><param name=\"JOINT\" type=\"name\"/></accessor></technique_common></source>"
+                + $"<source id=\"{id}m\"><float_array id=\"{id}ma\" count=\"{16 * names.Length}\">{matrices}</float_array><technique_common><accessor source=\"#{id}ma\" count=\"{names.Length}\" stride=\"16\"><param name=\"TRANSFORM\" type=\"float4x4\"/></accessor></technique_common></source>"
+                + $"<source id=\"{id}w\"><float_array id=\"{id}wa\" count=\"1\">1</float_array><technique_common><accessor source=\"#{id}wa\" count=\"1\"><param name=\"WEIGHT\" type=\"float\"/></accessor></technique_common></source>"
+                + $"<joints><input semantic=\"JOINT\" source=\"#{id}j\"/><input semantic=\"INV_BIND_MATRIX\" source=\"#{id}m\"/></joints>"
+                + $"<vertex_weights count=\"3\"><input semantic=\"JOINT\" source=\"#{id}j\" offset=\"0\"/><input semantic=\"WEIGHT\" source=\"#{id}w\" offset=\"1\"/><vcount>1 1 1</vcount><v>{v}</v></vertex_weights></skin></controller>";
         }
 
         /// <summary>Body (at x 1) holds Arm (at y 2, one triangle, material Skin); clip Wave turns Arm 90 degrees about Z in 1 s.</summary>

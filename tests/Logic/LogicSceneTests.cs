@@ -57,9 +57,12 @@ namespace PlatformTests
         public void Scene10KeepsThePlayerAtItsPointAndSendsAGiftOnUse()
         {
             Open(10, "Logic025", new[] { 3, 4, 23, 24, 37 }, (25, 24), (26, 24));
+            float launcherX = At(3).position.x;
             Frames(0.1f);
             Assert.Equal(At(4).position, At(2).position);
             Assert.Equal(90, At(3).eulerAngles.y, 2);
+            // The launcher's move is stopped in the frame it starts, and it still steps along -X.
+            Assert.True(At(3).position.x < launcherX);
 
             Input("use", 3);
             Frames(0.1f);

@@ -24,6 +24,7 @@ namespace Varwin.Core.Behaviours.ConstructorLib
 
         private Vector3 _velocity;
         private int _movement;
+        private int _steppedFrame = -1;
 
         public Vector3 Position => transform.position;
 
@@ -35,7 +36,12 @@ namespace Varwin.Core.Behaviours.ConstructorLib
 
         public void TeleportTo(object target) => transform.position = TransformOf(target).position;
 
-        public void MoveByAxisWithSpeed(Axis axis, float speed) => _velocity = Direction(axis) * speed;
+        /// <summary>Takes this frame's step at once, so a stop later in the same frame still leaves it.</summary>
+        public void MoveByAxisWithSpeed(Axis axis, float speed)
+        {
+            _velocity = Direction(axis) * speed;
+            Update();
+        }
 
         public void StopAnyMovement()
         {
@@ -95,9 +101,14 @@ namespace Varwin.Core.Behaviours.ConstructorLib
             _ => transform.forward
         };
 
+        /// <summary>One step a frame, whether the frame's Update or a start took it.</summary>
         private void Update()
         {
-            transform.position += _velocity * Time.deltaTime;
+            if (_velocity != Vector3.zero && _steppedFrame != Time.frameCount)
+            {
+                transform.position += _velocity * Time.deltaTime;
+                _steppedFrame = Time.frameCount;
+            }
         }
     }
 }

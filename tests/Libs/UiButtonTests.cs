@@ -80,5 +80,20 @@ namespace PlatformTests.Libs
             Assert.Equal(Color.gray, Colour);
             Assert.Equal(0, _clicks);
         }
+
+        [Fact]
+        public void AButtonHiddenUnderThePointerComesBackToItsOwnPlace()
+        {
+            _button.GetComponent<UIButtonAppearance>().Set("_transformEffectEnabled", true).Set("_pointerInTransformOffset", new Vector2(0, 10));
+            Input.SetMousePosition(new Vector3(960, 540));
+            PlayerLoopRunner.Step();
+            Assert.Equal(new Vector2(0, 10), ((RectTransform)_button.transform).anchoredPosition);
+
+            _button.gameObject.SetActive(false);
+            _button.gameObject.SetActive(true);
+            Input.SetMousePosition(new Vector3(0, 0));
+            PlayerLoopRunner.Step();
+            Assert.Equal(Vector2.zero, ((RectTransform)_button.transform).anchoredPosition);
+        }
     }
 }

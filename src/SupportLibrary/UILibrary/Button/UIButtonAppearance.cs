@@ -280,6 +280,12 @@ namespace SupportLibrary.UILibrary.Button
             UIButton.PointerUpInternal -= UIButtonOnPointerUpInternal;
             UIButton.PointerClickInternal -= UIButtonOnPointerClickInternal;
             UIButton.EnabledStateChanged -= UIButtonOnEnabledStateChanged;
+            // The offset goes with the events, so the next enable takes the base and not an
+            // offset place.
+            if (_transformEffectEnabled)
+            {
+                ThisRect.anchoredPosition = _buttonAnchoredPosition;
+            }
         }
 
         private void UIButtonOnPointerClickInternal()

@@ -97,10 +97,10 @@ namespace Evvavo.DesktopEditor.UI
                 }
             }
 
-            // Clamps into the slider range, keeping an int property an int; the cast requires value
-            // to already be boxed as float or int to match _isRealValue.
+            // Clamps into the slider range, keeping an int property an int; a real value of any
+            // type is converted to float, an int one must already be boxed as int.
             PropertyValue = _isRealValue
-                ? Mathf.Clamp((float) value, _minValue, _maxValue)
+                ? Mathf.Clamp(Convert.ToSingle(value), _minValue, _maxValue)
                 : Mathf.Clamp((int) value, (int) _minValue, (int) _maxValue);
 
             // No undo entry is added when every object already held this value.
@@ -206,7 +206,7 @@ namespace Evvavo.DesktopEditor.UI
                 Slider.HideMixedValue();
                 if (_isRealValue)
                 {
-                    Slider.SetValueWithoutNotify((float) property);
+                    Slider.SetValueWithoutNotify(Convert.ToSingle(property));
                 }
                 else
                 {
@@ -231,8 +231,8 @@ namespace Evvavo.DesktopEditor.UI
                     case true:
                         // Ignores edits that stay past the same bound as the current value, e.g.
                         // typing 150 then 200 with max 100.
-                        if ((float) resultValue >= _maxValue && (float) parseResult >= _maxValue ||
-                            (float) resultValue <= _minValue && (float) parseResult <= _minValue)
+                        if (Convert.ToSingle(resultValue) >= _maxValue && Convert.ToSingle(parseResult) >= _maxValue ||
+                            Convert.ToSingle(resultValue) <= _minValue && Convert.ToSingle(parseResult) <= _minValue)
                         {
                             return;
                         }

@@ -143,7 +143,8 @@ namespace Program.Tests.Cef
 
             var state = StateOf(image);
             Assert.Equal((2, 384, 128, 1, 1), (state.Clicks, state.X, state.Y, state.MouseUp, state.ClickCount));
-            Assert.Equal((1, (int)CefKeyEventType.KEYEVENT_KEYDOWN, 13), (state.Keys, state.KeyType, state.KeyCode));
+            // Enter gives its key-down, then its character.
+            Assert.Equal((2, (int)CefKeyEventType.KEYEVENT_CHAR, 13, 13), (state.Keys, state.KeyType, state.KeyCode, state.Character));
         }
 
         [Fact]

@@ -253,6 +253,11 @@ namespace Evvavo.Cef
                     break;
                 case KeyCode.Return:
                     SendSpecialKey(currentEvent, 13);
+                    // Enter's character follows its key-down: it submits a form and breaks a line.
+                    if (currentEvent.type == EventType.KeyDown)
+                    {
+                        _browser.SendKeyEvent(SetKeyModifiers(currentEvent, new CefKeyEvent { Type = CefKeyEventType.KEYEVENT_CHAR, WindowsKeyCode = 13, NativeKeyCode = 13, Character = 13 }));
+                    }
                     break;
                 case KeyCode.Tab:
                     SendSpecialKey(currentEvent, 9);

@@ -25,17 +25,19 @@ namespace PlatformTests
         [Fact]
         public void OneSelectedObjectShowsItsComponentAndTheValuesAndResourcesItWasSavedWith()
         {
-            Open(LampType, "InspectorValues: {Lamp_1a2b3c4d__Power: 2.5, Lamp_1a2b3c4d__Level: 0.25, Lamp_1a2b3c4d__Tint: {r: 1, g: 0, b: 0, a: 1}}, Resources: {Lamp_1a2b3c4d__Picture: 'sky'}");
+            Open(LampType, "InspectorValues: {Lamp_1a2b3c4d__Power: 2.5, Lamp_1a2b3c4d__Level: 0.25, Lamp_1a2b3c4d__StepsCount: 3, Lamp_1a2b3c4d__Tint: {r: 1, g: 0, b: 0, a: 1}}, Resources: {Lamp_1a2b3c4d__Picture: 'sky'}");
             Client.Type("click " + Table);
             Assert.Equal((Color.red, "sky"), (Lamp(1).Tint, GameStateData.GetObjectControllerInSceneById(1).GetRawValue("Lamp_1a2b3c4d__Picture")));
 
             Assert.Equal("text ComponentName \"Lamp\"", Line("text ComponentName"));
             Assert.Equal("field Lamp_1a2b3c4d__Power [TextField] \"2.5\"", Line("field Lamp_1a2b3c4d__Power"));
             Assert.Equal("field Lamp_1a2b3c4d__Count [RangeField] \"0\"", Line("field Lamp_1a2b3c4d__Count"));
-            // A double's range field shows its value and takes a typed one.
+            // A double's and a byte's range fields show their values and take typed ones.
             Assert.Equal("field Lamp_1a2b3c4d__Level [RangeField] \"0.25\"", Line("field Lamp_1a2b3c4d__Level"));
+            Assert.Equal("field Lamp_1a2b3c4d__StepsCount [RangeField] \"3\"", Line("field Lamp_1a2b3c4d__StepsCount"));
             Client.Type("click Lamp_1a2b3c4d__Level [RangeField]", "key Backspace", "key Backspace", "key Backspace", "key Backspace", "type 0.5", "key Return");
-            Assert.Equal(0.5, Lamp(1).Level, 3);
+            Client.Type("click Lamp_1a2b3c4d__StepsCount [RangeField]", "key Backspace", "type 7", "key Return");
+            Assert.Equal((0.5, 7), (Lamp(1).Level, Lamp(1).StepsCount));
             Assert.Equal("dropdown Dropdown \"Off\" [Off|Steady light|Blink]", Line("dropdown"));
             Assert.Equal("button ResetLamp [MethodButton] \"Reset\"", Line("button ResetLamp"));
         }

@@ -23,6 +23,7 @@ namespace PlatformTests.Inspected
         [EvvavoInspector("Power")] public float Power { get; set; } = 1;
         [EvvavoInspector("Count"), EvvavoInspectorRange(0, 10)] public int Count { get; set; }
         [EvvavoInspector("Level"), EvvavoInspectorRange(0, 1)] public double Level { get; set; }
+        [EvvavoInspector("Steps count"), EvvavoInspectorRange(0, 9)] public byte StepsCount { get; set; }
         [EvvavoInspector("Label")] public string Label { get; set; } = "";
         [EvvavoInspector("Offset")] public Vector3 Offset { get; set; }
         [EvvavoInspector("Tint")] public Color Tint { get; set; } = Color.white;

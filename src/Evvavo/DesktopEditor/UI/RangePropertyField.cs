@@ -97,11 +97,11 @@ namespace Evvavo.DesktopEditor.UI
                 }
             }
 
-            // Clamps into the slider range, keeping an int property an int; a real value of any
-            // type is converted to float, an int one must already be boxed as int.
+            // Clamps into the slider range, keeping an int property an int; a value of any numeric
+            // type is converted to float or int.
             PropertyValue = _isRealValue
                 ? Mathf.Clamp(Convert.ToSingle(value), _minValue, _maxValue)
-                : Mathf.Clamp((int) value, (int) _minValue, (int) _maxValue);
+                : Mathf.Clamp(Convert.ToInt32(value), (int) _minValue, (int) _maxValue);
 
             // No undo entry is added when every object already held this value.
             addCommand = addCommand && !exactlySameValues;
@@ -210,7 +210,7 @@ namespace Evvavo.DesktopEditor.UI
                 }
                 else
                 {
-                    Slider.SetValueWithoutNotify((int) property);
+                    Slider.SetValueWithoutNotify(Convert.ToInt32(property));
                 }
             }
         }
@@ -239,8 +239,8 @@ namespace Evvavo.DesktopEditor.UI
 
                         break;
                     default:
-                        if ((int) resultValue >= (int) _maxValue && (int) parseResult >= (int) _maxValue ||
-                            (int) resultValue <= (int) _minValue && (int) parseResult <= (int) _minValue)
+                        if (Convert.ToInt32(resultValue) >= (int) _maxValue && Convert.ToInt32(parseResult) >= (int) _maxValue ||
+                            Convert.ToInt32(resultValue) <= (int) _minValue && Convert.ToInt32(parseResult) <= (int) _minValue)
                         {
                             return;
                         }
